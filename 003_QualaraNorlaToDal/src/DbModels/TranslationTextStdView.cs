@@ -1,0 +1,55 @@
+#nullable disable
+
+namespace Qualara.NorlaTo.Dal.DbModels;
+
+/// <summary>
+/// Public view of standard texts, with the same column set as the attribute text view.
+/// </summary>
+public class TranslationTextStdView
+{
+    public long Id { get; set; }
+
+    /// <summary>
+    /// English is the only column given a non-null start value; nullable checks are off in this
+    /// file, so the other columns may still be null.
+    /// </summary>
+    public string TextEnu { get; set; } = string.Empty;
+
+    public string TextNld { get; set; }
+
+    public string TextGer { get; set; }
+
+    public string TextFra { get; set; }
+
+    public string TextEsp { get; set; }
+
+    public string TextPor { get; set; }
+
+    public string TextIta { get; set; }
+
+    public string TextPol { get; set; }
+
+    public string TextCze { get; set; }
+
+    public string TextSwe { get; set; }
+
+    public string TextDan { get; set; }
+
+    public string TextNor { get; set; }
+
+    public string TextFin { get; set; }
+
+    public string TextHun { get; set; }
+
+    public string TextHrv { get; set; }
+
+    public string TextHeb { get; set; }
+
+    public string TextSlv { get; set; }
+
+    public string TextRus { get; set; }
+
+    public string TextAra { get; set; }
+
+    public string TextUkr { get; set; }
+}

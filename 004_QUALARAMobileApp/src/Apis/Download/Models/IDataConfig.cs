@@ -1,0 +1,22 @@
+using QUALARA.Mobile.App.Apis.Download.Serialisation;
+using Newtonsoft.Json;
+
+namespace QUALARA.Mobile.App.Apis.Download.Models
+{
+    /// <summary>
+    /// JSON holding this interface is deserialised as DbDataConfig through InterfaceConverter.
+    /// </summary>
+    [JsonConverter(typeof(InterfaceConverter<DbDataConfig>))]
+    public interface IDataConfig
+    {
+        string DataRelease { get; set; }
+        string LatestDatabase { get; set; }
+        string ReleaseFileName { get; set; }
+        /// <summary>
+        /// Unsigned, so the release file size cannot be negative.
+        /// </summary>
+        ulong ReleaseFileSize { get; set; }
+        string FirstUpdate { get; set; }
+        bool FinalUpdate { get; set; }
+    }
+}

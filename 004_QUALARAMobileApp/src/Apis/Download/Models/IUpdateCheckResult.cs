@@ -1,0 +1,7 @@
+namespace QUALARA.Mobile.App.Apis.Download.Models
+{
+    public interface IUpdateCheckResult
+    {
+        bool UpdateAvailable { get; set; }
+    }
+}

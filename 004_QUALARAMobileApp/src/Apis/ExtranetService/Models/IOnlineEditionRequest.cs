@@ -1,0 +1,7 @@
+namespace QUALARA.Mobile.App.Apis.ExtranetService.Models
+{
+    public interface IOnlineEditionRequest
+    {
+        string GenerateXml();
+    }
+}

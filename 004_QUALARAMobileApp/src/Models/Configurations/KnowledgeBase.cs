@@ -1,0 +1,9 @@
+namespace QUALARA.Mobile.App.Models.Configurations
+{
+    public class KnowledgeBase
+    {
+        public bool? EnableService { get; set; }
+
+        public Authentication Authentication { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace QUALARA.Mobile.App.Models.Enums
+{
+    /// <summary>
+    /// Values start at 1, so a default of 0 matches no status.
+    /// </summary>
+    public enum CRSDBStatus
+    {
+        DB_DEMO = 1,
+        DB_DATA_MISSING = 2,
+        DB_OLD = 3,
+        DB_UPTODATE = 4
+    }
+}

@@ -1,0 +1,10 @@
+namespace QUALARA.Mobile.App.Subscription.Enums
+{
+    /// <summary>
+    /// XML is the only store type, so every factory build uses it.
+    /// </summary>
+    public enum ActivationInformationStoreType
+    {
+        XML,
+    };
+}

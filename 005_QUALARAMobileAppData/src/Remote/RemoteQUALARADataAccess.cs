@@ -1,0 +1,11 @@
+using QUALARA.Mobile.App.Data.Interfaces;
+
+namespace QUALARA.Mobile.App.Data.Remote
+{
+    /// <summary>
+    /// Remote data source; it adds no members of its own beyond the interface.
+    /// </summary>
+    public class RemoteQUALARADataAccess : IRemoteQUALARADataAccess
+    {
+    }
+}

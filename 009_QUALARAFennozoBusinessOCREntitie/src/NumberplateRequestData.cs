@@ -1,0 +1,33 @@
+namespace QUALARA.Fennozo.Business.OCREntities
+{
+    /// <summary>
+    /// Common request fields for plate and VIN recognition.
+    /// </summary>
+    public class NumberplateRequestData
+    {
+        public NumberplateRequestData()
+        {
+        }
+
+        /// <summary>
+        /// signature id (not required for HDV)
+        /// </summary>
+        public string IDCode { get; set; }
+
+        /// <summary>
+        /// culture id ex: (tr_TR)
+        /// </summary>
+        public int Locale { get; set; }
+
+        /// <summary>
+        /// Country is a plain int, so it defaults to 0 when not supplied.
+        /// </summary>
+        public int Country { get; set; }
+
+        /// <summary>
+        /// Alphanumeric state code identified by
+        /// USCountryCodes.USLocationCode LocationCd
+        /// </summary>
+        public string CountryState { get; set; }
+    }
+}

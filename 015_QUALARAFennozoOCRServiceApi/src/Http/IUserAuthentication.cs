@@ -1,0 +1,10 @@
+namespace QUALARA.Fennozo.OCRService.Api.Http
+{
+    public interface IUserAuthentication
+    {
+        string UserName { get; set; }
+
+        string Password { get; set; }
+        
+    }
+}

@@ -1,0 +1,6 @@
+namespace QUALARA.SvgParser
+{
+    internal class COLORREF
+    {
+    }
+}

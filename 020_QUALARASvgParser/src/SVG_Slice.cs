@@ -1,0 +1,2 @@
+namespace QUALARA.SvgParser
+{ internal enum SVG_Slice { MEET = 1, SLICE} }
