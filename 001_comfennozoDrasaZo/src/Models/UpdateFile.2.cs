@@ -4,18 +4,15 @@ using Newtonsoft.Json;
 
 namespace com.fennozo.DrasaZo.Models
 {
-    public abstract class UpdateFile : IFile, INotifyPropertyChanged
+    public abstract partial class UpdateFile : IFile, INotifyPropertyChanged
     {
+        public string Name { get; set; }
+
+        private string _nameAndProgress;
         /// <summary>
         /// Members marked JsonIgnore hold runtime download state and are left out of the serialized
         /// file description.
         /// </summary>
-        [JsonIgnore]
-        public abstract string Type { get; }
-
-        public string Name { get; set; }
-
-        private string _nameAndProgress;
         [JsonIgnore]
         public string NameAndProgress
         {
@@ -44,10 +41,6 @@ namespace com.fennozo.DrasaZo.Models
                 }
             }
         }
-
-        public string FileName { get; set; }
-
-        public string Version { get; set; }
 
         public string Url { get; set; }
 

@@ -8,7 +8,7 @@ namespace com.fennozo.DrasaZo.Models
     /// Base for all update file entries. Every property marked Required.Always must be present in
     /// the JSON, or deserialization throws.
     /// </summary>
-    public abstract class UpdateFile
+    public abstract partial class UpdateFile
     {
         /// <summary>
         /// Written and read as the enum name rather than its number.

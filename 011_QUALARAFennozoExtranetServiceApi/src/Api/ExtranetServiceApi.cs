@@ -1,5 +1,4 @@
 using QUALARA.Fennozo.ExtranetService.Api.Api.Exceptions;
-using QUALARA.Fennozo.ExtranetService.Api.Exposed;
 using QUALARA.Fennozo.ExtranetService.Api.Http;
 using QUALARA.Fennozo.ExtranetService.Api.Models;
 using QUALARA.Fennozo.ExtranetService.Api.Models.Reply;

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 namespace QUALARA.Fennozo.ExtranetService.Api.Extensions
 {
-    internal static class XElementExtension
+    internal static partial class XElementExtension
     {
         /// <summary>
         /// Builds an element from the XmlRoot name and namespace, or from the type name with no

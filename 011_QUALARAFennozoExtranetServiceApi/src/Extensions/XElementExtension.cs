@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 namespace QUALARA.Fennozo.ExtranetService.Api.Extensions
 {
-	internal static class XElementExtension
+	internal static partial class XElementExtension
 	{
 		/// <summary>Convert an object to an XML fragment.</summary>
 		public static XElement ToXElement<T>(this T obj)

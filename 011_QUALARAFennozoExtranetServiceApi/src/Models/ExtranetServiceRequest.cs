@@ -26,7 +26,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Models
 			XElement rootElement = new XElement(Root);
 			doc.Add(rootElement);
 
-			rootElement.Add(this.ToXElement());
+			rootElement.Add(((object)this).ToXElement());
 
 			return doc;
 		}

@@ -22,7 +22,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Models
 			XElement root = new XElement("OnlineEditionRequest");
 			doc.Add(root);
 
-			root.Add(this.ToXElement());
+			root.Add(((object)this).ToXElement());
 
 			return doc;
 		}

@@ -1,5 +1,4 @@
 using QUALARA.Fennozo.VRS.Models.VRSReply;
-using QUALARA.Fennozo.VRS.Utilities;
 
 namespace QUALARA.Fennozo.VRS.Models.VRSReply
 {

@@ -1,8 +1,0 @@
-namespace QUALARA.Mobile.App.Apis.Download.Http
-{
-    internal interface IUserAuthentication
-    {
-        string UserName { get; set; }
-        string Password { get; set; }
-    }
-}

@@ -1,9 +1,0 @@
-namespace QUALARA.Mobile.App.Apis.Download.Models
-{
-    public interface IAppConfig
-    {
-        string Version { get; set; }
-        string MinOS { get; set; }
-        string Source { get; set; }
-    }
-}

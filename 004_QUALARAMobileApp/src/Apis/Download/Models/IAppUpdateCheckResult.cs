@@ -1,8 +1,0 @@
-namespace QUALARA.Mobile.App.Apis.Download.Models
-{
-    public interface IAppUpdateCheckResult : IUpdateCheckResult
-    {
-        string AppUpdateVersion { get; set; }
-        string DownloadInfoUrl { get; set; }
-    }
-}

@@ -1,7 +1,0 @@
-namespace QUALARA.Mobile.App.Apis.Download.Models
-{
-    public interface IUpdateCheckResult
-    {
-        bool UpdateAvailable { get; set; }
-    }
-}

@@ -1,0 +1,41 @@
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using QUALARA.Fennozo.Globals;
+using QUALARA.Fennozo.Resources;
+using QUALARA.Fennozo.Resources.Mobile;
+using Xunit;
+
+namespace QUALARA.Tests.Resources
+{
+    public class ResourceMobileTests
+    {
+        [Fact]
+        public void EveryDeclaredKeyHasTextInTheEmbeddedResx()
+        {
+            Assert.Equal("Cancel", ResourceMobile.CANCEL);
+
+            var set = ResourceMobile.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, false);
+            var keys = typeof(ResourceMobile).GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Where(p => p.PropertyType == typeof(string)).Select(p => p.Name).ToList();
+            Assert.True(keys.Count > 250);
+            Assert.DoesNotContain(keys, k => string.IsNullOrWhiteSpace(set.GetString(k)));
+        }
+
+        [Fact]
+        public void TranslationFallsBackToNeutralTextAndGivesNullForUnknownKey()
+        {
+            var translation = new FennozoApplicationCultureInfo(new CultureInfo("de-DE"), ResourceTypes.Mobile);
+
+            Assert.Equal("Save", translation.GetTranslation("SAVE"));
+            Assert.Null(translation.GetTranslation("NO_SUCH_KEY"));
+        }
+
+        [Fact]
+        public void SearchVehicleCategoryComesFromWindowsResources()
+        {
+            Assert.Equal("Trucks", new SearchVehicle { VehicleType = 2 }.CategoryName);
+            Assert.Equal("Unknown vehicle type", new SearchVehicle { VehicleType = 10 }.CategoryName);
+        }
+    }
+}
