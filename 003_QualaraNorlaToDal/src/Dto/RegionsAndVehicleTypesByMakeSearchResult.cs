@@ -11,4 +11,5 @@ public sealed class RegionsAndVehicleTypesByMakeSearchResult
     public int UniqueModelsOfMakeCount { get; internal set; }
     public DatabaseRegion Region { get; internal set; }
     public VehicleType VehicleType { get; internal set; }
+    public List<VehicleType> VehicleTypes { get; internal set; }
 }

@@ -230,6 +230,8 @@ namespace Qualara.NorlaTo.Dal.Repository
                 .ToListAsync(cancellationToken);
         }
 
+        // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a SearchVehicle with record id, names, start year and car flag, which SearchVehicle does not have; GetQualaraVehicleListAsync builds the search entries.
+        #if NORLATO_VIEW_EXTENDED
         /// <summary>
         /// Builds the search entries for a region across all vehicle types. The make shown is the
         /// display make.
@@ -248,6 +250,7 @@ namespace Qualara.NorlaTo.Dal.Repository
                         vehicle.VehicleType.VehicleType == VehicleType.Car))
                 .ToListAsync(cancellationToken);
         }
+        #endif
 
         /// <summary>
         /// Counts distinct vehicle ids, so several view rows that share a vehicle id count as one
@@ -283,7 +286,7 @@ namespace Qualara.NorlaTo.Dal.Repository
                 await this.GetByRecordId(vehicleRecordId, view => view.DatabaseRegion, cancellationToken);
             // A value of Invalid is given back as null, so callers never see the sentinel as a
             // real region.
-            return databaseRegion == DatabaseRegion.Invalid ? null : databaseRegion;
+            return databaseRegion == DatabaseRegion.DB_REGION_INVALID ? null : databaseRegion;
         }
 
         public async Task<VehicleType?> GetVehicleTypeOfVehicle(long vehicleRecordId,
@@ -292,7 +295,7 @@ namespace Qualara.NorlaTo.Dal.Repository
             VehicleType vehicleType = await this.GetByRecordId(vehicleRecordId, view => view.VehicleType.VehicleType,
                 cancellationToken);
             // A value of Invalid is given back as null, the same as for the region.
-            return vehicleType == VehicleType.Invalid ? null : vehicleType;
+            return vehicleType == VehicleType.VEHICLE_TYPE_INVALID ? null : vehicleType;
         }
     }
 }

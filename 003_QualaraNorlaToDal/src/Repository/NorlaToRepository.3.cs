@@ -8,7 +8,7 @@ namespace Qualara.NorlaTo.Dal.Repository;
 using AttTextMap = Dictionary<long, string>;
 using StdTextMap = Dictionary<long, string>;
 
-public sealed class NorlaToRepository
+public sealed partial class NorlaToRepository
 {
     /// <summary>
     /// Every lookup by vehicle record id filters this view on ModelYear.RecordId, so a record id
@@ -62,6 +62,8 @@ public sealed class NorlaToRepository
         return GetByRecordId(vehicleRecordId, _ => true, cancellation);
     }
 
+    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs VehicleVersionData, VersionData, Attribute, seats, equipment, packages and attribute themes, which neither NorlaToView nor the selection view has; GetByRecordId(long, Language, CancellationToken) returns the vehicle.
+    #if NORLATO_VIEW_EXTENDED
     public async Task<QualaraVehicle?> GetVehicleByRecId(long vehicleRecordId,
                                                       Language language,
                                                       CancellationToken cancellationToken = default)
@@ -186,6 +188,7 @@ public sealed class NorlaToRepository
 
         return vehicle;
     }
+    #endif
 
     public async Task<string?> GetReleaseVersion(CancellationToken cancellationToken = default)
     {
@@ -259,6 +262,8 @@ public sealed class NorlaToRepository
                                   .ToListAsync(cancellationToken);
     }
 
+    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a memory status and a FIN, which neither NorlaToView nor the selection view has; GetVehicleRecordIdsAsync reads the QR code view.
+    #if NORLATO_VIEW_EXTENDED
     public async Task<IReadOnlyList<long>> GetVehicleRecordIdsByQrCode(string qrCode,
                                                                        CancellationToken cancellationToken = default)
     {
@@ -275,6 +280,7 @@ public sealed class NorlaToRepository
                                   .Select(view => view.ModelYear.RecordId)
                                   .ToListAsync(cancellationToken);
     }
+    #endif
 
     public async Task<string?> GetLatestDatabaseReleaseName(CancellationToken cancellationToken = default)
     {
@@ -369,6 +375,8 @@ public sealed class NorlaToRepository
         return await count.Select(view => view.ModelYear.VehicleId).CountAsync(cancellationToken);
     }
 
+    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs the same attribute model as GetVehicleByRecId; GetQualaraVehiclesAsync runs the search.
+    #if NORLATO_VIEW_EXTENDED
     public async Task<IReadOnlyList<QualaraVehicle>> GetVehiclesBySearchCriteria(string? arg1,
                                                                               string? arg2,
                                                                               string? arg3,
@@ -471,6 +479,7 @@ public sealed class NorlaToRepository
                      })
                      .ToList();
     }
+    #endif
 
     /// <summary>
     /// A row matches when the pattern matches its make, model or model info name. The caller

@@ -26,7 +26,7 @@ namespace Qualara.NorlaTo.Dal.Repository
                                 g.DatabaseRegion == databaseRegion )
                             .Select(g => new RegionsAndVehicleTypesByMakeSearchResult
                                 {
-                                    Region = g.Region.Address,
+                                    Region = g.DatabaseRegion,
                                     VehicleType = g.VehicleType.ToDtoEnum()
                                 })
                             .Distinct()

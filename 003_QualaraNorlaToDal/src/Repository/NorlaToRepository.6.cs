@@ -49,6 +49,8 @@ public sealed partial class NorlaToRepository
         return results;
     }
 
+    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a VIN and record id on NorlaToView, which neither it nor the selection view has.
+    #if NORLATO_VIEW_EXTENDED
     /// <summary>
     /// The LIKE pattern is built in memory because EF cannot translate Regex into SQL. Only the
     /// resulting string reaches the database.
@@ -101,6 +103,7 @@ public sealed partial class NorlaToRepository
         return vehicleRecordIds;
     }
 
+    #endif
     /// <summary>
     /// The conversion object holds the requested language. The body style, body style info and
     /// rooftop type descriptions are localized through it inside the projection. The result is null

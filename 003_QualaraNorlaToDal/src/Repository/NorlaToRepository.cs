@@ -9,12 +9,7 @@ public sealed partial class NorlaToRepository
     /// Each view stays an unexecuted IQueryable, so callers compose filters that run in the
     /// database on enumeration.
     /// </summary>
-    internal readonly IQueryable<NorlaToView> selectionView;
-    internal readonly IQueryable<OemNumberView> oemNumberView;
     internal readonly IQueryable<QrCodeView> qrCodeView;
-    internal readonly IQueryable<TranslationTextAttView> translationTextAttView;
-    internal readonly IQueryable<TranslationTextStdView> translationTextStdView;
-    internal readonly IQueryable<DatabaseHistoryView> databaseHistoryView;
 
     /// <summary>
     /// The dbContext argument is accepted but never stored or used here, so the lifetime of the

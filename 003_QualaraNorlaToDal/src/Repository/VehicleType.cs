@@ -2,6 +2,7 @@ namespace Qualara.NorlaTo.Dal.Repository
 {
     public enum VehicleType
     {
+       VEHICLE_TYPE_INVALID = -1,
        /// <summary>
        /// Values are stored in Vehicles.VehicleType, so renumbering any member changes the meaning
        /// of stored rows.
