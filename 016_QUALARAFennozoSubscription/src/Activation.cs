@@ -280,7 +280,7 @@ namespace QUALARA.Fennozo.Subscription
                     case LicenseType.SITE:
                         if (this.validSiteActivationCode(this._onlineSubscriptionServiceReply.SubscriptionInfo.CompanyName, this._onlineSubscriptionServiceReply.SubscriptionInfo.ActivationCode, (QUALARAProduct)this._onlineSubscriptionServiceReply.SubscriptionInfo.ProductID))
                         {
-                            if (this._activationInfo.Product == QUALARAProduct.PRODUCT_INTEGRATOR)
+                            if (this._activationInfo.Product == QUALARASubscriptionConstants.PRODUCT_INTEGRATOR)
                             {
                                 this.SubscriptionInfo.ParentEndDate = (new DateTime(this._onlineSubscriptionServiceReply.SubscriptionInfo.ParentNewEndDate.Year,
                                        this._onlineSubscriptionServiceReply.SubscriptionInfo.ParentNewEndDate.Month,
@@ -1060,11 +1060,11 @@ namespace QUALARA.Fennozo.Subscription
         {
             bool isRetryError = false;
 
-            if (error == (int)SubscriptionServiceErrors.ERROR_SUBSCRIPTION_SERVICE_IS_NOT_REACHABLE ||
-                error == (int)SubscriptionServiceErrors.ERROR_SUBSCRIPTION_SERVICE_NOT_ENABLED_SUB_EXPIRED ||
-                error == (int)SubscriptionServiceErrors.ERROR_SUBSCRIPTION_SERVICE_IS_NOT_ENABLED ||
-                error == (int)SubscriptionServiceErrors.ERROR_SUBSCRIPTION_SERVICE_IS_NOT_FULFILLED ||
-                error == (int)SubscriptionServiceErrors.ERROR_SUBSCRIPTION_SERVICE_TIMEOUT)
+            if (error == (int)SubscriptionServiceOperationResult.ERROR_SUBSCRIPTION_SERVICE_IS_NOT_REACHABLE ||
+                error == (int)SubscriptionServiceOperationResult.ERROR_SUBSCRIPTION_SERVICE_NOT_ENABLED_SUB_EXPIRED ||
+                error == (int)SubscriptionServiceOperationResult.ERROR_SUBSCRIPTION_SERVICE_IS_NOT_ENABLED ||
+                error == (int)SubscriptionServiceOperationResult.ERROR_SUBSCRIPTION_SERVICE_NOT_FULFILLED ||
+                error == (int)SubscriptionServiceOperationResult.ERROR_SUBSCRIPTION_SERVICE_TIMEOUT)
             {
                 isRetryError = true;
             }
@@ -1431,8 +1431,8 @@ namespace QUALARA.Fennozo.Subscription
                         }
                         break;
                     case 5:
-                        QUALARAProduct parentProduct = QUALARAProduct.PRODUCT_NONE;
-                        if (this._activationInfo.Product == QUALARAProduct.PRODUCT_INTEGRATOR &&
+                        QUALARAProduct parentProduct = QUALARAProduct.QUALARA_PRODUCTID_UKNOWN;
+                        if (this._activationInfo.Product == QUALARASubscriptionConstants.PRODUCT_INTEGRATOR &&
                             null != this._onlineSubscriptionServiceReply &&
                            null != this._onlineSubscriptionServiceReply.SubscriptionInfo)
                         {
@@ -1550,11 +1550,11 @@ namespace QUALARA.Fennozo.Subscription
                                         tmpSubscriptionInfo.DeviceID = this.createIDCode(activationCodeNumber, this._activationInfo.MachineCode);
                                     }
                                     tmpSubscriptionInfo.CompanyName = companyName;
-                                    if (parentProduct != QUALARAProduct.PRODUCT_NONE)
+                                    if (parentProduct != QUALARAProduct.QUALARA_PRODUCTID_UKNOWN)
                                     {
                                         tmpSubscriptionInfo.ParentProduct = parentProduct;
                                     }
-                                    if (codedProd == QUALARAProduct.PRODUCT_INTEGRATOR &&
+                                    if (codedProd == QUALARASubscriptionConstants.PRODUCT_INTEGRATOR &&
                                         null != this._onlineSubscriptionServiceReply &&
                                         this._onlineSubscriptionServiceReply.HasValueInternalLicenseType())
                                     {
@@ -1734,11 +1734,11 @@ namespace QUALARA.Fennozo.Subscription
 
             switch (buildType)
             {
-                case QUALARABuildType.PROD_STANDARD:
-                case QUALARABuildType.PROD_INTERNATIONAL:
+                case QUALARABuildType.QUALARA_BUILDTYPE_OEM:
+                case QUALARABuildType.QUALARA_BUILDTYPE_ASS:
                     retVal = 1956;
                     break;
-                case QUALARABuildType.DISTR_STANDARD:
+                case QUALARABuildType.QUALARA_BUILDTYPE_AGA:
                     retVal = 2014;
                     break;
                 default:
@@ -1755,11 +1755,11 @@ namespace QUALARA.Fennozo.Subscription
 
             switch (buildType)
             {
-                case QUALARABuildType.PROD_STANDARD:
-                case QUALARABuildType.PROD_INTERNATIONAL:
+                case QUALARABuildType.QUALARA_BUILDTYPE_OEM:
+                case QUALARABuildType.QUALARA_BUILDTYPE_ASS:
                     retVal = 1962;
                     break;
-                case QUALARABuildType.DISTR_STANDARD:
+                case QUALARABuildType.QUALARA_BUILDTYPE_AGA:
                     retVal = 2015;
                     break;
                 default:

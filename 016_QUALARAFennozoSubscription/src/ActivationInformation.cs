@@ -86,7 +86,7 @@ namespace QUALARA.Fennozo.Subscription {
 		/// </summary>
 		private XElement generateProductIDElement(XNamespace nameSpace) {
 			XElement productIDElement = null;
-			if (Product==QUALARAProduct.NONE) {
+			if (Product==QUALARAProduct.QUALARA_PRODUCTID_UKNOWN) {
 				productIDElement = new XElement("ProductID", new XAttribute(nameSpace + "nil", "true"));
 			} else {
 				productIDElement = new XElement("ProductID", (int)Product);
@@ -99,7 +99,7 @@ namespace QUALARA.Fennozo.Subscription {
         /// </summary>
         private string generateProdutElement() {
             String productElement = String.Empty;
-            if (Product == QUALARAProduct.NONE) {
+            if (Product == QUALARAProduct.QUALARA_PRODUCTID_UKNOWN) {
                 productElement = String.Format(QUALARASubscriptionConstants.XML_ELEMENT_EMPTY, QUALARASubscriptionConstants.XML_PRODUCTID_ELEMENT);
             } else {
                 productElement = String.Format(QUALARASubscriptionConstants.XML_ELEMENT_WITH_VALUE, QUALARASubscriptionConstants.XML_PRODUCTID_ELEMENT, (int)Product, QUALARASubscriptionConstants.XML_PRODUCTID_ELEMENT);

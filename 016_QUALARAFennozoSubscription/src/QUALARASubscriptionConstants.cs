@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using QUALARA.Fennozo.Globals.Enums;
 
 namespace QUALARA.Fennozo.Subscription {
 	/// <summary>
@@ -152,6 +153,13 @@ namespace QUALARA.Fennozo.Subscription {
         /// class.
         /// </summary>
         internal readonly String SHARED = "<shared-secret>";
+
+        /// <summary>
+        /// QUALARAProduct (013) has no integrator or CMS e-mail edition, the products that carry a
+        /// parent licence; these values match no product, so the parent-licence branches stay idle.
+        /// </summary>
+        internal const QUALARAProduct PRODUCT_INTEGRATOR = (QUALARAProduct)(-1);
+        internal const QUALARAProduct CMS_EMAIL = (QUALARAProduct)(-2);
 
         /* Not available value */
         internal const string NOT_AVAILABLE = @"N/A";

@@ -151,15 +151,15 @@ namespace QUALARA.Fennozo.Subscription {
 		}
 
 		/// <summary>
-		/// Express counts as a lite edition along with the three LITE packages.
+		/// The four LITE editions count as lite.
 		/// </summary>
 		public virtual Boolean InLiteEdition() {
 			Boolean result = false;
 			switch (this.Product) {
-				case QUALARAProduct.EHS_SOFTWARE_PACKAGE_LITE:
-				case QUALARAProduct.EHS_SOFTWARE_PACKAGE_FOR_PC_BASED_ANALYSIS_LITE:
-				case QUALARAProduct.EHS_SOFTWARE_PACKAGE_FOR_PORTABLE_ANALYSIS_LITE:
-				case QUALARAProduct.EXPRESS:
+				case QUALARAProduct.QUALARA_PRODUCTID_STD_LITE:
+				case QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE:
+				case QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE:
+				case QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE:
 					result = true;
 					break;
 				default:

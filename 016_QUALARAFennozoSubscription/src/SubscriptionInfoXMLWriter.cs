@@ -76,7 +76,7 @@ namespace QUALARA.Fennozo.Subscription {
 
                             // Parent fields are written only for CMS_EMAIL products. For other
                             // products they are left out of both the file and the hash.
-                            if (info.Product == Globals.Enums.QUALARAProduct.CMS_EMAIL) {
+                            if (info.Product == QUALARASubscriptionConstants.CMS_EMAIL) {
                                 if (!String.IsNullOrWhiteSpace(info.ParentLicenseCode)) {
                                     subscriptionInfoElement.Add(new XElement("ParentLicenseCode", info.ParentLicenseCode));
                                 }
@@ -89,7 +89,7 @@ namespace QUALARA.Fennozo.Subscription {
                                     subscriptionInfoElement.Add(new XElement("ParentRenewalCount", info.ParentRenewalCount));
                                 }
 
-                                if (info.ParentProduct != Globals.Enums.QUALARAProduct.UNKNOWN) {
+                                if (info.ParentProduct != Globals.Enums.QUALARAProduct.QUALARA_PRODUCTID_UKNOWN) {
                                     subscriptionInfoElement.Add(new XElement("ParentProduct", info.ParentProduct));
                                 }
 
