@@ -179,7 +179,7 @@ namespace QUALARA.Fennozo.Facade
             try
             {
                 qualaraDataFactory = new QUALARADataAccessFactory();
-                currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.Local1) as ILocalQUALARADataAccess;
+                currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 currentDBDataAccess.Initialise(this.CurrentDBPath, string.Empty, isPdoUsed);
 
                 // Sync-over-async through Task.Run, so the awaits do not resume on the caller's
@@ -292,7 +292,7 @@ namespace QUALARA.Fennozo.Facade
             try
             {
                 ICRSDataAccessFactory qualaraDataFactory = new QUALARADataAccessFactory();
-                ILocalQUALARADataAccess currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.Local1) as ILocalQUALARADataAccess;
+                ILocalQUALARADataAccess currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 currentDBDataAccess.Initialise(this.CurrentDBPath, string.Empty, isPdoUsed);
 
                 localReleaseVersion = await currentDBDataAccess.GetReleaseVersionAsync().ConfigureAwait(false);
@@ -911,7 +911,7 @@ namespace QUALARA.Fennozo.Facade
             }
 
             ICRSDataAccessFactory qualaraDataFactory = new QUALARADataAccessFactory();
-            ILocalQUALARADataAccess currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.Local1) as ILocalQUALARADataAccess;
+            ILocalQUALARADataAccess currentDBDataAccess = qualaraDataFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
             currentDBDataAccess.Initialise(this.CurrentDBPath, string.Empty, isPdoUsed);
 
             currentPdoDatabaseVersion = await currentDBDataAccess.GetCurrentDatabaseVersion().ConfigureAwait(false);

@@ -301,8 +301,8 @@ namespace QUALARA.Fennozo.Facade
 
                                         updateResult = UpdateResult.UpdateSuccessful;
 
-                                        SendNotification(Resources.DATABASE_UPDATED,
-                                            string.Format(Resources.DOWNLOADED_INSTALLED_LATEST_DB, LatestDBVersion));
+                                        SendNotification(Properties.Resources.DATABASE_UPDATED,
+                                            string.Format(Properties.Resources.DOWNLOADED_INSTALLED_LATEST_DB, LatestDBVersion));
                                     }
                                 }
                             }
@@ -383,7 +383,7 @@ namespace QUALARA.Fennozo.Facade
             _logger.Info("Retrieve database-version");
 
             var localDataAccess =
-                new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             // The empty second argument is passed as it stands to the data-access layer.
             localDataAccess.Initialise(_dbPath, string.Empty, withTransactions);
@@ -688,9 +688,9 @@ namespace QUALARA.Fennozo.Facade
             {
                 qualaraDataAccessFactory = new QUALARADataAccessFactory();
                 var vehicleDBDataAccess =
-                    qualaraDataAccessFactory.Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                    qualaraDataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 var updateDBDataAccess =
-                    qualaraDataAccessFactory.Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                    qualaraDataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
                 vehicleDBDataAccess?.Initialise(currentDBPath, String.Empty, withTransactions);
                 updateDBDataAccess?.Initialise(updateDBPath, String.Empty, withTransactions);
@@ -734,7 +734,7 @@ namespace QUALARA.Fennozo.Facade
                     else
                     {
                         // Gather new vehicle-info
-                        newQualaraFiles = differentVehicles.Where(t =>
+                        var newVehicles = differentVehicles.Where(t =>
                         {
                             // Is a new file if current' vehicle-db doens't contains an vehicle-file number.
                             return modFiles.Select(m => m.VehicleGraphicVehicleFileNr)
@@ -743,11 +743,11 @@ namespace QUALARA.Fennozo.Facade
                         });
 
                         // Gather only the updated vehicle-info
-                        updatedQualaraFiles = differentVehicles.Except(newQualaraFiles, comparer);
+                        var updatedVehicles = differentVehicles.Except(newVehicles, comparer);
 
-                        if (newQualaraFiles != null)
+                        if (newVehicles != null)
                         {
-                            newQualaraFiles = newQualaraFiles.Select(n => new DatabaseUpdateFile()
+                            newQualaraFiles = newVehicles.Select(n => new DatabaseUpdateFile()
                             {
                                 FileName = n.VehicleGraphicVehicleFileNr + ".mpfz",
                                 Version = n.VehicleGraphicUpdVersion,
@@ -755,13 +755,13 @@ namespace QUALARA.Fennozo.Facade
                                 Url = UpdateServerUrlRoot + @"/" + n.VehicleGraphicRelease + @"/" 
                                       + n.VehicleGraphicUpdPackage + @"/"
                                       + n.VehicleGraphicVehicleFileNr + ".mpfz",
-                                Status = DatabaseUpdateFileStatus.Added
+                                Status = DatabaseUpdateFileStatus.NEW
                             });
                         } 
 
-                        if (updatedQualaraFiles != null)
+                        if (updatedVehicles != null)
                         {
-                            updatedQualaraFiles = updatedQualaraFiles.Select(u => new DatabaseUpdateFile()
+                            updatedQualaraFiles = updatedVehicles.Select(u => new DatabaseUpdateFile()
                             {
                                 FileName = u.VehicleGraphicVehicleFileNr + ".mpfz",
                                 Version = u.VehicleGraphicUpdVersion,
@@ -769,7 +769,7 @@ namespace QUALARA.Fennozo.Facade
                                 Url = UpdateServerUrlRoot + @"/" + u.VehicleGraphicRelease + @"/" 
                                       + u.VehicleGraphicUpdPackage + @"/"
                                       + u.VehicleGraphicVehicleFileNr + ".mpfz",
-                                Status = DatabaseUpdateFileStatus.Updated
+                                Status = DatabaseUpdateFileStatus.UPDATED
                             });
                         }
 
@@ -893,7 +893,7 @@ namespace QUALARA.Fennozo.Facade
             try
             {
                 var accessSingleton =
-                    new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                    new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
                 accessSingleton.Initialise(dbPath, String.Empty, withTransactions);
                 currentVersionHisotry = await accessSingleton.GetVersionHistory();

@@ -1398,8 +1398,8 @@ namespace QUALARA.Mobile.App.Data.Local
                             // in the Europe region when the identifier is requested. All other
                             // combinations use the year-only constructor.
                             if(show_uk_identifyer &&
-                                qualaraCountry == QUALARACountry.UnitedKingdom &&
-                                region == DBRegion.Europe)
+                                qualaraCountry == QUALARACountry.CNTR_UK &&
+                                region == DBRegion.DB_REGION_EU)
                             {
                                 results = new ResultSet<ModelYear>(
                                     modelYears.Select(my => new ModelYear(my.id, my.graphic_id, my.rec_id, my.month_start_id, Convert.ToUInt32(my.start), my.month_end_id, Convert.ToUInt32(my.end)
@@ -1725,7 +1725,7 @@ namespace QUALARA.Mobile.App.Data.Local
             WHERE id = ?", results[0].roof_info_type_id)).FirstOrDefault();
 
                                     if (roofInfo is not null)
-                                        rooftop_type = new RooftopType(id: results[0].id, roofType: roofInfo.id, desc: roofInfo.info);
+                                        rooftop_type = new RooftopType(results[0].id, roofInfo.id, roofInfo.info);
                                 }
 
                                 // Get years ORM

@@ -1,14 +1,17 @@
 using QUALARA.Fennozo.Globals;
 using QUALARA.Fennozo.Globals.Enums;
-using QUALARA.Mobile.App.DataAccess.Interfaces;
+using QUALARA.Mobile.App.Data.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 
-namespace QUALARA.Mobile.App.DataAccess.Remote
+namespace QUALARA.Mobile.App.Data.Remote
 {
     /// <summary>
     /// Every member throws NotImplementedException, so a caller that gets this type from the
     /// factory fails on its first call.
     /// </summary>
-    public class RemoteQUALARADataAccess : IRemoteQUALARADataAccess
+    public partial class RemoteQUALARADataAccess : IRemoteQUALARADataAccess
     {
         /// <summary>
         /// Check if rec id exist in db

@@ -5,7 +5,7 @@ namespace QUALARA.Mobile.App.Data.Remote
     /// <summary>
     /// Remote data source; it adds no members of its own beyond the interface.
     /// </summary>
-    public class RemoteQUALARADataAccess : IRemoteQUALARADataAccess
+    public partial class RemoteQUALARADataAccess : IRemoteQUALARADataAccess
     {
     }
 }
