@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 
 using QUALARA.Mobile.App.Interfaces;
+using QUALARA.Mobile.App.Models;
 using QUALARA.Mobile.App.Services;
 using QUALARA.SvgParser;
 
@@ -27,7 +28,7 @@ namespace QUALARA.Mobile.App
             {
                 _svgEngine = new SvgEngineApi();
                 // The build type is set straight after construction, before any other engine call.
-                _svgEngine.Set_BuildType(QUALARABuildType.QualaraBuild);
+                _svgEngine.Set_BuildType(QUALARABuildType.BT_OEM);
                 success = true;
             }
             catch
@@ -117,11 +118,13 @@ namespace QUALARA.Mobile.App
                 // The text factory is installed before Init_Default_Values and only outside CBT
                 // mode. Creating it loads the translation tables for qualaraLocale.
                 if( QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode != Fennozo.Subscription.Enums.AppMode.CBT )
-                    _svgEngine.Set_SVG_Text_Factory(new SvgTextFactory(qualaraLocale));
+                    _svgEngine.Set_SVG_Text_Factory(new SvgTextFactory((QUALARALocale)qualaraLocale));
 
                 // The engine's argument order differs from this method: inlineSvg comes before two
-                // fixed false flags, and inlineImages is last.
-                return _svgEngine.Init_Default_Values(dbRegion, qualaraLocale, qualaraMode, tempPath, vendorLogo, footerLogo,
+                // fixed false flags, and inlineImages is last. The engine has its own region,
+                // locale and mode enums with the same numbers as the Globals ones, and takes no
+                // vendor logo.
+                return _svgEngine.Init_Default_Values((DBRegion)dbRegion, (QUALARALocale)qualaraLocale, (QUALARAMode)qualaraMode, tempPath, footerLogo,
                     isFullSvg, includeQualaraHeader, includeQualaraFooter, inlineSvg, false, false, inlineImages);
             }
             return -1;

@@ -33,64 +33,64 @@ namespace QUALARA.Mobile.App
             // "enu".
             switch (_locale)
             {
-                case QUALARALocale.UKEnglish:
+                case QUALARALocale.LOC_ENU:
                     language = "enu";
                     break;
-                case QUALARALocale.DutchNetherlands:
+                case QUALARALocale.LOC_NLD:
                     language = "nld";
                     break;
-                case QUALARALocale.GermanGermany:
+                case QUALARALocale.LOC_GER:
                     language = "ger";
                     break;
-                case QUALARALocale.FrenchFrance:
+                case QUALARALocale.LOC_FRA:
                     language = "fra";
                     break;
-                case QUALARALocale.SpanishSpain:
+                case QUALARALocale.LOC_ESP:
                     language = "esp";
                     break;
-                case QUALARALocale.PortugesePortugal:
+                case QUALARALocale.LOC_POR:
                     language = "por";
                     break;
-                case QUALARALocale.ItalianItalia:
+                case QUALARALocale.LOC_ITA:
                     language = "ita";
                     break;
-                case QUALARALocale.Polish:
+                case QUALARALocale.LOC_POL:
                     language = "pol";
                     break;
-                case QUALARALocale.Czech:
+                case QUALARALocale.LOC_CZE:
                     language = "cze";
                     break;
-                case QUALARALocale.Swedish:
+                case QUALARALocale.LOC_SWE:
                     language = "swe";
                     break;
-                case QUALARALocale.Danish:
+                case QUALARALocale.LOC_DAN:
                     language = "dan";
                     break;
-                case QUALARALocale.Norwegian:
+                case QUALARALocale.LOC_NOR:
                     language = "nor";
                     break;
-                case QUALARALocale.Finnish:
+                case QUALARALocale.LOC_FIN:
                     language = "fin";
                     break;
-                case QUALARALocale.Hungarian:
+                case QUALARALocale.LOC_HUN:
                     language = "hun";
                     break;
-                case QUALARALocale.Croatian:
+                case QUALARALocale.LOC_HRV:
                     language = "hrv";
                     break;
-                case QUALARALocale.Hebrew:
+                case QUALARALocale.LOC_HEB:
                     language = "heb";
                     break;
-                case QUALARALocale.Slovene:
+                case QUALARALocale.LOC_SLV:
                     language = "slv";
                     break;
-                case QUALARALocale.Russian:
+                case QUALARALocale.LOC_RUS:
                     language = "rus";
                     break;
-                case QUALARALocale.Arabic:
+                case QUALARALocale.LOC_ARA:
                     language = "ara";
                     break;
-                case QUALARALocale.Ukrainian:
+                case QUALARALocale.LOC_UKR:
                     language = "ukr";
                     break;
                 default:

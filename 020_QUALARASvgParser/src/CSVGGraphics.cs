@@ -2077,6 +2077,95 @@ namespace QUALARA.SvgParser
         }   // Export_QUALARA_Photo_File_Data
 
         /// <summary>
+        /// Hands out the data of the photo whose reference id is photo_id. buffer stays null when
+        /// the sheet has no photo group or no photo with that id.
+        /// </summary>
+        internal int Export_QUALARA_Photo_File_Data(string photo_id, out byte[] buffer)
+        {
+            buffer = null;
+            int retVal = MainGroup.Find_Child_Group(Constants.IDS_SVG_ID_GRP_PICT, out CSVGGroup child_group, out bool found);
+            if (retVal != Constants.NO_ERROR || !found)
+            {
+                return retVal;
+            }
+
+            if (child_group == null)
+            {
+                return CSVGGraphics.Errors.CSVGGECRSPF_OBJECT_NULL;
+            }
+
+            foreach (KeyValuePair<string, CSVGGroup> kvp in child_group.Get_Group_Map())
+            {
+                List<CSVGReference> refArr = kvp.Value.Get_SVG_Ref_Array();
+                if (refArr == null)
+                {
+                    return CSVGGraphics.Errors.CSVGGECRSPF_OBJECT_NULL4;
+                }
+
+                foreach (CSVGReference the_ref in refArr)
+                {
+                    if (the_ref.Get_Type() != SVGShape.IMAGE_REF || the_ref.Get_Ref_Id() != photo_id)
+                    {
+                        continue;
+                    }
+
+                    CSVGImage svg_image = the_ref as CSVGImage;
+                    if (svg_image == null)
+                    {
+                        return CSVGGraphics.Errors.CSVGGECRSPF_OBJECT_NULL6;
+                    }
+
+                    buffer = svg_image.m_photo_buf;
+                    return Constants.NO_ERROR;
+                }
+            }
+
+            return Constants.NO_ERROR;
+        }
+
+        /// <summary>
+        /// Lists the reference ids (file names) of the photos, counted the same way as
+        /// Get_Num_QUALARA_Photos.
+        /// </summary>
+        internal int Get_QUALARA_Photo_Names(out List<string> photo_names)
+        {
+            photo_names = new List<string>();
+            int retVal = MainGroup.Find_Child_Group(Constants.IDS_SVG_ID_GRP_PICT, out CSVGGroup child_group, out bool found);
+            if (retVal != Constants.NO_ERROR || !found)
+            {
+                return retVal;
+            }
+
+            if (child_group == null)
+            {
+                return CSVGGraphics.Errors.CSVGGGNCP2_OBJECT_NULL;
+            }
+
+            foreach (KeyValuePair<string, CSVGGroup> kvp in child_group.Get_Group_Map())
+            {
+                if (kvp.Value == null)
+                {
+                    return CSVGGraphics.Errors.CSVGGGNCP2_OBJECT_NULL_3;
+                }
+
+                foreach (CSVGReference the_ref in kvp.Value.Get_SVG_Ref_Array())
+                {
+                    if (the_ref == null)
+                    {
+                        return CSVGGraphics.Errors.CSVGGGNCP2_OBJECT_NULL_5;
+                    }
+
+                    if (!string.IsNullOrEmpty(the_ref.Get_Ref_Id()) && the_ref.Get_Type() == SVGShape.IMAGE_REF)
+                    {
+                        photo_names.Add(the_ref.Get_Ref_Id());
+                    }
+                }
+            }
+
+            return Constants.NO_ERROR;
+        }
+
+        /// <summary>
         /// Remove the QUALARA photo file data
         /// </summary>
         /// <param name="file_path"></param>

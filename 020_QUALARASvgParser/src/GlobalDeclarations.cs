@@ -115,6 +115,7 @@ namespace QUALARA.SvgParser
 			new SVG_ENUM_STRUCT() { szName = "onselect" },
 			new SVG_ENUM_STRUCT() { szName = "onscroll" },
 			new SVG_ENUM_STRUCT() { szName = "onunload" },
+			new SVG_ENUM_STRUCT() { szName = "oncontextmenu" },
 		};
 
 		public static SVG_ENUM_STRUCT[] SVG_EVENT_FUNC = new[]

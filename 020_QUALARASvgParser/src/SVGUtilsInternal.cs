@@ -126,7 +126,8 @@ namespace QUALARA.SvgParser
         ON_SUBMIT = 15,
         ON_SELECT = 16,
         ON_SCROLL = 17,
-        ON_UNLOAD = 18
+        ON_UNLOAD = 18,
+        ON_CONTEXT_MENU = 19
     }
 
     public enum SVGEventFunc
@@ -297,6 +298,7 @@ namespace QUALARA.SvgParser
     enum SVGCompType
     {
         UNKNOWN = -1,
+        SVG_COMP_TYPE_UNKNOWN = UNKNOWN,
         AIRBAG = 1,
         ELECTRO = 2,
         HVELECTRO = 3,
