@@ -1,4 +1,3 @@
-using QUALARA.Mobile.App.Utility.Extensions;
 
 using Xamarin.Forms;
 
@@ -10,6 +9,8 @@ namespace QUALARA.Mobile.App
     /// </summary>
     public static class UIConstants
     {
+        /// <summary>Error code of a step that succeeded.</summary>
+        public const int ALL_OK = 0;
 
         /// <summary>
         /// Sizes are in Xamarin.Forms device-independent units. The Phone variants are smaller than

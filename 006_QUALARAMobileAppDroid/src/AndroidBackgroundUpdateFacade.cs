@@ -8,7 +8,6 @@ using Android.Content;
 using Android.OS;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
-using QUALARA.Mobile.App.Dependency.QualaraLogger;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
 using QUALARA.Mobile.App.Models.Enums;
@@ -218,7 +217,7 @@ namespace QUALARA.Mobile.App.Droid
             {
                 // The status is set in finally, so a stop is recorded as Canceled even if clearing
                 // the list or cancelling the service throws.
-                Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.Canceled;
+                Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.UpdateCancelledByUser;
             }
             
             _logger.Info("Finished executing StopUpdate");
@@ -231,7 +230,7 @@ namespace QUALARA.Mobile.App.Droid
             // The scheduled run proceeds only when no download is under way or one is already
             // marked scheduled. Any other status means a manual download owns the service, and
             // this run does nothing.
-            if (SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.RUNNING_SCHEDULED || SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.NULL)
+            if (SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.DOWNLOAD_EMPTY || SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.DOWNLOAD_CANCELED)
             {
                 if (DownloadCollection == null)
                 {
@@ -246,7 +245,7 @@ namespace QUALARA.Mobile.App.Droid
 
                 _downloadService = new DownloadService();
 
-                _downloadService.Initialize(Instance.TempFolderLocation, Instance.AllowMobileData);
+                _downloadService.Initialize(Instance.TempFolderLocation, Instance.AllowMobileData, false, true);
 
                 var filesToCleanUp = new List<string>();
                 var downloadsDirectory = Application.Context.GetExternalFilesDir(Environment.DirectoryDownloads)
@@ -301,13 +300,13 @@ namespace QUALARA.Mobile.App.Droid
                         // Each download blocks until it finishes, so files arrive strictly one
                         // after another. The temp path is read right after each call, because the
                         // service overwrites TmpDownloadFilePath on the next download.
-                        _downloadService.StartDownloadAsync(file).GetAwaiter().GetResult();
-                        file.DownloadStatus = FileDownloadStatus.Completed;
+                        _downloadService.StartDownloadAsync(file, System.Threading.CancellationToken.None, true).GetAwaiter().GetResult();
+                        file.DownloadStatus = FileDownloadStatus.COMPLETED;
                         filesToCleanUp.Add(_downloadService.TmpDownloadFilePath);
                     }
                     catch (Exception)
                     {
-                        file.DownloadStatus = FileDownloadStatus.Failed;
+                        file.DownloadStatus = FileDownloadStatus.FAILED;
                         throw;
                     }
 
@@ -320,7 +319,7 @@ namespace QUALARA.Mobile.App.Droid
                 // All() is true for an empty collection. This means a run with no files, or one
                 // emptied by StopUpdate, still installs and reports Successful. A null collection
                 // yields false through the ?? operator.
-                if (DownloadCollection?.All(file => file.DownloadStatus == FileDownloadStatus.Completed) ?? false)
+                if (DownloadCollection?.All(file => file.DownloadStatus == FileDownloadStatus.COMPLETED) ?? false)
                 {
                     // Installing comes before deleting the temp copies, because the install reads
                     // from those same paths.
@@ -330,7 +329,7 @@ namespace QUALARA.Mobile.App.Droid
 
                     SendNotification(Fennozo.Facade.Properties.Resources.DATABASE_UPDATED, string.Format(Fennozo.Facade.Properties.Resources.DOWNLOADED_INSTALLED_LATEST_DB, Instance.AvailableUpdateResult.DatabaseSelectionFile.Name));
 
-                    Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.Successful;
+                    Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.UpdateSuccessful;
                     OnUpdateFinished(Instance.UpdateResultInfo);
                 }
                 
@@ -480,7 +479,7 @@ namespace QUALARA.Mobile.App.Droid
                     // only as the last install, and only on success.
                     SystemSettings.Instance.LastUpdateCheckResult = (long)updateResultInfo.UpdateResultStatus;
 
-                    if (updateResultInfo.UpdateResultStatus == UpdateResult.Successful)
+                    if (updateResultInfo.UpdateResultStatus == UpdateResult.UpdateSuccessful)
                     {
                         SystemSettings.Instance.LastUpdateInstalled = updateResultInfo.EndTime.ToString("yyyy-MM-dd HH:mm:ss");
 

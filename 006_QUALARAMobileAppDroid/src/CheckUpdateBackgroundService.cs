@@ -1,10 +1,12 @@
+using System;
+using System.Threading.Tasks;
 using Android.App;
 using Android.App.Job;
 using Android.Content;
 using Android.OS;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
-using Microsoft.Extensions.Logging;
+using Xamarin.Forms;
 using Application = Android.App.Application;
 
 namespace QUALARA.Mobile.App.Droid
@@ -14,21 +16,18 @@ namespace QUALARA.Mobile.App.Droid
     /// </summary>
     public class CheckUpdateBackgroundService : ICheckUpdateBackgroundService
     {
-        private readonly ILogger<CheckUpdateBackgroundService> _logger;
-        private readonly ISystemSettings _systemSettings;
+        private readonly IQualaraLogger _logger;
+        private readonly SystemSettings _systemSettings;
 
-        public CheckUpdateBackgroundService(
-            ILogger<CheckUpdateBackgroundService> logger,
-            ISystemSettings systemSettings
-        )
+        public CheckUpdateBackgroundService()
         {
-            _logger = logger;
-            _systemSettings = systemSettings;
+            _logger = DependencyService.Get<IQualaraLogManager>().GetLog();
+            _systemSettings = SystemSettings.Instance;
         }
 
         public async Task Start()
         {
-            _logger.LogInformation("Start background service");
+            _logger.Info("Start background service");
 
             try
             {
@@ -43,7 +42,7 @@ namespace QUALARA.Mobile.App.Droid
                     ? NetworkType.Any
                     : NetworkType.Unmetered;
 
-                _logger.LogInformation("Creating jobinfo");
+                _logger.Info("Creating jobinfo");
                 // From API 24 on, this is a one-off job: it waits at least 15 minutes (900000 ms),
                 // must run by 20 minutes (1200000 ms), and retries from 30 seconds with
                 // exponential backoff. Older versions use a periodic job at the system minimum
@@ -68,7 +67,7 @@ namespace QUALARA.Mobile.App.Droid
                         .SetRequiresCharging(true);
                 }
                 jobInfo = builder.Build();
-                _logger.LogInformation("Jobinfo created");
+                _logger.Info("Jobinfo created");
 
                 jobScheduler = (JobScheduler)appContext.GetSystemService(Context.JobSchedulerService);
                 // Scheduling with an id that is already pending replaces that job, so repeated
@@ -76,15 +75,15 @@ namespace QUALARA.Mobile.App.Droid
                 result = jobScheduler.Schedule(jobInfo);
                 if (result == JobScheduler.ResultSuccess)
                 {
-                    _logger.LogInformation("Job scheduled successfully");
+                    _logger.Info("Job scheduled successfully");
                 } else
                 {
-                    _logger.LogInformation("Failed to schedule job");
+                    _logger.Info("Failed to schedule job");
                 }
             } catch (Exception ex)
             {
                 // Failures are only logged, so Start never throws to its caller.
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
 

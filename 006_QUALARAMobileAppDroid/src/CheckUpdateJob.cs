@@ -1,8 +1,7 @@
 using Android.App;
 using Android.App.Job;
 using Java.Lang;
-using Microsoft.Extensions.Logging;
-using QUALARA.Mobile.App.Helpers;
+using QUALARA.Mobile.App.Interfaces;
 using Application = Android.App.Application;
 using Context = Android.Content.Context;
 using Exception = System.Exception;
@@ -17,7 +16,7 @@ namespace QUALARA.Mobile.App.Droid
     [Service(Name = "com.fennozo.qualara.Droid.CheckUpdateJob", Permission = "android.permission.BIND_JOB_SERVICE")]
     public class CheckUpdateJob : JobService
     {
-        private readonly ILogger<CheckUpdateJob> _logger = ServiceHelper.GetService<ILogger<CheckUpdateJob>>();
+        private readonly IQualaraLogger _logger = new NLogManager().GetLog();
         private CheckUpdateJobManager _updateJobManager;
 
         public JobParameters Parameters { get; set; }
@@ -32,7 +31,7 @@ namespace QUALARA.Mobile.App.Droid
         {
             try
             {
-                _logger.LogInformation("Start and execute update job");
+                _logger.Info("Start and execute update job");
                 UpdateValue = @params.Extras.GetBoolean(CheckUpdateHelper.UpdateValueKey, false);
                 Parameters = @params;
                 Update = new CheckUpdateTask(this);
@@ -42,7 +41,7 @@ namespace QUALARA.Mobile.App.Droid
                 _updateJobManager = new CheckUpdateJobManager(this);
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
             return true;
         }
@@ -54,7 +53,7 @@ namespace QUALARA.Mobile.App.Droid
         {
             try
             {
-                _logger.LogInformation("Stop executing update job");
+                _logger.Info("Stop executing update job");
                 if (Update != null && !Update.IsCancelled)
                 {
                     Update.Cancel(true);
@@ -63,10 +62,10 @@ namespace QUALARA.Mobile.App.Droid
                 // Broadcasts false so that listeners do not refresh the database after an
                 // interrupted run.
                 BroadCastResult(false);
-                _logger.LogInformation("Reschedule job");
+                _logger.Info("Reschedule job");
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
             return true;
         }
@@ -81,7 +80,7 @@ namespace QUALARA.Mobile.App.Droid
             }
             catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
     }

@@ -1,18 +1,15 @@
 using Android.App.Job;
 using System.Threading;
-using Microsoft.Extensions.DependencyInjection;
 using Android.Content;
 using Android.Util;
-using Microsoft.Extensions.Logging;
-using Microsoft.Maui;
-using QUALARA.Mobile.App.Apis;
 using QUALARA.Mobile.App.Models;
 using QUALARA.Mobile.App.Models.Enums;
 using NLog;
+using QUALARA.Mobile.App.Essentials.Implementations;
+using QUALARA.Mobile.App.Interfaces;
+using QUALARA.Fennozo.Facade;
 using Exception = System.Exception;
-using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 using String = System.String;
-using QUALARA.Mobile.App.Helpers;
 using Application = Android.App.Application;
 
 namespace QUALARA.Mobile.App.Droid
@@ -24,7 +21,7 @@ namespace QUALARA.Mobile.App.Droid
     public class CheckUpdateJobManager
     {
         private static CheckUpdateJob _service;
-        private static readonly ILogger<CheckUpdateJobManager> _logger = QUALARA.Mobile.App.Helpers.ServiceHelper.GetService<ILogger<CheckUpdateJobManager>>();
+        private static readonly IQualaraLogger _logger = new NLogManager().GetLog();
 
         public CheckUpdateJobManager(CheckUpdateJob service)
         {
@@ -33,7 +30,7 @@ namespace QUALARA.Mobile.App.Droid
         
         public static void Stop()
         {
-            var settingsService = IPlatformApplication.Current.Services.GetRequiredService<ISystemSettings>();
+            var settingsService = SystemSettings.Instance;
             
             bool cancelResult = false;
 
@@ -42,28 +39,28 @@ namespace QUALARA.Mobile.App.Droid
                 // The facade work is halted before the task thread is cancelled.
                 _service.Update.Stop();
                 cancelResult = _service.Update.Cancel(true);
-                _logger.LogInformation("Background update process is cancelled: {0:G}", cancelResult);
+                _logger.Info("Background update process is cancelled: {0:G}", cancelResult);
                 // Settings are reset here only when cancellation succeeded. The task's own finally
                 // block also clears the in-progress flag.
                 if (cancelResult)
                 {
-                    _logger.LogInformation("Update settings with result of update");
-                    var client = ServiceHelper.GetService<AzureAppConfigurationClient>();
+                    _logger.Info("Update settings with result of update");
+                    var client = new AppConfiguration(settingsService.AppConfigurationAddress);
                     var tokenSource = new CancellationTokenSource();
                     // The Azure sync is abandoned after 10 seconds.
                     tokenSource.CancelAfter(10000);
                     settingsService.SyncIsBackgroundUpdateInProgress();
                     settingsService.IsBackgroundUpdateInProgress = false;
                     settingsService.LastUpdateCheckResult =
-                        (long)BackgroundJobResult.BACKGROUNDJOB_RESULT_STOPPED;
+                        (long)UpdateResult.UpdateCancelledByUser;
                     if (client == null)
                     {
-                        _logger.LogError("Could not initialize AzureAppConfigurationClient");
+                        _logger.Error("Could not initialize AzureAppConfigurationClient");
                     }else
                     {
-                        _logger.LogError("Start the SyncWithAzure process in the background");
+                        _logger.Error("Start the SyncWithAzure process in the background");
                         // Blocks the calling thread until the sync completes or times out.
-                        _ = settingsService.SyncWithAzure(tokenSource.Token).GetAwaiter().GetResult();
+                        settingsService.SyncWithAzure(client, tokenSource.Token).GetAwaiter().GetResult();
                     }
                     settingsService.SaveSystemSettings();
                     settingsService.SyncIsBackgroundUpdateInProgress();

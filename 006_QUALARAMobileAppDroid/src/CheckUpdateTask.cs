@@ -1,7 +1,6 @@
+using System;
 using Android.App.Job;
 using Android.OS;
-using QUALARA.Mobile.App.Essentials;
-using QUALARA.Mobile.App.Extensions;
 using QUALARA.Mobile.App.Helpers;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
@@ -9,7 +8,9 @@ using QUALARA.Mobile.App.Models.Enums;
 using QUALARA.Mobile.App.Services;
 using QUALARA.Fennozo.Facade;
 using QUALARA.Fennozo.Facade.Exceptions;
-using Microsoft.Extensions.Logging;
+using QUALARA.Mobile.App.Essentials.Implementations;
+using System.Threading.Tasks;
+using Xamarin.Forms;
 using Java.Lang;
 using System.Globalization;
 using Application = Android.App.Application;
@@ -28,17 +29,15 @@ namespace QUALARA.Mobile.App.Droid
     public class CheckUpdateTask : AsyncTask<bool, Java.Lang.Void, bool>
     {
         private readonly CheckUpdateJob _updateJobService;
-        private readonly ILogger _logger = ServiceHelper.GetService<ILogger<CheckUpdateTask>>();
-        private readonly ISystemSettings _systemSettings;
-        private readonly ISubscriptionService _subscriptionService;
+        private readonly IQualaraLogger _logger = new NLogManager().GetLog();
+        private readonly SystemSettings _systemSettings;
         private int _notificationId = 0;
         private AndroidBackgroundUpdateFacade _androidBackground;
 
         public CheckUpdateTask(CheckUpdateJob jobService)
         {
             _updateJobService = jobService ?? throw new ArgumentNullException("jobService");
-            _systemSettings = ServiceHelper.GetService<ISystemSettings>();
-            _subscriptionService = ServiceHelper.GetService<ISubscriptionService>();
+            _systemSettings = SystemSettings.Instance;
         }
 
         protected override bool RunInBackground(params bool[] @params)
@@ -48,7 +47,7 @@ namespace QUALARA.Mobile.App.Droid
             // resolved here and waited on, which is allowed because this is a worker thread.
             if (String.IsNullOrWhiteSpace(QUALARAFunctions.TempPath))
             {
-                ILocalStorage storageService = ServiceHelper.GetService<ILocalStorage>();
+                ILocalStorage storageService = DependencyService.Get<ILocalStorage>();
                 Task.Run(async () =>
                 {
                     string dataFolder = await storageService.GetSubFolderPathAsync(StorageType.STORAGE_LOCAL, "Temp", false);
@@ -57,7 +56,7 @@ namespace QUALARA.Mobile.App.Droid
                 }).GetAwaiter().GetResult();
             }
             
-            _logger.LogInformation("Run CheckUpdateJob in background");
+            _logger.Info("Run CheckUpdateJob in background");
             DeviceInfo device = new DeviceInfo();
 
             bool result = false;
@@ -89,7 +88,7 @@ namespace QUALARA.Mobile.App.Droid
                 // Licence renewal is attempted on every allowed run, before any data check.
                 Task.Run(async () =>
                 {
-                    return await _subscriptionService.TryAutoLicenseRenewalAsync();
+                    return await QUALARAFunctions.TryAutoLicenseRenewalAsync();
                 }).GetAwaiter().GetResult();
                 FullDataReleaseCheckResult isNewFullDataReleaseAvailable = _androidBackground.IsNewFullDataReleaseAvailable();
                 // A new full release takes priority over incremental updates. The notification is
@@ -98,22 +97,22 @@ namespace QUALARA.Mobile.App.Droid
                 if (isNewFullDataReleaseAvailable != null
                     && isNewFullDataReleaseAvailable.IsNewFullDataReleaseAvailable)
                 {
-                    _logger.LogInformation($"New full data release available: {isNewFullDataReleaseAvailable.IsNewFullDataReleaseAvailable}");
+                    _logger.Info($"New full data release available: {isNewFullDataReleaseAvailable.IsNewFullDataReleaseAvailable}");
                     if (BackgroundUpdateFacade<AndroidBackgroundUpdateFacade>.Instance.ShouldSendFullDataReleaseNotification(isNewFullDataReleaseAvailable))
                     {
-                        _androidBackground.SendNotification(QUALARA.Mobile.App.Resources.Internationalization.Labels.MSG_TITLE_NEW_FULL_DATABASE, QUALARA.Mobile.App.Resources.Internationalization.Labels.MESSGAGE_NEW_FULL_DATABASE);
+                        _androidBackground.SendNotification(Fennozo.Facade.Properties.Resources.MSG_TITLE_NEW_FULL_DATABASE, QUALARA.Fennozo.Resources.Windows.Resource.MESSAGE_NEW_FULL_DATABASE);
                     }
                     result = false;
                     return result;
                 }
                 bool updateAvailable = _androidBackground.IsNewDatabaseUpdateAvailable();
-                _logger.LogInformation($"New db-update available: {updateAvailable}");
+                _logger.Info($"New db-update available: {updateAvailable}");
                 // The result reports availability even if the install below fails, because install
                 // errors are only logged.
                 result = updateAvailable;
                 if (updateAvailable)
                 {
-                    AppCenterAnalytics.LogEvent("Background scheduler: New update found and all conditions met. Start update installation");
+                    new AppCenterAnalytics().LogEvent("Background scheduler: New update found and all conditions met. Start update installation");
                     try
                     {
                         _androidBackground.RunUpdate();
@@ -121,16 +120,16 @@ namespace QUALARA.Mobile.App.Droid
                     {
                         // The install error is wrapped and logged here so that execution continues
                         // to the finally block.
-                        _logger.LogException(new BackgroundUpdateException(ex.Message, ex));
+                        _logger.Error(new BackgroundUpdateException(ex.Message, ex));
                     }
                 }
             } catch (Exception ex)
             {
                 // An error raised before the availability check leaves the result false.
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
                 if (ex.InnerException != null)
                 {
-                    _logger.LogError(ex.InnerException, ex.InnerException.Message);
+                    _logger.Error(ex.InnerException, ex.InnerException.Message);
                 }
             }
             finally
@@ -138,7 +137,7 @@ namespace QUALARA.Mobile.App.Droid
                 // Runs on every exit, including early returns, so the in-progress flag is always
                 // cleared and saved when the task ends.
                 _updateJobService.JobFinished(_updateJobService.Parameters, true);
-                _logger.LogInformation("Run CheckUpdateJob is finished");
+                _logger.Info("Run CheckUpdateJob is finished");
                 _systemSettings.SyncIsBackgroundUpdateInProgress();
                 _systemSettings.IsBackgroundUpdateInProgress = false;
                 _systemSettings.SaveSystemSettings();
@@ -167,21 +166,21 @@ namespace QUALARA.Mobile.App.Droid
             // through. The temp data and download state are reset first.
             var updateIsAllowedButResetIsRequired = !isInUse && timeFitsInToScheduleWindow &&
                                                     IsLastUpdateCheckMoreThenXDaysAgo(3);
-            _logger.LogInformation($"{nameof(BackgroundUpdateIsAllowed)}:: currentDownloadStatus: {currentDownloadStatus}, isBackgroundAlreadyRunning: {isBackgroundAlreadyRunning}, isWithinScheduledTime: {timeFitsInToScheduleWindow}");
+            _logger.Info($"{nameof(BackgroundUpdateIsAllowed)}:: currentDownloadStatus: {currentDownloadStatus}, isBackgroundAlreadyRunning: {isBackgroundAlreadyRunning}, isWithinScheduledTime: {timeFitsInToScheduleWindow}");
             if (updateIsPossible)
             {
-                _logger.LogInformation($"{nameof(BackgroundUpdateIsAllowed)}:: Conditions met, returning true");
+                _logger.Info($"{nameof(BackgroundUpdateIsAllowed)}:: Conditions met, returning true");
                 return true;
             }
             else if (!updateIsPossible && updateIsAllowedButResetIsRequired)
             {
-                _logger.LogInformation($"{nameof(BackgroundUpdateIsAllowed)}:: Resetting update status, returning true");
+                _logger.Info($"{nameof(BackgroundUpdateIsAllowed)}:: Resetting update status, returning true");
                 _androidBackground.CleanUp(LocalStorage.GetTempFolder());
                 _systemSettings.DownloadStatus = QUALARADownloadStatus.DOWNLOAD_EMPTY;
                 _systemSettings.IsBackgroundUpdateInProgress = false;
                 return true;
             }
-            _logger.LogInformation($"{nameof(BackgroundUpdateIsAllowed)}:: Conditions not met, returning false");
+            _logger.Info($"{nameof(BackgroundUpdateIsAllowed)}:: Conditions not met, returning false");
             return false;
         }
 
@@ -193,7 +192,7 @@ namespace QUALARA.Mobile.App.Droid
         private bool IsLastUpdateCheckMoreThenXDaysAgo(int days)
         {
             var lastUpdateCheck = _systemSettings.LastUpdateCheck;
-            _logger.LogInformation($"{nameof(IsLastUpdateCheckMoreThenXDaysAgo)}:: Last update check time string: {lastUpdateCheck}");
+            _logger.Info($"{nameof(IsLastUpdateCheckMoreThenXDaysAgo)}:: Last update check time string: {lastUpdateCheck}");
             bool result;
             if (string.IsNullOrWhiteSpace(lastUpdateCheck))
                 result = true;
@@ -201,7 +200,7 @@ namespace QUALARA.Mobile.App.Droid
                 result = DateTime.TryParseExact(lastUpdateCheck, "yyyy-MM-dd HH:mm:ss",
                          CultureInfo.InvariantCulture, DateTimeStyles.None, out var result1) &&
                          result1.AddDays(days) < DateTime.Now;
-            _logger.LogInformation($"{nameof(IsLastUpdateCheckMoreThenXDaysAgo)}:: Is last update check more then {days} ago: {result}");
+            _logger.Info($"{nameof(IsLastUpdateCheckMoreThenXDaysAgo)}:: Is last update check more then {days} ago: {result}");
             return result;
         }
         
@@ -215,8 +214,8 @@ namespace QUALARA.Mobile.App.Droid
             Android.App.ActivityManager.GetMyMemoryState(appProcessInfo);
             var isInuse = (int)appProcessInfo.Importance == (int)Android.App.Importance.Foreground
                    || (int)appProcessInfo.Importance == (int)Android.App.Importance.Visible;
-            _logger.LogInformation($"{nameof(IsAppInUse)}:: Current AppImportance: {appProcessInfo.Importance}");
-            _logger.LogInformation($"{nameof(IsAppInUse)}:: Returning {isInuse}");
+            _logger.Info($"{nameof(IsAppInUse)}:: Current AppImportance: {appProcessInfo.Importance}");
+            _logger.Info($"{nameof(IsAppInUse)}:: Returning {isInuse}");
 
             return isInuse;
         }
@@ -231,7 +230,7 @@ namespace QUALARA.Mobile.App.Droid
                 _androidBackground.StopUpdate();
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
 
@@ -247,7 +246,7 @@ namespace QUALARA.Mobile.App.Droid
                 _updateJobService.JobFinished(_updateJobService.Parameters, true);
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
         
@@ -268,7 +267,7 @@ namespace QUALARA.Mobile.App.Droid
                 base.OnCancelled();
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
 
@@ -290,7 +289,7 @@ namespace QUALARA.Mobile.App.Droid
                 notificationManager.Notify(_notificationId++, notification);
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
     }

@@ -15,7 +15,6 @@ using QUALARA.Mobile.App.Models.Enums;
 using Xamarin.Forms;
 using Application = Android.App.Application;
 using Environment = Android.OS.Environment;
-using QUALARA.Mobile.App.Essentials.Models_helper.Enums;
 
 namespace QUALARA.Mobile.App.Droid
 {
@@ -87,7 +86,7 @@ namespace QUALARA.Mobile.App.Droid
                 Model = model,
                 Platform = XPlatform.ANDROID,
                 SoftwareVersion = string.IsNullOrWhiteSpace(softVersion) ? "0.0.0.0" : softVersion,
-                DeviceType = isTablet ? XDeviceType.TABLET : XDeviceType.PHONE,
+                DeviceType = isTablet ? XDeviceType.TABLET : XDeviceType.MOBILEPHONE,
                 SystemVersion = !string.IsNullOrWhiteSpace(systemVersion) ? systemVersion : "5.0",
 
                 FreeInternalStorage = internalStorageSize,

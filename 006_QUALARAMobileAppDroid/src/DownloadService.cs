@@ -92,7 +92,7 @@ namespace QUALARA.Mobile.App.Droid
                 _logger.Info($"Cancel pending download with id: {_downloadId}");
                 // The file object is marked cancelled before the system entry is removed, so
                 // callers holding the same instance see Canceled even if Remove finds nothing.
-                _downloadFile.DownloadStatus = FileDownloadStatus.Canceled;
+                _downloadFile.DownloadStatus = FileDownloadStatus.CANCELLED;
                 _downloadFile.Identifier = string.Empty;
                 var count = _downloadManager.Remove((long)_downloadId);
                 _logger.Info($"Removing pending download {_downloadId} returned {count}");
@@ -234,7 +234,7 @@ namespace QUALARA.Mobile.App.Droid
                                 {
                                     // Example: 1,048,576 of 4,194,304 bytes gives 0.25.
                                     progress = bytesRead / totalBytes;
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Downloading;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.RUNNING;
                                     downloadFile.BytesReceived = Convert.ToUInt32(bytesRead);
                                     downloadFile.FileProgress = progress;
                                     _logger.Trace($"Currently {bytesRead} bytes of {totalBytes} bytes downloaded");
@@ -270,7 +270,7 @@ namespace QUALARA.Mobile.App.Droid
                             switch (status)
                             {
                                 case Android.App.DownloadStatus.Paused:
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Paused;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.PAUSED;
                                     Android.App.DownloadPausedReason pausedReason = (Android.App.DownloadPausedReason)reason;
                                     _logger.Info($"Download is paused. Reason: {pausedReason}");
                                     // The first paused poll only records its time. A later paused
@@ -294,25 +294,25 @@ namespace QUALARA.Mobile.App.Droid
                                         _logger.Warn($"Download is paused for more than {timeoutDiff.TotalSeconds} seconds. Warn user.");
                                         _firstPausedTime = DateTime.MinValue;
                                         _nextPausedTime = DateTime.MinValue;
-                                        downloadFile.DownloadStatus = FileDownloadStatus.DownloadTimeout;
+                                        downloadFile.DownloadStatus = FileDownloadStatus.CONNECTION_TIMEOUT;
                                     }
 
                                     break;
                                 case Android.App.DownloadStatus.Pending:
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Pending;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.PENDING;
                                     _logger.Info("Download is pending.");
                                     break;
                                 case Android.App.DownloadStatus.Running:
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Downloading;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.RUNNING;
                                     _logger.Trace("Download is running.");
                                     break;
                                 case Android.App.DownloadStatus.Successful:
                                     _logger.Info("Download is successfully finished.");
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Finished;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.COMPLETED;
                                     _logger.Info("Download is waiting to be moved.");
                                     break;
                                 case Android.App.DownloadStatus.Failed:
-                                    downloadFile.DownloadStatus = FileDownloadStatus.Error;
+                                    downloadFile.DownloadStatus = FileDownloadStatus.FAILED;
                                     Android.App.DownloadError downloadError = (Android.App.DownloadError)reason;
                                     _logger.Warn($"Download has failed. Reason: {downloadError}");
                                     break;
@@ -385,7 +385,7 @@ namespace QUALARA.Mobile.App.Droid
             // status code is only logged, so the body of an error response is saved too.
             var response = await _client.GetAsync(path, HttpCompletionOption.ResponseHeadersRead, token);
             _logger.Info("Connected to server: " + response.StatusCode);
-            if (isInitialDownload && downloadFile.Size == 0)
+            if (isInitialDownload && (downloadFile.Size ?? 0) == 0)
             {
                 _logger.Info("Get download size from repsonse content headers.");
                 // When the server sends no Content-Length, this becomes 0 and progress reports

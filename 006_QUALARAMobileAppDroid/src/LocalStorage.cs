@@ -113,12 +113,12 @@ namespace QUALARA.Mobile.App.Droid
                     case 1:
                         switch (type)
                         {
-                            case StorageType.Local:
+                            case StorageType.STORAGE_LOCAL:
                             default:
                                 // Unknown storage types fall back to the app-private files folder.
                                 baseDirecory = Android.App.Application.Context.FilesDir;
                                 break;
-                            case StorageType.External:
+                            case StorageType.STORAGE_EXTERNAL:
                                 try
                                 {
                                     var dirs = Android.App.Application.Context.GetExternalFilesDirs(null);

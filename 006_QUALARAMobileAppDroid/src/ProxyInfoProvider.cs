@@ -1,6 +1,5 @@
 using System.Net;
 using QUALARA.Mobile.App.Interfaces;
-using QUALARA.Mobile.App.Droid.Provider;
 using Java.Lang;
 
 namespace QUALARA.Mobile.App.Droid

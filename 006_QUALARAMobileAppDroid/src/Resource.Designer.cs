@@ -9,6 +9,14 @@ namespace QUALARA.Mobile.App.Droid
 		{
 			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
+
+		public partial class Drawable
+		{
+			// aapt resource value: 0x7f080000
+			public const int ic_stat_fennozo = 2131230720;
+
+			private Drawable() { }
+		}
 	}
 }
 #pragma warning restore 1591

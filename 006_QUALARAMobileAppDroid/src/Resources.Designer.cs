@@ -6,7 +6,6 @@ namespace QUALARA.Mobile.App.Droid
 	///  This is a merge of all Resource.Designer.cs files needed to compile. Eventually, this will be changed to
 	/// access data directly via IResourceProvider
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
 	public partial class Resource
 	{
 		public partial class Style

@@ -83,6 +83,8 @@ namespace QUALARA.Fennozo.Facade
 
         public string CurrentDBPath { get; private set; }
 
+        public string AzureBlobStorageEndpoint { get; set; } = "https://data-blobstorage.example/";
+
         public string DataFolderLocation { get; private set; }
 
         public ConfigFilter UpdateConfigFilter { get; set; }        
@@ -829,8 +831,6 @@ namespace QUALARA.Fennozo.Facade
         private string ToAzureUrl(string release, string fileName)
         {
             const string DataUpdatesContainer = "qualara-ios-production-data-updates";
-            const string AzureBlobStorageEndpoint = "https://data-blobstorage.example/";
-
             return AzureBlobStorageEndpoint + DataUpdatesContainer + "/" + release + "/" + fileName;
         }
 

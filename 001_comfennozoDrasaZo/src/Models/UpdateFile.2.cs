@@ -69,6 +69,9 @@ namespace com.fennozo.DrasaZo.Models
 
         public ulong? Size { get; set; }
 
+        /// <summary>Size of the whole file, as first reported by the server.</summary>
+        public ulong? FullDownloadSize { get; set; }
+
 
         public ulong BytesReceived { get; set; }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using Xamarin.Forms;
 
 namespace QUALARA.Mobile.App.Converters
 {

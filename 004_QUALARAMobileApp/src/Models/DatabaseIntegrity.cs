@@ -34,7 +34,7 @@ namespace QUALARA.Mobile.App.Models
             if (localQUALARADataAccess == null)
             {
                 var qualaraDataAccessFactory = new QUALARADataAccessFactory();
-                qualaraDB = (ILocalQUALARADataAccess)qualaraDataAccessFactory.Create(QUALARADataAccessType.Local);
+                qualaraDB = (ILocalQUALARADataAccess)qualaraDataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE);
                 qualaraDB.Initialise(QUALARAFunctions.DBPath, "", false);
             }
             else { qualaraDB = localQUALARADataAccess; }

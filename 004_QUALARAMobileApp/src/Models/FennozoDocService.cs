@@ -1,4 +1,3 @@
-using QUALARA.Mobile.App.Data.Models;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models.Enums;
 using com.fennozo.DrasaZo;

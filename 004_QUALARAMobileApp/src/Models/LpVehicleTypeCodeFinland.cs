@@ -30,14 +30,14 @@ namespace QUALARA.Mobile.App.Models
         /// </summary>
         public LpVehicleTypeCodeFinland()
         {
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Unknown, ResourceMobile.VEHICLE_TYPE_UNKNOWN));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Unspecified, ResourceMobile.VEHICLE_TYPE_UNKNOWN));
             _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Moped, ResourceMobile.VEHICLE_TYPE_MOPED));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.CarsVans, ResourceMobile.MENU_ITEM_CARS_VANS));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Motors, ResourceMobile.MENU_ITEM_MOTORS));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Agress, ResourceMobile.MENU_ITEM_AGRICULTURAL_VEHICLES));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Atv, ResourceMobile.VEHICLE_TYPE_ALL_TERRAIN_VEHICLE));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Tpn, ResourceMobile.VEHICLE_TYPE_TRANSFER_PERMIT_NUMBER));
-            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Yrk, ResourceMobile.VEHICLE_TYPE_EXPORT_REGISTRATION));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.Car, ResourceMobile.MENU_ITEM_CARS_VANS));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.MotorCycle, ResourceMobile.MENU_ITEM_MOTORS));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.TractorOrMobileMachinery, ResourceMobile.MENU_ITEM_AGRICULTURAL_VEHICLES));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.AllTerrainVehicle, ResourceMobile.VEHICLE_TYPE_ALL_TERRAIN_VEHICLE));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.TransferPermitNumber, ResourceMobile.VEHICLE_TYPE_TRANSFER_PERMIT_NUMBER));
+            _lpFinlandVehicleTypeCodeList.Add(new LpVehicleTypeCodeFinland(FinlandVehicleTypeCode.ExportRegistration, ResourceMobile.VEHICLE_TYPE_EXPORT_REGISTRATION));
         }
         public LpVehicleTypeCodeFinland(FinlandVehicleTypeCode code, string name)
         {

@@ -76,7 +76,7 @@ namespace QUALARA.Mobile.App.Models
 
             var proxySettings = DependencyService.Get<IProxyInfoProvider>().GetProxySettings();
 
-            var testUri = new Uri("https://connectivity-check.example/");
+            var testUri = new Uri(SystemSettings.Instance.ConnectivityCheckAddress);
             var cancellationTokenSource = new CancellationTokenSource();
             cancellationTokenSource.CancelAfter(new TimeSpan(0, 0, 20));
 

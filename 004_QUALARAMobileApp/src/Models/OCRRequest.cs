@@ -149,7 +149,7 @@ namespace QUALARA.Mobile.App.Models
                 var resultList = await vinOcrBusinessService.GetVinResults(image);
                 // Takes the highest-confidence candidate; an empty list or a null VIN gives an
                 // empty string.
-                vinResult = resultList.MaxBy(x => x.Confidence)?.Vin ?? string.Empty;
+                vinResult = EnumerableEx.MaxBy(resultList, x => x.Confidence)?.Vin ?? string.Empty;
             }
             catch (ServiceException e)
             {

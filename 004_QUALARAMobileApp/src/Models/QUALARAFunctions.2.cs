@@ -7,14 +7,12 @@ using System.Reflection;
 using System.Threading.Tasks;
 
 using SQLite;
-using StringCrypto;
 
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.Extensions.Configuration;
 
 using Polly;
-using Plugin.Media;
 
 using Xamarin.Essentials;
 
@@ -34,7 +32,6 @@ using QUALARA.Mobile.App.Helpers;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Fennozo.Subscription;
 using QUALARA.Fennozo.Subscription.Enums;
-using QUALARA.Fennozo.Subscription.Helpers;
 using com.fennozo.DrasaZo;
 using QUALARA.Mobile.App.Essentials.Interfaces;
 
@@ -56,7 +53,7 @@ namespace QUALARA.Mobile.App.Models
             Activation activation = null;
             bool isAllowedToStart = false;
             bool isInFullMode = false;
-            LicenseValidity licenseValidity = LicenseValidity.NA;
+            LicenseValidity licenseValidity = LicenseValidity.UNKNOWN;
             bool isDateUpdatesEnabled = true;
 
             _qualaraLogger.Info("Check if app is allowed to start update background service");
@@ -83,7 +80,7 @@ namespace QUALARA.Mobile.App.Models
                     _qualaraLogger.Info("_activation null, initialize");
                     // A new activation object is held only in the local variable; _activation is
                     // not assigned here.
-                    activation = InitialiseActivationObject(ActivationInformationStoreType.Preferences);
+                    activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
                 }
                 else
                 {
@@ -128,7 +125,7 @@ namespace QUALARA.Mobile.App.Models
                                 _qualaraLogger.Info("DBStatus: {0:G}", DBStatus);
 
                                 // determine state
-                                isAllowedToStart = (isInFullMode && licenseValidity == LicenseValidity.VALID) && isDateUpdatesEnabled && DBStatus != CRSDBStatus.DB_DATA_MISSING;
+                                isAllowedToStart = (isInFullMode && licenseValidity == LicenseValidity.ACTIVE) && isDateUpdatesEnabled && DBStatus != CRSDBStatus.DB_DATA_MISSING;
                                 _qualaraLogger.Info("Is allowed to start update background service: {0:G}", isAllowedToStart);
                             }
                             else
@@ -187,7 +184,7 @@ namespace QUALARA.Mobile.App.Models
                             {
                                 // create, initialize data access
                                 ICRSDataAccessFactory dataAccessFactory = new QUALARADataAccessFactory();
-                                ILocalQUALARADataAccess qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.SQLite) as ILocalQUALARADataAccess;
+                                ILocalQUALARADataAccess qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                                 // The empty second argument and false third argument are passed as
                                 // they stand; the same Initialise call is used wherever this file
                                 // opens the local database.
@@ -574,7 +571,7 @@ namespace QUALARA.Mobile.App.Models
                             try
                             {
                                 dataAccessFactory = new QUALARADataAccessFactory();
-                                qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.SQLite) as ILocalQUALARADataAccess;
+                                qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                                 qualaraDB.Initialise(DBPath, string.Empty, false);
 
                                 // The vehicle file list is fetched once more after a one second
@@ -591,7 +588,7 @@ namespace QUALARA.Mobile.App.Models
 
                                 switch (_activation.SubscriptionInfo.AppMode)
                                 {
-                                    case AppMode.DEMO:
+                                    case AppMode.APPMODE_QUALARA_DEMO:
                                         // some demo mpf export files are rather small and the file list may not return enough entries - in this case we assume valid data right away
                                         if (dataFileList.Count < 20)
                                         {
@@ -601,7 +598,7 @@ namespace QUALARA.Mobile.App.Models
                                         }
                                         break;
 
-                                    case AppMode.FULL:
+                                    case AppMode.APPMODE_QUALARA_FULL:
                                         // check, whether we have received actual data at all: we must have at least 20 entries
                                         if (dataFileList.Count < 20)
                                         {
@@ -765,11 +762,11 @@ namespace QUALARA.Mobile.App.Models
                             // path below points at DataPath itself and File.Exists is false.
                             switch (activation.SubscriptionInfo.AppMode)
                             {
-                                case AppMode.DEMO:
+                                case AppMode.APPMODE_QUALARA_DEMO:
                                     db_name = "qualara_demo.sqlite";
                                     break;
 
-                                case AppMode.FULL:
+                                case AppMode.APPMODE_QUALARA_FULL:
                                     db_name = "norlato.sqlite";
                                     break;
                             }
@@ -793,7 +790,7 @@ namespace QUALARA.Mobile.App.Models
 
                                 // set database version
                                 dataAccessFactory = new QUALARADataAccessFactory();
-                                qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.SQLite) as ILocalQUALARADataAccess;
+                                qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                                 qualaraDB.Initialise(path, string.Empty, false);
 
                                 DBVersion = await qualaraDB.GetCurrentDatabaseVersion();
@@ -817,7 +814,7 @@ namespace QUALARA.Mobile.App.Models
                         // present in case 2.
                         switch (activation.SubscriptionInfo.AppMode)
                         {
-                            case AppMode.DEMO:
+                            case AppMode.APPMODE_QUALARA_DEMO:
                                 // no database or data files available yet (demo)?
                                 if (!isDatabaseExisting)
                                 {
@@ -942,7 +939,7 @@ namespace QUALARA.Mobile.App.Models
                                 }
                                 break;
 
-                            case AppMode.FULL:
+                            case AppMode.APPMODE_QUALARA_FULL:
                                 // 3000 is the smallest number of .mpfz files this code treats as a
                                 // complete FULL download; the sanity check in case 5 uses the same
                                 // number written inline.
@@ -1035,7 +1032,7 @@ namespace QUALARA.Mobile.App.Models
                         _qualaraLogger.Info("Perform sanity check");
 
                         // we're in FULL mode (activated)
-                        if (_activation.SubscriptionInfo.AppMode == AppMode.FULL)
+                        if (_activation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_FULL)
                         {
                             _qualaraLogger.Info("App is activated and in full mode");
                             const string BaseDbMame = "norlato.sqlite";

@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using QUALARA.Mobile.App.Data.Models;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models.Enums;
 using QUALARA.Fennozo.Globals;
@@ -63,12 +62,12 @@ namespace QUALARA.Mobile.App.Models
 						{
 							switch(_activation.SubscriptionInfo.AppMode)
 							{
-								case AppMode.Demo:
+								case AppMode.APPMODE_QUALARA_DEMO:
 									// In demo mode every file comes from the single bundled demo
 									// archive, whatever name was asked for.
 									compressedFolderPath = Path.Combine(DataPath, "demo.obb");
 									break;
-								case AppMode.Release:
+								case AppMode.APPMODE_QUALARA_FULL:
 									// In release mode each data file has its own archive named
 									// after it with the extension swapped, for example
 									// "cars.sqlite" with ".zip" becomes "cars.zip"; any other
@@ -614,9 +613,9 @@ namespace QUALARA.Mobile.App.Models
         {
             if (string.IsNullOrWhiteSpace(def_language) && string.IsNullOrWhiteSpace(def_country))
             {
-                qualara_lang = QUALARALocale.en_US;
-                qualara_reg = DBRegion.MAIN_WORLD;
-                qualara_cntr = QUALARACountry.NONE;
+                qualara_lang = QUALARALocale.LOCALE_ENU;
+                qualara_reg = DBRegion.DB_REGION_EU;
+                qualara_cntr = QUALARACountry.CNTR_OTHER;
                 return;
             }
 
@@ -625,26 +624,26 @@ namespace QUALARA.Mobile.App.Models
             switch (def_language)
             {
                 case "nl":
-                    qualara_lang = QUALARALocale.nl_NL;
+                    qualara_lang = QUALARALocale.LOCALE_NLD;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
                 case "de":
-                    qualara_lang = QUALARALocale.de_DE;
+                    qualara_lang = QUALARALocale.LOCALE_GER;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
                 case "fr":
-                    qualara_lang = QUALARALocale.fr_FR;
+                    qualara_lang = QUALARALocale.LOCALE_FRA;
                     switch (def_country)
                     {
                         // French in France keeps the world region with no country; French in
                         // Canada maps to the Canada and USA region with Canada as the country.
                         case "FR":
-                            qualara_reg = DBRegion.MAIN_WORLD;
-                            qualara_cntr = QUALARACountry.NONE;
+                            qualara_reg = DBRegion.DB_REGION_EU;
+                            qualara_cntr = QUALARACountry.CNTR_OTHER;
                             break;
                         case "CA":
-                            qualara_reg = DBRegion.CAN_USA;
-                            qualara_cntr = QUALARACountry.CA;
+                            qualara_reg = DBRegion.DB_REGION_USA;
+                            qualara_cntr = QUALARACountry.CNTR_CAN;
                             break;
                         default:
                             GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
@@ -652,11 +651,11 @@ namespace QUALARA.Mobile.App.Models
                     }
                     break;
                 case "es":
-                    qualara_lang = QUALARALocale.es_ES;
+                    qualara_lang = QUALARALocale.LOCALE_ESP;
                     if (def_country == "ES")
                     {
-                        qualara_reg = DBRegion.MAIN_WORLD;
-                        qualara_cntr = QUALARACountry.NONE;
+                        qualara_reg = DBRegion.DB_REGION_EU;
+                        qualara_cntr = QUALARACountry.CNTR_OTHER;
                     }
                     else
                     {
@@ -664,18 +663,18 @@ namespace QUALARA.Mobile.App.Models
                     }
                     break;
                 case "pt":
-                    qualara_lang = QUALARALocale.pt_PT;
+                    qualara_lang = QUALARALocale.LOCALE_POR;
                     switch (def_country)
                     {
                         case "PT":
-                            qualara_reg = DBRegion.MAIN_WORLD;
-                            qualara_cntr = QUALARACountry.NONE;
+                            qualara_reg = DBRegion.DB_REGION_EU;
+                            qualara_cntr = QUALARACountry.CNTR_OTHER;
                             break;
                         // Brazilian Portuguese uses the CAN_USA region with no country, which is
                         // not the same as the shared country lookup used for other countries.
                         case "BR":
-                            qualara_reg = DBRegion.CAN_USA;
-                            qualara_cntr = QUALARACountry.NONE;
+                            qualara_reg = DBRegion.DB_REGION_USA;
+                            qualara_cntr = QUALARACountry.CNTR_OTHER;
                             break;
                         default:
                             GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
@@ -683,93 +682,93 @@ namespace QUALARA.Mobile.App.Models
                     }
                     break;
                 case "it":
-                    qualara_lang = QUALARALocale.it_IT;
+                    qualara_lang = QUALARALocale.LOCALE_ITA;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "pl":
-                    qualara_lang = QUALARALocale.pl_PL;
+                    qualara_lang = QUALARALocale.LOCALE_POL;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "cs":
-                    qualara_lang = QUALARALocale.cs_CZ;
+                    qualara_lang = QUALARALocale.LOCALE_CZE;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 ///Swedish
                 case "sv":
-                    qualara_lang = QUALARALocale.sv_SE;
+                    qualara_lang = QUALARALocale.LOCALE_SWE;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     // Swedish, Danish and Norwegian keep the region from the country lookup but
                     // fall back to their home country when the device country is not in the
                     // lookup.
-                    if (qualara_cntr == QUALARACountry.NONE) { qualara_cntr = QUALARACountry.SE; }
+                    if (qualara_cntr == QUALARACountry.CNTR_OTHER) { qualara_cntr = QUALARACountry.CNTR_SWE; }
                     break;
 
                 ///Danish
                 case "da":
-                    qualara_lang = QUALARALocale.da_DK;
+                    qualara_lang = QUALARALocale.LOCALE_DAN;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
-                    if (qualara_cntr == QUALARACountry.NONE) { qualara_cntr = QUALARACountry.DK; }
+                    if (qualara_cntr == QUALARACountry.CNTR_OTHER) { qualara_cntr = QUALARACountry.CNTR_DEN; }
                     break;
 
                 ///Norwegian
                 case "nn":
                 case "no":
-                    qualara_lang = QUALARALocale.no_NO;
+                    qualara_lang = QUALARALocale.LOCALE_NOR;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
-                    if (qualara_cntr == QUALARACountry.NONE) { qualara_cntr = QUALARACountry.NO; }
+                    if (qualara_cntr == QUALARACountry.CNTR_OTHER) { qualara_cntr = QUALARACountry.CNTR_NOR; }
                     break;
 
                 case "fi":
-                    qualara_lang = QUALARALocale.fi_FI;
+                    qualara_lang = QUALARALocale.LOCALE_FIN;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "hu":
-                    qualara_lang = QUALARALocale.hu_HU;
+                    qualara_lang = QUALARALocale.LOCALE_HUN;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "hr":
-                    qualara_lang = QUALARALocale.hr_HR;
+                    qualara_lang = QUALARALocale.LOCALE_HRV;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "he":
-                    qualara_lang = QUALARALocale.he_IL;
+                    qualara_lang = QUALARALocale.LOCALE_HEB;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "sl":
-                    qualara_lang = QUALARALocale.sl_SI;
+                    qualara_lang = QUALARALocale.LOCALE_SLV;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "ru":
-                    qualara_lang = QUALARALocale.ru_RU;
+                    qualara_lang = QUALARALocale.LOCALE_RUS;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "ar":
-                    qualara_lang = QUALARALocale.ar_AE;
+                    qualara_lang = QUALARALocale.LOCALE_ARA;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 case "uk":
-                    qualara_lang = QUALARALocale.uk_UA;
+                    qualara_lang = QUALARALocale.LOCALE_UKR;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 // Faroese has no locale of its own and uses the Danish one.
                 case "fo":
-                    qualara_lang = QUALARALocale.da_DK;
+                    qualara_lang = QUALARALocale.LOCALE_DAN;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
 
                 default:
-                    qualara_lang = QUALARALocale.en_US;
+                    qualara_lang = QUALARALocale.LOCALE_ENU;
                     GetDefaultQUALARACountryAndRegion(def_country, ref qualara_reg, ref qualara_cntr);
                     break;
             }
@@ -784,91 +783,91 @@ namespace QUALARA.Mobile.App.Models
             switch (def_country)
             {
                 case "NL":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.NL;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_NLD;
                     break;
 
                 case "US":
-                    qualara_reg = DBRegion.CAN_USA;
-                    qualara_cntr = QUALARACountry.US;
+                    qualara_reg = DBRegion.DB_REGION_USA;
+                    qualara_cntr = QUALARACountry.CNTR_USA;
                     break;
 
                 case "CA":
-                    qualara_reg = DBRegion.CAN_USA;
-                    qualara_cntr = QUALARACountry.CA;
+                    qualara_reg = DBRegion.DB_REGION_USA;
+                    qualara_cntr = QUALARACountry.CNTR_CAN;
                     break;
 
                 case "GB":
-                    qualara_reg = DBRegion.GBR;
-                    qualara_cntr = QUALARACountry.GB;
+                    qualara_reg = DBRegion.DB_REGION_UK;
+                    qualara_cntr = QUALARACountry.CNTR_UK;
                     break;
 
                 // Australia and New Zealand share the SEA region and have no country value of
                 // their own.
                 case "AU":
                 case "NZ":
-                    qualara_reg = DBRegion.SEA;
-                    qualara_cntr = QUALARACountry.NONE;
+                    qualara_reg = DBRegion.DB_REGION_PACIFIC;
+                    qualara_cntr = QUALARACountry.CNTR_OTHER;
                     break;
 
                 case "SA":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.NONE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_OTHER;
                     break;
 
                 case "DK":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.DK;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_DEN;
                     break;
 
                 case "SE":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.SE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_SWE;
                     break;
 
                 case "NO":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.NO;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_NOR;
                     break;
 
                 case "DE":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.DE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_GER;
                     break;
 
                 case "AE":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.AE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_UAE;
                     break;
 
                 case "BE":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.BE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_BEL;
                     break;
 
                 case "CH":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.CH;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_CHE;
                     break;
 
                 case "LI":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.LI;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_LIE;
                     break;
 
                 case "UA":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.UA;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_UKR;
                     break;
 
                 case "FO":
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.FO;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_FRO;
                     break;
 
                 default:
-                    qualara_reg = DBRegion.MAIN_WORLD;
-                    qualara_cntr = QUALARACountry.NONE;
+                    qualara_reg = DBRegion.DB_REGION_EU;
+                    qualara_cntr = QUALARACountry.CNTR_OTHER;
                     break;
             }
         }
@@ -952,7 +951,7 @@ namespace QUALARA.Mobile.App.Models
             // The activation object is created lazily with a text store, so ValidateLicense can
             // run before any other setup has built it.
             if (_activation == null)
-                _activation = InitialiseActivationObject(ActivationInformationStoreType.Txt);
+                _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
 
             if (_activation != null)
             {

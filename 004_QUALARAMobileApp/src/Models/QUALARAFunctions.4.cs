@@ -27,14 +27,14 @@ namespace QUALARA.Mobile.App.Models
             switch (xDeviceType)
             {
                 case XDeviceType.TABLET:
-                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.Tablet;
+                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.TABLET;
                 case XDeviceType.MOBILEPHONE:
-                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.MobilePhone;
+                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.MOBILEPHONE;
                 case XDeviceType.DESKTOP:
-                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.DeskTop;
+                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.DESKTOP;
                 case XDeviceType.UNKNOWN:
                 default:
-                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.UnKnown;
+                    return QUALARA.Fennozo.Subscription.Enums.DeviceType.UNKNOWN;
             }
         }
 
@@ -57,20 +57,20 @@ namespace QUALARA.Mobile.App.Models
             }
 
             DeviceProperties deviceInfo = GetDeviceProperties();
-            PlatformOS platformOS = QUALARA.Fennozo.Subscription.Enums.PlatformOS.Unknown;
+            PlatformOS platformOS = QUALARA.Fennozo.Subscription.Enums.PlatformOS.UNKNOWN;
             // Windows variants all map to Windows. Any platform not listed stays Unknown.
             switch (deviceInfo.Platform)
             {
                 case XPlatform.WINDOWS_UWP:
                 case XPlatform.WINDOWS_81:
                 case XPlatform.WINDOWS_PHONE_81:
-                    platformOS = PlatformOS.Windows;
+                    platformOS = PlatformOS.WINDOWS;
                     break;
                 case XPlatform.ANDROID:
-                    platformOS = PlatformOS.Android;
+                    platformOS = PlatformOS.ANDROID;
                     break;
                 case XPlatform.IOS:
-                    platformOS = PlatformOS.Ios;
+                    platformOS = PlatformOS.IOS;
                     break;
             }
 
@@ -249,7 +249,7 @@ namespace QUALARA.Mobile.App.Models
                         // because the licence is not yet known to the device. The service result
                         // fills them in. RenewOnline sends the same values when it falls back to
                         // activation.
-                        ActivationInformation ai = GenerateActivationInformation(licenseCode, QUALARAProduct.Unknown, DateTime.MinValue, buildType);
+                        ActivationInformation ai = GenerateActivationInformation(licenseCode, QUALARAProduct.QUALARA_PRODUCTID_UKNOWN, DateTime.MinValue, buildType);
                         _qualaraLogger.Info($"{nameof(ActivateOnline)} :: Calling {nameof(QualaraActivation.Activate)} with {nameof(licenseCode)}: {licenseCode}, {nameof(buildType)}: {buildType}");
                         error = await QualaraActivation.Activate(ai);
                         if (error != 0 && QualaraActivation.IsSubscriptionServiceError(error))
@@ -398,7 +398,7 @@ namespace QUALARA.Mobile.App.Models
                                 // activation. Product and end date are reset to the same unknown
                                 // values that ActivateOnline sends.
                                 case (int)QUALARAApiResponse.SITE_CLIENT_ID_NOT_FOUND:
-                                    ai.Product = QUALARAProduct.Unknown;
+                                    ai.Product = QUALARAProduct.QUALARA_PRODUCTID_UKNOWN;
                                     ai.EndDate = DateTime.MinValue;
                                     error = await QualaraActivation.Activate(ai);
                                     break;
@@ -556,7 +556,7 @@ namespace QUALARA.Mobile.App.Models
                 if (null == _activation)
                 {
                     _qualaraLogger.Info("TryAutoLicenseRenewalAsync :: Initializing Activation Object");
-                    _activation = InitialiseActivationObject(ActivationInformationStoreType.Default);
+                    _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
                 }
                 if (null == _activation.SubscriptionInfo)
                 {
@@ -575,7 +575,7 @@ namespace QUALARA.Mobile.App.Models
                     // Only ContractedSingleUser and Renewable licences trigger a renewal request.
                     // For any other type, error stays 0 and the check time is still saved, which
                     // delays the next attempt by the hourly limit.
-                    if (_activation.SubscriptionInfo.LicenseType==LicenseType.ContractedSingleUser)
+                    if (_activation.SubscriptionInfo.LicenseType==LicenseType.SINGLESEAT)
                     {
                         error = await RenewSingleSeatOnlineAsync();
                     }
@@ -677,8 +677,8 @@ namespace QUALARA.Mobile.App.Models
 
         private static bool IsFullLicense()
         {
-            return AppMode.Full == _activation.SubscriptionInfo.AppMode && 
-                LicenseType.NA != _activation.SubscriptionInfo.LicenseType;
+            return AppMode.APPMODE_QUALARA_FULL == _activation.SubscriptionInfo.AppMode && 
+                LicenseType.UNKNOWN != _activation.SubscriptionInfo.LicenseType;
         }
 
         /// <summary>
@@ -687,7 +687,7 @@ namespace QUALARA.Mobile.App.Models
         /// </summary>
         private static async Task<bool> IsLicenseExpiringAsync()
         {
-            return LicenseValidity.Expired != await _activation.SubscriptionInfo.GetLicenseStatusAsync();
+            return LicenseValidity.EXPIRED != await _activation.SubscriptionInfo.GetLicenseStatusAsync();
         }
 
         public static async Task<LicenseValidity> GetLicenseValidityAsync()
@@ -803,7 +803,7 @@ namespace QUALARA.Mobile.App.Models
             Vehicle dbVehicle = null;
             try
             {
-                var QUALARAData = ((ICRSDataAccessFactory)new QUALARADataAccessFactory()).Create(QUALARADataAccessType.QUALARA) as ILocalQUALARADataAccess;
+                var QUALARAData = ((ICRSDataAccessFactory)new QUALARADataAccessFactory()).Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 QUALARAData.Initialise(QUALARAFunctions.DBPath, lng_abbr, false);
                 ResultSet<Vehicle> wanted_vehicles = await QUALARAData.GetQualaraVehicleInfo(RecID);
                 dbVehicle = wanted_vehicles.SingleOrDefault();

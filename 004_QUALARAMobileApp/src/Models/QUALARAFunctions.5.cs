@@ -12,20 +12,16 @@ using QUALARA.Fennozo.Globals;
 using QUALARA.Mobile.App.Data;
 using Microsoft.Extensions.Configuration;
 using QUALARA.Mobile.Dependency;
-using QUALARA.Fennozo.UpdateService.Api.Enums;
 using QUALARA.Mobile.App.Data.Interfaces;
+using QUALARA.Mobile.App.Data.Enums;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Essentials.Interfaces;
 using QUALARA.Fennozo.Subscription;
 using Xamarin.Forms;
 using System.Net.NetworkInformation;
-using QUALARA.Fennozo.ExtranetService.Api.Enums;
-using QUALARA.Mobile.App.Data.Serialisation;
 using Newtonsoft.Json;
 using QUALARA.Fennozo.Subscription.Enums;
 using QUALARA.Mobile.App.Models.Enums;
-using QUALARA.Fennozo.UpdateService.Api.Entities;
-using QUALARA.Fennozo.Globals.Cryptography;
 using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Fennozo.Resources.Mobile;
 using Xamarin.Essentials;
@@ -83,7 +79,7 @@ namespace QUALARA.Mobile.App.Models
             try
             {
                 QUALARADataAccessFactory dataAccessFactory = new QUALARADataAccessFactory();
-                ILocalQUALARADataAccess qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                ILocalQUALARADataAccess qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 // The database is initialised with the language abbreviation, which is what the
                 // translated lookups below depend on.
                 qualaraDB.Initialise(DBPath, Utils.GetCompatibleLanguageAbbreviation(), false);
@@ -160,7 +156,7 @@ namespace QUALARA.Mobile.App.Models
         {
             if (_activation == null)
             {
-                _activation = InitialiseActivationObject(ActivationInformationStoreType.DEVICE);
+                _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
             }
 
             if (_activation.SubscriptionInfo == null)
@@ -169,12 +165,12 @@ namespace QUALARA.Mobile.App.Models
                 // The load is run on the thread pool and blocked on, so this synchronous method
                 // can be called from a UI thread without awaiting.
                 var retVal = Task.Run(async () => await _activation.LoadSubscriptionInfo()).GetAwaiter().GetResult();
-                if (retVal != Constants.ALL_OK)
+                if (retVal != UIConstants.ALL_OK)
                 {
                     _qualaraLogger.Error($"{nameof(GetAppMode)}: {nameof(_activation.LoadSubscriptionInfo)} returned errorcode: {retVal}. AppMode Unknown");
                     // NotSet is returned when loading fails. _activation.SubscriptionInfo stays
                     // null, so the next call tries the load again.
-                    return QUALARA.Fennozo.Subscription.Enums.AppMode.NotSet;
+                    return QUALARA.Fennozo.Subscription.Enums.AppMode.APPMODE_QUALARA_UNKNOWN;
                 }
             }
             return _activation.SubscriptionInfo.AppMode;
@@ -231,43 +227,43 @@ namespace QUALARA.Mobile.App.Models
             // return the flag for the country
             switch (qualaraCountry)
             {
-                case QUALARACountry.NL:
+                case QUALARACountry.CNTR_NLD:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.NetherlandsFlag.png", assembly);
                     break;
-                case QUALARACountry.DE:
+                case QUALARACountry.CNTR_GER:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.GermanyFlag.png", assembly);
                     break;
-                case QUALARACountry.US:
+                case QUALARACountry.CNTR_USA:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.UnitedStatesFlag.png", assembly);
                     break;
-                case QUALARACountry.CA:
+                case QUALARACountry.CNTR_CAN:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.CanadaFlag.png", assembly);
                     break;
-                case QUALARACountry.GB:
+                case QUALARACountry.CNTR_UK:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.UnitedKingdomFlag.png", assembly);
                     break;
-                case QUALARACountry.LI:
+                case QUALARACountry.CNTR_LIE:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.LiechtensteinFlag.png", assembly);
                     break;
-                case QUALARACountry.CH:
+                case QUALARACountry.CNTR_CHE:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.SwitzerlandFlag.png", assembly);
                     break;
-                case QUALARACountry.NO:
+                case QUALARACountry.CNTR_NOR:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.NorwayFlag.png", assembly);
                     break;
-                case QUALARACountry.DK:
+                case QUALARACountry.CNTR_DEN:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.DenmarkFlag.png", assembly);
                     break;
-                case QUALARACountry.SE:
+                case QUALARACountry.CNTR_SWE:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.SwedenFlag.png", assembly);
                     break;
-                case QUALARACountry.FI:
+                case QUALARACountry.CNTR_FIN:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.FinlandFlag.png", assembly);
                     break;
-                case QUALARACountry.AT:
+                case QUALARACountry.CNTR_AUT:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.AustriaFlag.png", assembly);
                     break;
-                case QUALARACountry.FO:
+                case QUALARACountry.CNTR_FRO:
                     imageSource = ImageSource.FromResource("QUALARA.Mobile.App.Images.FaroeIslandsFlag.png", assembly);
                     break;
             }
@@ -573,14 +569,14 @@ namespace QUALARA.Mobile.App.Models
             // edition name then comes out empty.
             if (_activation == null)
             {
-                _activation = InitialiseActivationObject(ActivationInformationStoreType.DEVICE);
+                _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
             }
 
             if (_activation.SubscriptionInfo == null)
             {
                 _qualaraLogger.Info($"{nameof(CreateQualaraEditionText)} :: Loading subscription info");
                 var retVal = Task.Run(async () => await _activation.LoadSubscriptionInfo()).GetAwaiter().GetResult();
-                if (retVal != Constants.ALL_OK)
+                if (retVal != UIConstants.ALL_OK)
                 {
                     _qualaraLogger.Error($"{nameof(CreateQualaraEditionText)}: {nameof(_activation.LoadSubscriptionInfo)} returned errorcode: {retVal}.");
                 }
@@ -623,7 +619,7 @@ namespace QUALARA.Mobile.App.Models
             double condition = footerStatusIncluded ? 100d : 0;
 
             // create the database version description
-            if (appMode == QUALARA.Fennozo.Subscription.Enums.AppMode.InDemo)
+            if (appMode == QUALARA.Fennozo.Subscription.Enums.AppMode.APPMODE_QUALARA_DEMO)
             {
                 if (PageWidth > 500d + condition)
                 {

@@ -169,7 +169,7 @@ namespace QUALARA.Mobile.App.Models
 
                         if (_activation == null)
                         {
-                            _activation = InitialiseActivationObject(ActivationInformationStoreType.LocalStore);
+                            _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
                         }
                         //Loads subscription information from local storage
                         errorcode = await _activation.LoadSubscriptionInfo();
@@ -186,7 +186,7 @@ namespace QUALARA.Mobile.App.Models
                             // expired and has been renewed at least once.
                             if (_activation.SubscriptionInfo.DeviceID != demoDB &&
                                 _activation.SubscriptionInfo.EndDate > DateTime.Now &&
-                                _activation.SubscriptionInfo.AppMode == AppMode.LicensedVersion &&
+                                _activation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_FULL &&
                                 _activation.SubscriptionInfo.RenewalCount > 0)
                             {
                                 _qualaraLogger.Info($"LoadData :: Device ID created: {demoDB}, Device ID from subscriptioninfo: {_activation.SubscriptionInfo.DeviceID}");
@@ -278,7 +278,7 @@ namespace QUALARA.Mobile.App.Models
                                 dbName = "qualara_demo.sqlite";
                                 DBStatus = CRSDBStatus.DB_DEMO;
                             }
-                            else if (_activation.SubscriptionInfo.AppMode == AppMode.DemoVersion)
+                            else if (_activation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_DEMO)
                             {
                                 dbName = "qualara_demo.sqlite";
                                 DBStatus = CRSDBStatus.DB_DEMO;
@@ -323,7 +323,7 @@ namespace QUALARA.Mobile.App.Models
                             // This branch follows AppMode, not RequireActivation. A licensed
                             // subscription that still needs activation goes to CheckData with the
                             // selection database name.
-                            if (_activation.SubscriptionInfo.AppMode != AppMode.LicensedVersion)
+                            if (_activation.SubscriptionInfo.AppMode != AppMode.APPMODE_QUALARA_FULL)
                             {
                                 progressStatus.Report(new ProgressStatus(ResourceMobile.COPY_DEMO_DB_PACKAGE));
 

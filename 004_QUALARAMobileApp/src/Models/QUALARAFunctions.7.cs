@@ -34,7 +34,7 @@ namespace QUALARA.Mobile.App.Models
             QUALARAConfigFilter qualaraConfigFilter = null;
 
             if (RequireActivation == false &&
-                _activation.SubscriptionInfo?.AppMode == AppMode.ONLINE &&
+                _activation.SubscriptionInfo?.AppMode == AppMode.APPMODE_QUALARA_FULL &&
                 !string.IsNullOrWhiteSpace(_activation.SubscriptionInfo?.LicenseCode) &&
                  _activation.SubscriptionInfo?.LicenseType == LicenseType.SITE)
             {
@@ -164,7 +164,7 @@ namespace QUALARA.Mobile.App.Models
             string usaState = string.Empty;
             string npColor = string.Empty;
             string vehicleTypeCode = string.Empty;
-            QUALARAProduct product = QUALARAProduct.NONE;
+            QUALARAProduct product = QUALARAProduct.QUALARA_PRODUCTID_UKNOWN;
 
             int lcvid = 1;
             const int urlId = 1;
@@ -199,7 +199,7 @@ namespace QUALARA.Mobile.App.Models
                             case "vincode":
                                 {
                                     // VIN links are honoured only for these products.
-                                    if (product is QUALARAProduct.PRO or QUALARAProduct.HIGHWAY or QUALARAProduct.MULTIWORKER_PRO or QUALARAProduct.MULTIWORKER_FREE)
+                                    if (product is QUALARAProduct.QUALARA_PRODUCTID_VIN or QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE or QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS or QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
                                     {
                                         vINcode = queryDictionary["vin"];
                                         countryId = queryDictionary["country"];
@@ -255,7 +255,7 @@ namespace QUALARA.Mobile.App.Models
                                 {
                                     // Number-plate links are honoured only for these products,
                                     // which are not the same set as for VIN links.
-                                    if (product is QUALARAProduct.PROFESSIONAL or QUALARAProduct.HIGHWAYPROFESSIONAL or QUALARAProduct.HIGHWAYMULTIWORKER or QUALARAProduct.MULTIWORKER_PRO or QUALARAProduct.MULTIWORKER_FREE)
+                                    if (product is QUALARAProduct.QUALARA_PRODUCTID_RDW or QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE or QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA or QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS or QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
                                     {
                                         regNr = queryDictionary["regnr"];
                                         countryId = queryDictionary["country"];
@@ -288,7 +288,7 @@ namespace QUALARA.Mobile.App.Models
                                                     }
                                                     if (!string.IsNullOrWhiteSpace(npColor))
                                                     {
-                                                        CheColorCode code = CheColorCode.NOT_SET;
+                                                        CheColorCode code = CheColorCode.UNKNOWN;
                                                         // Only white, blue and green are recognised. Any
                                                         // other colour leaves the code unset, and only
                                                         // values above zero are stored.
@@ -323,7 +323,7 @@ namespace QUALARA.Mobile.App.Models
                                                                 fvtc == FinlandVehicleTypeCode.PASSENGER_CAR_MINIBUS_ESTATE)
                                                             {
                                                                 // Unspecified or Special FinlandVehicleTypeCode
-                                                                fvtc = FinlandVehicleTypeCode.NOT_SET;
+                                                                fvtc = FinlandVehicleTypeCode.Unspecified;
                                                             }
                                                         }
                                                         else
@@ -334,28 +334,28 @@ namespace QUALARA.Mobile.App.Models
                                                             switch (vehicleTypeCode)
                                                             {
                                                                 case "moped":
-                                                                    fvtc = FinlandVehicleTypeCode.MOPED;
+                                                                    fvtc = FinlandVehicleTypeCode.Moped;
                                                                     break;
                                                                 case "car":
-                                                                    fvtc = FinlandVehicleTypeCode.PASSENGER_CAR_MINIBUS;
+                                                                    fvtc = FinlandVehicleTypeCode.Car;
                                                                     break;
                                                                 case "motorcycle":
-                                                                    fvtc = FinlandVehicleTypeCode.MOTORICYCLE;
+                                                                    fvtc = FinlandVehicleTypeCode.MotorCycle;
                                                                     break;
                                                                 case "tractor":
-                                                                    fvtc = FinlandVehicleTypeCode.FARM_TRACTOR;
+                                                                    fvtc = FinlandVehicleTypeCode.TractorOrMobileMachinery;
                                                                     break;
                                                                 case "allterrainvehicle":
-                                                                    fvtc = FinlandVehicleTypeCode.ALL_TERRAIN_VEHICLE;
+                                                                    fvtc = FinlandVehicleTypeCode.AllTerrainVehicle;
                                                                     break;
                                                                 case "transferpermitnumber":
-                                                                    fvtc = FinlandVehicleTypeCode.NEW_VEHICLE;
+                                                                    fvtc = FinlandVehicleTypeCode.TransferPermitNumber;
                                                                     break;
                                                                 case "exportregistration":
-                                                                    fvtc = FinlandVehicleTypeCode.EXPORT_REGISTRATION;
+                                                                    fvtc = FinlandVehicleTypeCode.ExportRegistration;
                                                                     break;
                                                                 default:
-                                                                    fvtc = FinlandVehicleTypeCode.NOT_SET;
+                                                                    fvtc = FinlandVehicleTypeCode.Unspecified;
                                                                     break;
                                                             }
                                                         }
@@ -383,7 +383,7 @@ namespace QUALARA.Mobile.App.Models
                                 {
                                     // The local data access is created anew for every rescue-sheet
                                     // link and initialised only when a lookup is needed.
-                                    ILocalQUALARADataAccess dataAccess = new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL) as ILocalQUALARADataAccess;
+                                    ILocalQUALARADataAccess dataAccess = new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
                                     var lcc = Utils.GetCompatibleLanguageAbbreviation(null);
                                     var checkRecId = queryDictionary["id"];

@@ -1,17 +1,13 @@
 using QUALARA.Mobile.App.Essentials.Interfaces;
-using QUALARA.Mobile.App.Essentials.Models;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models.Configurations;
 using QUALARA.Mobile.App.Models.CustomSettings;
 using QUALARA.Mobile.App.Models.Enums;
-using QUALARA.Mobile.App.Resx;
-using com.fennozo.DrasaZoAPI;
 using com.fennozo.StringCrypto;
 using QUALARA.Fennozo.ConfigService.Api;
 using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Fennozo.Subscription;
 using QUALARA.Fennozo.Subscription.Enums;
-using QUALARA.Fennozo.UpdateService.Api.Http.Exceptions;
 using QUALARA.Fennozo.VRS.Api.Exceptions;
 using System;
 using System.Collections.Generic;
@@ -144,7 +140,7 @@ namespace QUALARA.Mobile.App.Models
                 // The activation object is created lazily from the file store on first access. The
                 // initialiser is expected to assign _activation; if it does not, each read builds
                 // a new object.
-                return _activation != null ? _activation : InitialiseActivationObject(ActivationInformationStoreType.File);
+                return _activation != null ? _activation : InitialiseActivationObject(ActivationInformationStoreType.XML);
             }
         }
 
@@ -257,7 +253,7 @@ namespace QUALARA.Mobile.App.Models
                     || (QualaraActivation.QUALARAActivationGateway == null || string.IsNullOrWhiteSpace(QualaraActivation.QUALARAActivationGateway.GetGatewayAddress())) && SystemSettings.Instance.UseQualaraGateway)
                 {
                     //Refresh subscription object as gateway setting has been changed
-                    _activation = InitialiseActivationObject(ActivationInformationStoreType.File);
+                    _activation = InitialiseActivationObject(ActivationInformationStoreType.XML);
                     // This replaces the cached activation object, so later reads of
                     // QualaraActivation see the reloaded subscription.
                     await _activation.LoadSubscriptionInfo();
@@ -280,7 +276,7 @@ namespace QUALARA.Mobile.App.Models
                 {
                     _qualaraLogger.Error(ex.InnerException, ex.InnerException.Message);
                 }
-                _appCenterAnalytics.LogError(ex, _qualaraLogManager);
+                _appCenterAnalytics.LogError(ex, _qualaraLogManager.LogFilePath);
             }
         }
 
@@ -289,10 +285,11 @@ namespace QUALARA.Mobile.App.Models
             if (exception != null)
             {
                 _qualaraLogger.Error(exception.Message, exception);
-                _appCenterAnalytics.LogError(exception, _qualaraLogManager);
+                _appCenterAnalytics.LogError(exception, _qualaraLogManager.LogFilePath);
             }
         }
 
+#if QUALARA_MAUI_LOADDATA // LoadData is built from QUALARAFunctions.6.cs
         public static async Task<int> LoadData(IProgress<ProgressStatus> progressStatus)
         {
             int iErrorLoad = 0;
@@ -340,7 +337,7 @@ namespace QUALARA.Mobile.App.Models
                     if (requireRefreshDatabase)
                     {
                         //Sync config with Azure
-                        await SystemSettings.Instance.SyncWithAzure(new QUALARA.Mobile.App.Essentials.Implementations.AppConfiguration("https://prod.settings-host.example/"), CancellationToken.None);
+                        await SystemSettings.Instance.SyncWithAzure(new QUALARA.Mobile.App.Essentials.Implementations.AppConfiguration(SystemSettings.Instance.AppConfigurationAddress), CancellationToken.None);
 
                         await LocalSourceDatabaseHandling(progressStatus, true, vendorLogoName);
 
@@ -407,6 +404,8 @@ namespace QUALARA.Mobile.App.Models
 
             return iErrorLoad;
         }
+
+#endif
 
         private static async void InternetAvailabiltyChangedSyncWithAzureAsync(InternetAvailabilityEvent.InternetAvailabilityChangedArgs args)
         {
@@ -580,7 +579,7 @@ namespace QUALARA.Mobile.App.Models
                         {
                             // This progress message is shown whenever no newer config exists, even
                             // though nothing is downloaded.
-                            progressStatus?.Report(new ProgressStatus(Resource.AUTOMATIC_CONFIG_DOWNLOAD_IS_ONLY_AVAILABLE_ONLINE));
+                            progressStatus?.Report(new ProgressStatus(Fennozo.Resources.Mobile.ResourceMobile.NO_NEWER_CONFIG_FILE_AVAILABLE));
                             _qualaraLogger.Info($"No newer config file is available. Current config version = {SystemSettings.Instance.ConfigVersion}");
                         }
                     }
@@ -594,6 +593,42 @@ namespace QUALARA.Mobile.App.Models
             return iErrorLoad;
         }
 
+        private static void CreateMissingFolder(string path)
+        {
+            if (!string.IsNullOrWhiteSpace(path) && !Directory.Exists(path))
+            {
+                Directory.CreateDirectory(path);
+            }
+        }
+
+        /// <summary>
+        /// The local source is the config bundled with the app: it is written to the config file
+        /// when none is there (or a refresh is asked for) and applied. Returns the logo to show.
+        /// </summary>
+        private static Task<string> LocalSourceDatabaseHandling(IProgress<ProgressStatus> progressStatus, bool refresh = false, string vendorLogoName = null)
+        {
+            const string resourceConfig = "QUALARA.Mobile.App.Configurations.config.json";
+            if ((refresh || !EmbeddedConfigFileExist()) && EmbeddedConfigService.ResourceConfigAvailable(resourceConfig))
+            {
+                var resourceConfigReader = new ResourceConfigReader(resourceConfig);
+                new LocalConfigWriter(resourceConfigReader).WriteConfigToFile(EmbeddedConfigFilePath, resourceConfigReader.ReadConfigFile());
+                ApplyLocalPreconfig(progressStatus, new EmbeddedConfigService(new LocalConfigReader(EmbeddedConfigFilePath)));
+            }
+
+            return Task.FromResult(vendorLogoName ?? LogoDisplay.GetDefaultLogoName());
+        }
+
+        /// <summary>
+        /// The logos folder lives under the temp folder; the logo copy after this needs it.
+        /// </summary>
+        private static void SetConfigDependentFolders()
+        {
+            if (string.IsNullOrWhiteSpace(LogosPath) && !string.IsNullOrWhiteSpace(TempPath))
+            {
+                LogosPath = Path.Combine(TempPath, "Logos");
+            }
+            CreateMissingFolder(LogosPath);
+        }
 
         /// <summary>
         /// TrySyncWithAzure
@@ -624,7 +659,7 @@ namespace QUALARA.Mobile.App.Models
         private static async Task<bool> SyncAzureConfiguration(CancellationToken cancellationToken)
         {
             bool result = false;
-            using (var configuration = new QUALARA.Mobile.App.Essentials.Implementations.AppConfiguration("https://prod.settings-host.example/"))
+            using (var configuration = new QUALARA.Mobile.App.Essentials.Implementations.AppConfiguration(SystemSettings.Instance.AppConfigurationAddress))
             {
                 if (configuration != null)
                 {
@@ -651,7 +686,7 @@ namespace QUALARA.Mobile.App.Models
             if (InternetAvailable != InternetAvailability.UNAVAILABLE)
             {
                 var webProxy = DependencyService.Get<IProxyInfoProvider>().GetProxySettings();
-                var configServerClient = new ConfigServiceClient(SystemSettings.Instance.ConfigBaseAddress, webProxy: webProxy);
+                var configServerClient = new ConfigServiceClient(SystemSettings.Instance.ConfigBaseAddress, webproxy: webProxy);
 
                 try
                 {
@@ -919,7 +954,7 @@ namespace QUALARA.Mobile.App.Models
                         {
                             customSettingsBE.TargetOrganisationId = belgiumCustomSettingsData.TargetOrganisationId;
                         }
-                        SystemSettings.Instance.SaveCustomSettings(QUALARACountry.BE, customSettingsSerialiser.Serialise(customSettingsBE));
+                        SystemSettings.Instance.SaveCustomSettings(QUALARACountry.CNTR_BEL, customSettingsSerialiser.Serialise(customSettingsBE));
                     }
                 }
 

@@ -56,7 +56,7 @@ namespace QUALARA.Mobile.App.Models
 
                 instance = new QUALARADataAccessFactory();
 
-                qualaraDB = instance.Create(QUALARADataAccessType.SQL_CONNECTION) as ILocalQUALARADataAccess;
+                qualaraDB = instance.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 qualaraDB.Initialise(QUALARAFunctions.DBPath, "", resetPool);
             }
             else
@@ -66,7 +66,7 @@ namespace QUALARA.Mobile.App.Models
 
             // The edition lists decide which lookup entries can exist. The setting flags can only
             // hide an allowed entry, never add one for an edition that is not listed.
-            if (qualara_edition == QUALARAProduct.BASELINE || qualara_edition == QUALARAProduct.DC_LIGHT || qualara_edition == QUALARAProduct.ES_EDITION || qualara_edition == QUALARAProduct.QUALARA_EDITION || qualara_edition == QUALARAProduct.ALFA_DC_LIGHT)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_BASIC || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.LPEnabled)
                 {
@@ -79,7 +79,7 @@ namespace QUALARA.Mobile.App.Models
                 }
             }
 
-            if (qualara_edition == QUALARAProduct.VINONLY || qualara_edition == QUALARAProduct.VINONLY_LITE_EDITION || qualara_edition == QUALARAProduct.QUALARA_EDITION || qualara_edition == QUALARAProduct.ALFA_DC_LIGHT)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.VINEnabled)
                 {
@@ -94,7 +94,7 @@ namespace QUALARA.Mobile.App.Models
 
             // ES_EDITION and ALFA_EDITION are not in this list, so they never get the DC results
             // entry.
-            if (qualara_edition == QUALARAProduct.BASELINE || qualara_edition == QUALARAProduct.VINONLY || qualara_edition == QUALARAProduct.DC_LIGHT || qualara_edition == QUALARAProduct.VINONLY_LITE_EDITION || qualara_edition == QUALARAProduct.QUALARA_EDITION || qualara_edition == QUALARAProduct.ALFA_DC_LIGHT)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.DcResultsEnabled)
                 {
@@ -126,7 +126,7 @@ namespace QUALARA.Mobile.App.Models
 
             // Cars and vans are counted for every edition, including lite ones. Every other
             // category below is skipped for lite editions without querying the database.
-            vehiclesCount = await qualaraDB.CountVehicles(VehicleType.CARS_VANS, region);
+            vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_CAR, region);
             if (vehiclesCount > 0)
             {
                 var (imgSource, whiteImgSource) = GetThemedSvgImageSource("car");
@@ -139,7 +139,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.TRUCKS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_TRUCK, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("truck");
@@ -153,7 +153,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.BUSES, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_BUS, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("bus");
@@ -167,7 +167,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.SPECIAL_VEHICLES, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_SPECIAL, region);
                 // The icon is built before the count is checked, so it is created even when no
                 // entry is added.
                 var (imgSource, whiteImgSource) = GetThemedSvgImageSource("special");
@@ -202,7 +202,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.MOTORS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_MOTOR, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("motor");
@@ -216,7 +216,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.CARAVANS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_CAMPER, region);
                 if (vehiclesCount > 0)
                 {
                     // Follows the same rule as special vehicles: a count of exactly two on iOS
@@ -249,7 +249,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.AGRICULTURAL_VEHICLES, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_AGRICULTURAL_VEHICLE, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("tractor");
@@ -263,7 +263,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.CONSTRUCTION_VEHICLES, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_CONSTRUCTION_VEHICLE, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("constructionVehicle");
@@ -277,7 +277,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VESSELS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_VESSEL, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("vessel");
@@ -291,7 +291,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.TRAILERS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_TRAILER, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("trailer");
@@ -305,7 +305,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (!IsInLiteEdition(qualara_edition))
             {
-                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.ENERGY_STORAGE_SYSTEMS, region);
+                vehiclesCount = await qualaraDB.CountVehicles(VehicleType.VEHICLE_TYPE_ENERGY_STORAGE_SYSTEMS, region);
                 if (vehiclesCount > 0)
                 {
                     var (imgSource, whiteImgSource) = GetThemedSvgImageSource("energyStorageSystems");
@@ -380,10 +380,10 @@ namespace QUALARA.Mobile.App.Models
         {
             switch (qualara_edition)
             {
-                case QUALARAProduct.DC_LIGHT:
-                case QUALARAProduct.VINONLY_LITE_EDITION:
-                case QUALARAProduct.ALFA_EDITION:
-                case QUALARAProduct.ALFA_DC_LIGHT:
+                case QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE:
+                case QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE:
+                case QUALARAProduct.QUALARA_PRODUCTID_STD_LITE:
+                case QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE:
                     return true;
                 default:
                     return false;

@@ -28,11 +28,11 @@ namespace QUALARA.Mobile.App.Models
         /// <summary>
         /// The database region
         /// </summary>
-        private DBRegion _vehicleRegion = DBRegion.EU;
+        private DBRegion _vehicleRegion = DBRegion.DB_REGION_EU;
         /// <summary>
         /// The vehicle type
         /// </summary>
-        private VehicleType _vehicleType = VehicleType.CarAndVan;
+        private VehicleType _vehicleType = VehicleType.VEHICLE_TYPE_CAR;
         /// <summary>
         /// The vehicle language code
         /// </summary>
@@ -318,13 +318,13 @@ namespace QUALARA.Mobile.App.Models
             // used only in the line shown when no make is picked.
             switch (this._vehicleType)
             {
-                case VehicleType.CarAndVan:
+                case VehicleType.VEHICLE_TYPE_CAR:
                     vehicleTypeText = ResourceMobile.MENU_ITEM_CARS_VANS;
                     break;
-                case VehicleType.Truck:
+                case VehicleType.VEHICLE_TYPE_TRUCK:
                     vehicleTypeText = ResourceMobile.MENU_ITEM_TRUCKS;
                     break;
-                case VehicleType.Bus:
+                case VehicleType.VEHICLE_TYPE_BUS:
                     vehicleTypeText = ResourceMobile.MENU_ITEM_BUSES;
                     break;
                 default:
@@ -334,19 +334,19 @@ namespace QUALARA.Mobile.App.Models
             // Region
             switch (this._vehicleRegion)
             {
-                case DBRegion.EU:
+                case DBRegion.DB_REGION_EU:
                     dbRegionText = ResourceMobile.DBREGION_EU;
                     break;
-                case DBRegion.PAC:
+                case DBRegion.DB_REGION_PACIFIC:
                     dbRegionText = ResourceMobile.DBREGION_PAC;
                     break;
-                case DBRegion.RSA:
+                case DBRegion.DB_REGION_RSA:
                     dbRegionText = ResourceMobile.DBREGION_RSA;
                     break;
-                case DBRegion.UK:
+                case DBRegion.DB_REGION_UK:
                     dbRegionText = ResourceMobile.DBREGION_UK;
                     break;
-                case DBRegion.USA:
+                case DBRegion.DB_REGION_USA:
                     dbRegionText = ResourceMobile.DBREGION_USA;
                     break;
                 default:
@@ -555,7 +555,7 @@ namespace QUALARA.Mobile.App.Models
             // an unlisted value, changes nothing.
             switch (selectionLevel)
             {
-                case SelectionLevel.Make:
+                case SelectionLevel.SELECTIONLEVEL_MAKE:
                     VehicleMake = null;
                     VehicleModel = null;
                     VehicleModelInfo = null;
@@ -568,7 +568,7 @@ namespace QUALARA.Mobile.App.Models
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.Model:
+                case SelectionLevel.SELECTIONLEVEL_MODEL:
                     VehicleModel = null;
                     VehicleModelInfo = null;
                     VehicleExtraModelInfo = null;
@@ -578,7 +578,7 @@ namespace QUALARA.Mobile.App.Models
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.ModelInfo:
+                case SelectionLevel.SELECTIONLEVEL_MODEL_INFO:
                     VehicleModelInfo = null;
                     VehicleExtraModelInfo = null;
                     VehicleBodyStyle = null;
@@ -587,7 +587,7 @@ namespace QUALARA.Mobile.App.Models
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.ExtraModelInfo:
+                case SelectionLevel.SELECTIONLEVEL_EXTRA_MODEL_INFO:
                     VehicleExtraModelInfo = null;
                     VehicleBodyStyle = null;
                     VehicleBodyStyleInfo = null;
@@ -595,32 +595,32 @@ namespace QUALARA.Mobile.App.Models
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.BodyStyle:
+                case SelectionLevel.SELECTIONLEVEL_BODY_STYLE:
                     VehicleBodyStyle = null;
                     VehicleBodyStyleInfo = null;
                     VehicleRooftopType = null;
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.BodyStyleInfo:
+                case SelectionLevel.SELECTIONLEVEL_BODY_STYLE_INFO:
                     VehicleBodyStyleInfo = null;
                     VehicleRooftopType = null;
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.RooftopType:
+                case SelectionLevel.SELECTIONLEVEL_ROOFTOP_TYPE:
                     VehicleRooftopType = null;
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.ModelYear:
+                case SelectionLevel.SELECTIONLEVEL_MODEL_YEAR:
                     VehicleModelYear = null;
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.VehicleGraphic:
+                case SelectionLevel.SELECTIONLEVEL_GRAPHIC:
                     VehicleGraphic = null;
                     break;
-                case SelectionLevel.Any:
+                case SelectionLevel.SELECTIONLEVEL_DEFAULT:
                 default:
                     // Do nothing
                     break;

@@ -39,20 +39,20 @@ namespace QUALARA.Mobile.App.Models
         {
             _qualaraCountryList = new List<SelectableCountry>();
 
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Nederland, ResourceMobile.COUNTRY_NLD));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.UnitedKingdom, ResourceMobile.COUNTRY_UK));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Sweden, ResourceMobile.COUNTRY_SE));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Danmark, ResourceMobile.COUNTRY_DEN));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Germany, ResourceMobile.COUNTRY_GER));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Norway, ResourceMobile.COUNTRY_NOR));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.USA, ResourceMobile.COUNTRY_USA));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Can, ResourceMobile.COUNTRY_CAN));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Belgium, ResourceMobile.COUNTRY_BEL));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Switzerland, ResourceMobile.COUNTRY_CHE));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Lichtenstein, ResourceMobile.COUNTRY_LIE));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Austria, ResourceMobile.COUNTRY_AUT));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Finland, ResourceMobile.COUNTRY_FIN));
-            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.Faroe_islands, ResourceMobile.COUNTRY_FRO));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_NLD, ResourceMobile.COUNTRY_NLD));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_UK, ResourceMobile.COUNTRY_UK));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_SWE, ResourceMobile.COUNTRY_SE));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_DEN, ResourceMobile.COUNTRY_DEN));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_GER, ResourceMobile.COUNTRY_GER));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_NOR, ResourceMobile.COUNTRY_NOR));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_USA, ResourceMobile.COUNTRY_USA));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_CAN, ResourceMobile.COUNTRY_CAN));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_BEL, ResourceMobile.COUNTRY_BEL));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_CHE, ResourceMobile.COUNTRY_CHE));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_LIE, ResourceMobile.COUNTRY_LIE));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_AUT, ResourceMobile.COUNTRY_AUT));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_FIN, ResourceMobile.COUNTRY_FIN));
+            _qualaraCountryList.Add(new SelectableCountry(QUALARACountry.CNTR_FRO, ResourceMobile.COUNTRY_FRO));
         }
 
         public SelectableCountry()

@@ -175,6 +175,9 @@ namespace QUALARA.Mobile.App.Models
 
         public string OcrBaseAddress { get; set; }
         public string ConfigBaseAddress { get; set; }
+        public string AppConfigurationAddress { get; set; } = "https://prod.settings-host.example/";
+        public string ConnectivityCheckAddress { get; set; } = "https://connectivity-check.example/";
+        public string DataBlobStorageEndpoint { get; set; } = "https://data-blobstorage.example/";
 
         public string ExternalGraphicFilesConnectionString { get; set; }
         public string ExternalGraphicFilesContainerName { get; set; }
@@ -267,9 +270,9 @@ namespace QUALARA.Mobile.App.Models
         /// </summary>
         public void LoadSettings(string def_language = "", string def_country = "")
         {
-            DBRegion defaultRegion = DBRegion.NORTH_AMERICA;
-            QUALARALocale defaultLocale = QUALARALocale.ENGLISH;
-            QUALARACountry default_qualara_country = QUALARACountry.UK;
+            DBRegion defaultRegion = DBRegion.DB_REGION_USA;
+            QUALARALocale defaultLocale = QUALARALocale.LOCALE_ENU;
+            QUALARACountry default_qualara_country = QUALARACountry.CNTR_UK;
 
             // The three values above are starting defaults. The call may replace them from the
             // language, the country or the device culture.
@@ -334,9 +337,9 @@ namespace QUALARA.Mobile.App.Models
                 switch (this.QUALARA_Country)
                 {
                     case (QUALARACountry)1:
-                    case QUALARACountry.BELGIUM:
+                    case QUALARACountry.CNTR_BEL:
                     case (QUALARACountry)3:
-                    case QUALARACountry.UK:
+                    case QUALARACountry.CNTR_UK:
                     case (QUALARACountry)12:
                     case (QUALARACountry)13:
                     case (QUALARACountry)14:
@@ -386,7 +389,7 @@ namespace QUALARA.Mobile.App.Models
             else
             {
                 // With no stored flag, this ID lookup defaults to on only for Germany.
-                if (this.QUALARA_Country == QUALARACountry.GERMANY)
+                if (this.QUALARA_Country == QUALARACountry.CNTR_GER)
                     this.CRSIDEnabled = true;
                 else
                     this.CRSIDEnabled = false;
@@ -405,7 +408,7 @@ namespace QUALARA.Mobile.App.Models
             else
             {
                 //Preference set only for MY so fall back to uk
-                if (this.QUALARA_Country == QUALARACountry.UK)
+                if (this.QUALARA_Country == QUALARACountry.CNTR_UK)
                 {
                     // Without a stored value, the identifier is shown only when the country is UK.
                     this.ShowUKMYIdentifyer = true;
@@ -499,6 +502,9 @@ namespace QUALARA.Mobile.App.Models
             this.SubServiceBaseAddress = Preferences.Get("subservice_base_address", "https://wws.rescueinfo.example");
             this.OcrBaseAddress = Preferences.Get("ocr_service_base_address", "https://www.vendor.example");
             this.ConfigBaseAddress = Preferences.Get("config_base_address", "https://www.vendor.example");
+            this.AppConfigurationAddress = Preferences.Get("app_configuration_address", this.AppConfigurationAddress);
+            this.ConnectivityCheckAddress = Preferences.Get("connectivity_check_address", this.ConnectivityCheckAddress);
+            this.DataBlobStorageEndpoint = Preferences.Get("data_blob_storage_endpoint", this.DataBlobStorageEndpoint);
 
             LastUpdateCheck = Preferences.Get("lastupdate_check_timestamp", string.Empty);
             IsBackgroundUpdateInProgress = Preferences.Get("is_backgroundupdate_in_progress", false);
@@ -865,9 +871,9 @@ namespace QUALARA.Mobile.App.Models
         /// </summary>
         internal void SaveCustomSettings(QUALARACountry country, string customSettings)
         {
-            if (country == QUALARACountry.BELGIUM)
+            if (country == QUALARACountry.CNTR_BEL)
             {
-                QUALARA_Country = QUALARACountry.BELGIUM;
+                QUALARA_Country = QUALARACountry.CNTR_BEL;
                 Preferences.Set("custom_settings_BE", customSettings);
                 Preferences.Set("qualara_country", (int)QUALARA_Country);
             }
@@ -879,7 +885,7 @@ namespace QUALARA.Mobile.App.Models
         /// </summary>
         internal string RetrieveCustomSettings(QUALARACountry country)
         {
-            if (country == QUALARACountry.BELGIUM)
+            if (country == QUALARACountry.CNTR_BEL)
             {
                 return Preferences.Get("custom_settings_BE", string.Empty);
             }

@@ -87,8 +87,8 @@ namespace QUALARA.Mobile.App.ViewModels
 
             QUALARAAppModes = new ObservableCollection<QUALARAAppMode>
             {
-                new QUALARAAppMode { ApplicationMode = AppMode.APP_MODE_DEMO, Title = ResourceMobile.ACTIVATION_QUALARA_DEMO_MODE, Description = ResourceMobile.ACTIVATION_QUALARA_DEMO_MODE_DESCRIPTION },
-                new QUALARAAppMode { ApplicationMode = AppMode.APP_MODE_FULL, Title = ResourceMobile.ACTIVATION_QUALARA_FULL_MODE, Description = ResourceMobile.STORE_SIGIN_ACCESS_COMPLETE_DB }
+                new QUALARAAppMode { ApplicationMode = AppMode.APPMODE_QUALARA_DEMO, Title = ResourceMobile.ACTIVATION_QUALARA_DEMO_MODE, Description = ResourceMobile.ACTIVATION_QUALARA_DEMO_MODE_DESCRIPTION },
+                new QUALARAAppMode { ApplicationMode = AppMode.APPMODE_QUALARA_FULL, Title = ResourceMobile.ACTIVATION_QUALARA_FULL_MODE, Description = ResourceMobile.STORE_SIGIN_ACCESS_COMPLETE_DB }
             };
             // Set through the field because nothing is bound yet during construction.
             _selectedQUALARAAppMode = _qualaraAppModes[0];
@@ -96,15 +96,15 @@ namespace QUALARA.Mobile.App.ViewModels
             // Demo editions
             QUALARADemoEditions = new ObservableCollection<QUALARADemoEdition>
             {
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_STD_LT_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_LITE_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_EDITION_STD_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_MOC_RSA_STD_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_RSA, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_RSA_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_RDW_LT_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_LITE_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_EDITION_RDW_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_MOC_RSA_RDW_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_RSA, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_RSA_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_RDW_PLUS_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_RDW_PLUSLITE_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_LITE_DESCRIPTION },
-                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_VIEW_DEMO, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_VIN, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_VIN_DESCRIPTION }
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_STD_LITE, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_LITE_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_STD_FULL, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_STD_RSA, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_RSA, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_STD_RSA_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_LITE_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_RDW, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_RSA, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_RSA_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_LITE, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_RDW_PLUS_LITE_DESCRIPTION },
+                new QUALARADemoEdition { ProductID = QUALARAProduct.QUALARA_PRODUCTID_VIN, Title = ResourceMobile.QUALARA_PRODUCT_EDITION_VIN, Description = ResourceMobile.QUALARA_PRODUCT_EDITION_VIN_DESCRIPTION }
             };
             // Index 1 is the QUALARA_EDITION_STD_DEMO entry in the list above, so the default depends
             // on this list's order.
@@ -149,6 +149,15 @@ namespace QUALARA.Mobile.App.ViewModels
         public RelayCommand<object> PopupItemTappedCommand { get; private set; }
 
         // Error codes local to the class
+        /// <summary>
+        /// What a popup opened by ShowPopupCommand changes; the command parameter names it.
+        /// </summary>
+        private enum PopupType
+        {
+            POPUP_CHANGE_UNKNOWN,
+            POPUP_CHANGE_QUALARA_PRODUCT
+        }
+
         private enum Errors : int
         {
             ACTIVATIONVIEWMODEL_RENEWLICENSE_GENERAL_EXCEPTION_ERROR = 11001,
@@ -700,7 +709,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             if (valid)
             {
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.APP_MODE_DEMO)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_DEMO)
                 {
                     QualaraEditions = new ObservableCollection<Product>(qualaraProduct.GetProductList());
 
@@ -727,7 +736,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                     IdCode = QUALARAFunctions.QualaraActivation.SubscriptionInfo.DeviceID;
 
-                    if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.LICENSE_TYPE_SITE)
+                    if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.SITE)
                     {
                         IsSiteLicense = true;
                     }
@@ -746,7 +755,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 QualaraEditions = new ObservableCollection<Product>(qualaraProduct.GetProductList());
                 // When the license is invalid the selection is always reset to the RDW demo
                 // edition, whatever was chosen before.
-                SelectedQualaraEdition = QualaraEditions.Where(c => c.PRODUCTID == QUALARAProduct.QUALARA_EDITION_RDW_DEMO).SingleOrDefault();
+                SelectedQualaraEdition = QualaraEditions.Where(c => c.PRODUCTID == QUALARAProduct.QUALARA_PRODUCTID_RDW).SingleOrDefault();
 
                 ViewState = ActivationViewState.ACTIVATION_VIEW_APP_MODE_SELECT;
             }
@@ -767,7 +776,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// Rebuilds the platform's license agreement page on each connectivity change, so the page
         /// matches the current network state.
         /// </summary>
-        private async void NetworkStatusChanged(InternetAvailabilityEvent.InternetAvailabilityChangedArgs args)
+        private async void NetworkStatusChanged(Models.InternetAvailabilityEvent.InternetAvailabilityChangedArgs args)
         {
             if (Device.RuntimePlatform == Device.Android)
             {
@@ -972,11 +981,11 @@ namespace QUALARA.Mobile.App.ViewModels
             if (selectedAppMode != null)
             {
                 SelectedQUALARAAppMode = selectedAppMode;
-                if (selectedAppMode.ApplicationMode == AppMode.APP_MODE_DEMO)
+                if (selectedAppMode.ApplicationMode == AppMode.APPMODE_QUALARA_DEMO)
                 {
                     ViewState = ActivationViewState.ACTIVATION_VIEW_DEMO_SELECT;
                 }
-                else if (selectedAppMode.ApplicationMode == AppMode.APP_MODE_FULL)
+                else if (selectedAppMode.ApplicationMode == AppMode.APPMODE_QUALARA_FULL)
                 {
                     await App.Current.MainPage.Navigation.PushAsync(new Views.StoreSignInPage());
                 }
@@ -1034,7 +1043,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // and is cleared otherwise. The warning text is only rewritten when the flag is set,
             // so the old text stays behind a hidden flag. LicenseCode must already hold the
             // current code, because it goes into the message.
-            if (ShowGracePeriodWarning = (licenseValidity == LicenseValidity.LICENSE_IN_GRACE_PERIOD))
+            if (ShowGracePeriodWarning = (licenseValidity == LicenseValidity.GRACE))
             {
                 GracePeriodWarning = string.Format(ResourceMobile.ACTIVATION_SUBSCRIPTION_GRACE_PERIOD_WARNING, LicenseCode, await QUALARAFunctions.GetGracePeriodDaysLeft());
             }
@@ -1044,7 +1053,7 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             int demoActivationError = 0;
 
-            QUALARABuildType buildType = QUALARABuildType.QUALARA_BUILD_STD;
+            QUALARABuildType buildType = QUALARABuildType.QUALARA_BUILDTYPE_OEM;
 
             // A demo activation passes DateTime.MaxValue as its end date and the standard build
             // type.
@@ -1107,7 +1116,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         // the culture short date used in the subscription info.
                         ActivationResult = string.Format(ResourceMobile.ACTIVATION_RESULT_SUBSCRIPTION_END_DATE, QUALARAFunctions.QualaraActivation.SubscriptionInfo.EndDate);
 
-                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.LICENSE_TYPE_SITE)
+                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.SITE)
                         {
                             IsSiteLicense = true;
                             SystemSettings.Instance.SLC_Status = SiteLicenseStatus.SITE_LICENCE_ACTIVATED_ONLINE;
@@ -1198,7 +1207,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                         await App.Current.MainPage.DisplayAlert(ResourceMobile.REFRESH, ResourceMobile.STORE_MESSAGE_REFRESH_SUCCESSFUL, ResourceMobile.OK);
 
-                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.LICENSE_TYPE_SITE)
+                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.LicenseType == LicenseType.SITE)
                         {
                             _qualaraLogger.Info("renewLicense :: Setting SLC_Status to Renewed Online");
                             SystemSettings.Instance.SLC_Status = SiteLicenseStatus.SITE_LICENCE_RENEWED_ONLINE;

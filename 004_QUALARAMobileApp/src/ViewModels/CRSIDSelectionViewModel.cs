@@ -325,7 +325,7 @@ namespace QUALARA.Mobile.App.ViewModels
 			bool valid = false;
 
 			ICRSDataAccessFactory factory = new QUALARADataAccessFactory();
-			ILocalQUALARADataAccess qualaraDB = factory.Create(QUALARADataAccessType.REMOTE_QUALARA) as ILocalQUALARADataAccess;
+			ILocalQUALARADataAccess qualaraDB = factory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 			qualaraDB.Initialise(QUALARAFunctions.DBPath);
 
 			int STATE = 1;
@@ -391,7 +391,7 @@ namespace QUALARA.Mobile.App.ViewModels
 		private async Task<int> loadQualaraVehicleList(List<uint> rec_ids)
 		{
 			ICRSDataAccessFactory factory = new QUALARADataAccessFactory();
-			ILocalQUALARADataAccess qualaraDB = factory.Create(QUALARADataAccessType.REMOTE_QUALARA) as ILocalQUALARADataAccess;
+			ILocalQUALARADataAccess qualaraDB = factory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
 			int STATE = 1;
 			int error = 0;
@@ -463,7 +463,7 @@ namespace QUALARA.Mobile.App.ViewModels
 			// In the lite edition only Car_or_LDT vehicles are licensed, and every other edition
 			// licenses every vehicle type.
 			return QUALARAFunctions.QualaraActivation.SubscriptionInfo.InLiteEdition()
-				? (vehicleType == QUALARA.Fennozo.Globals.Enums.VehicleType.Car_or_LDT)
+				? (vehicleType == QUALARA.Fennozo.Globals.Enums.VehicleType.VEHICLE_TYPE_CAR)
 				: true;
 		}
 

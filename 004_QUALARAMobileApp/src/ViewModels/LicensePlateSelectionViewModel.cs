@@ -13,10 +13,8 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using QUALARA.Mobile.App.Data;
 using QUALARA.Mobile.App.Data.Interfaces;
-using QUALARA.Mobile.App.Essentials.Constants;
 using QUALARA.Mobile.App.Essentials.Enum;
 using QUALARA.Mobile.App.Essentials.Interfaces;
-using QUALARA.Mobile.App.Essentials.Wrappers;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
 using QUALARA.Mobile.App.Models.DialogResult;
@@ -31,6 +29,7 @@ using QUALARA.Fennozo.VRS;
 using QUALARA.Fennozo.VRS.Models;
 using QUALARA.Fennozo.VRS.Models.Builders;
 using QUALARA.Fennozo.VRS.Models.VRSReply;
+using QUALARA.Fennozo.Subscription;
 using QUALARA.Fennozo.Subscription.Enums;
 using QUALARA.Fennozo.Resources.Mobile;
 using QUALARA.Fennozo.Globals;
@@ -224,8 +223,8 @@ namespace QUALARA.Mobile.App.ViewModels
                     resetLicensePlateResults();
                     switch (_selectedCountry.Country)
                     {
-                        case QUALARACountry.Switzerland:
-                        case QUALARACountry.Italy:
+                        case QUALARACountry.CNTR_CHE:
+                        case QUALARACountry.CNTR_ITA:
                             if (_selectedCheColor != null)
                             {
                                 LicensePlateTextColor = _selectedCheColor.LpTextColor;
@@ -613,17 +612,17 @@ namespace QUALARA.Mobile.App.ViewModels
             foreach (var country in licensePlateCountries)
             {
                 // Belgium is offered only when the app's own country is Belgium.
-                if (country.Country == QUALARACountry.Belgium)
+                if (country.Country == QUALARACountry.CNTR_BEL)
                 {
-                    if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.Belgium)
+                    if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.CNTR_BEL)
                         LicensePlateCountries.Add(country);
                 }
-                else if (country.Country == QUALARACountry.Germany)
+                else if (country.Country == QUALARACountry.CNTR_GER)
                 {
                     // Germany is offered only when the app's country is Germany and a separate
                     // German service address is configured that differs from the default address.
                     // QualaraSettingsChanged applies the same rule when settings change later.
-                    if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.Germany &&
+                    if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.CNTR_GER &&
                         !string.IsNullOrWhiteSpace(SystemSettings.Instance.VrsServiceBaseAddressGermany) &&
                         SystemSettings.Instance.VrsServiceBaseAddressGermany != SystemSettings.Instance.VrsServiceBaseAddress)
                         LicensePlateCountries.Add(country);
@@ -643,7 +642,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 lastSelectedCountry = LicensePlateCountries
                     .Where(c => c.Country == SystemSettings.Instance.QUALARA_Country)
                     .FirstOrDefault() ?? LicensePlateCountries
-                    .Where(c => c.Country == QUALARACountry.Netherlands)
+                    .Where(c => c.Country == QUALARACountry.CNTR_NLD)
                     .FirstOrDefault();
 
             SelectedCountry = lastSelectedCountry;
@@ -672,7 +671,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // The Finnish vehicle type defaults to passenger vehicle; SingleOrDefault throws if
             // the code list holds that value twice.
             SelectedFinlandVehicleTypeCode =
-                FinlandVehicleTypeCodes.Where(s => s.FinlandVehicleTypeCode == FinlandVehicleTypeCode.Passenger_Vehicle)
+                FinlandVehicleTypeCodes.Where(s => s.FinlandVehicleTypeCode == FinlandVehicleTypeCode.Car)
                     .SingleOrDefault();
 
             var cheColorList = lpCheColor.LicensePlateCheColorList.OrderBy(c => c.LpCheColorName);
@@ -684,7 +683,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // The default CHE colour is White_Black. This assignment also recolours the plate; see
             // the switch below.
             SelectedCheColor = CheColors
-                .Where(c => c.LpCheColorCode == CheColorCode.White_Black)
+                .Where(c => c.LpCheColorCode == CheColorCode.WHITE)
                 .SingleOrDefault();
 
             // SelectedCountry was assigned above before any CHE colour existed, and the
@@ -693,8 +692,8 @@ namespace QUALARA.Mobile.App.ViewModels
             // and the country's own colours otherwise.
             switch (_selectedCountry.Country)
             {
-                case QUALARACountry.Switzerland:
-                case QUALARACountry.Italy:
+                case QUALARACountry.CNTR_CHE:
+                case QUALARACountry.CNTR_ITA:
                     if (_selectedCheColor != null)
                     {
                         LicensePlateTextColor = _selectedCheColor.LpTextColor;
@@ -868,7 +867,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 // OCR continues only when an activation exists and its subscription app mode is
                 // TEST. Every other case ends at the warning.
                 if (QUALARAFunctions.QualaraActivation == null ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo?.AppMode != AppMode.TEST)
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo?.AppMode != AppMode.GenericEval)
                 {
                     var strMessage = string.Concat(ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_SUBSCRIPTION,
                         Environment.NewLine,
@@ -1075,11 +1074,11 @@ namespace QUALARA.Mobile.App.ViewModels
                             // other countries.
                             switch (SelectedCountry.Country)
                             {
-                                case QUALARACountry.Switzerland:
-                                case QUALARACountry.Italy:
+                                case QUALARACountry.CNTR_CHE:
+                                case QUALARACountry.CNTR_ITA:
                                     vehicledescription = _licensePlateReply.LicensePlateInfo.Results.Where(x => x.RegistrationId == regId).Select(v => v.RegistrationDescription).FirstOrDefault();
                                     break;
-                                case QUALARACountry.Netherlands:
+                                case QUALARACountry.CNTR_NLD:
                                     vehicledescription = _licensePlateReply.LicensePlateInfo.Results[0].RegistrationDescription;
                                     break;
                                 default:
@@ -1135,20 +1134,20 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 switch (_selectedCountry.Country)
                 {
-                    case QUALARACountry.UnitedStates:
+                    case QUALARACountry.CNTR_USA:
                         SelectedState = UsaStates
                             .Where(s => s.StateAbbreviation == QUALARAFunctions.registrationInfoMessage.usaStateAbbr)
                             .SingleOrDefault();
                         break;
 
-                    case QUALARACountry.Italy:
-                    case QUALARACountry.Switzerland:
+                    case QUALARACountry.CNTR_ITA:
+                    case QUALARACountry.CNTR_CHE:
                         SelectedCheColor = CheColors
                             .Where(c => c.LpCheColorCode == QUALARAFunctions.registrationInfoMessage.cheColorCode)
                             .SingleOrDefault();
                         break;
 
-                    case QUALARACountry.Finland:
+                    case QUALARACountry.CNTR_FIN:
                         SelectedFinlandVehicleTypeCode = FinlandVehicleTypeCodes
                             .Where(c => c.FinlandVehicleTypeCode == QUALARAFunctions.registrationInfoMessage.FinlandVehicleTypeCode)
                             .SingleOrDefault();
@@ -1160,7 +1159,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                 // An Austrian plate arrives as one string and is split into district and code.
                 // Unmatched input goes entirely into the number.
-                if(SelectedCountry.Country == QUALARACountry.Austria)
+                if(SelectedCountry.Country == QUALARACountry.CNTR_AUT)
                 {
                     var parsedOutput = ParseAustrianLicensePlate(QUALARAFunctions.registrationInfoMessage.regNr);
                     LicensePlateRegion = parsedOutput.district;
@@ -1246,17 +1245,17 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             // Captured first so the same country can be reselected after the list is replaced.
             var selectedCountryCode = SelectedCountry.Country;
-            if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.Germany)
+            if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.CNTR_GER)
             {
                 // Germany is added only when missing and when a German address is set that differs
                 // from the default one. Either way the method returns here, so no removal check
                 // runs in this case.
-                if (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.Germany).Count() <= 0)
+                if (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_GER).Count() <= 0)
                 {
                     if (!string.IsNullOrWhiteSpace(SystemSettings.Instance.VrsServiceBaseAddressGermany) &&
                         SystemSettings.Instance.VrsServiceBaseAddressGermany != SystemSettings.Instance.VrsServiceBaseAddress)
                     {
-                        var countryGermany = new LPCountry(QUALARACountry.Germany, ResourceMobile.COUNTRY_GER, Color.White,
+                        var countryGermany = new LPCountry(QUALARACountry.CNTR_GER, ResourceMobile.COUNTRY_GER, Color.White,
                             Color.Black, 3, 11);
                         _licensePlateCountries.Add(countryGermany);
                         // A new sorted list is assigned so the bound picker is notified.
@@ -1270,12 +1269,12 @@ namespace QUALARA.Mobile.App.ViewModels
                 }
             }
 
-            if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.Belgium)
+            if (SystemSettings.Instance.QUALARA_Country == QUALARACountry.CNTR_BEL)
             {
                 // Belgium is added when missing; the method then returns.
-                if (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.Belgium).Count() <= 0)
+                if (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_BEL).Count() <= 0)
                 {
-                    var countryBelgium = new LPCountry(QUALARACountry.Belgium, ResourceMobile.COUNTRY_BEL, Color.White,
+                    var countryBelgium = new LPCountry(QUALARACountry.CNTR_BEL, ResourceMobile.COUNTRY_BEL, Color.White,
                                     Color.Red, 2, 8);
                         _licensePlateCountries.Add(countryBelgium);
                         LicensePlateCountries = _licensePlateCountries.OrderBy(lpc => lpc.LicensePlateCountryName).ToList();
@@ -1289,13 +1288,13 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // Germany is removed when the app country is no longer Germany, or when the German
             // address has been cleared.
-            if ((SystemSettings.Instance.QUALARA_Country != QUALARACountry.Germany &&
-                 LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.Germany).Count() > 0) ||
-                (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.Germany).Count() > 0 &&
+            if ((SystemSettings.Instance.QUALARA_Country != QUALARACountry.CNTR_GER &&
+                 LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_GER).Count() > 0) ||
+                (LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_GER).Count() > 0 &&
                  string.IsNullOrWhiteSpace(SystemSettings.Instance.VrsServiceBaseAddressGermany)))
             {
                 var germanyLpCountry = LicensePlateCountries.ToList()
-                    .Where(lpc => lpc.Country == QUALARACountry.Germany)
+                    .Where(lpc => lpc.Country == QUALARACountry.CNTR_GER)
                     .SingleOrDefault();
 
                 if (germanyLpCountry != null)
@@ -1304,9 +1303,9 @@ namespace QUALARA.Mobile.App.ViewModels
                 // If Germany was selected, the selection moves to the app's country. If the app's
                 // country is still Germany, it moves to the first listed country. The number is
                 // cleared in both cases.
-                if (selectedCountryCode == QUALARACountry.Germany)
+                if (selectedCountryCode == QUALARACountry.CNTR_GER)
                 {
-                    if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.Germany)
+                    if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.CNTR_GER)
                     {
                         SelectedCountry = LicensePlateCountries.ToList()
                             .Where(lpc => lpc.Country == SystemSettings.Instance.QUALARA_Country).SingleOrDefault();
@@ -1319,19 +1318,19 @@ namespace QUALARA.Mobile.App.ViewModels
                     LicensePlateNumber = string.Empty;
                 }
             }
-            else if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.Belgium &&
-                LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.Belgium).Count() > 0)
+            else if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.CNTR_BEL &&
+                LicensePlateCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_BEL).Count() > 0)
             {
                 // Belgium is removed once the app country is no longer Belgium; a Belgian
                 // selection moves to the app's country.
                 var belgiumLpCountry = LicensePlateCountries.ToList()
-                    .Where(lpc => lpc.Country == QUALARACountry.Belgium)
+                    .Where(lpc => lpc.Country == QUALARACountry.CNTR_BEL)
                     .SingleOrDefault();
 
                 if (belgiumLpCountry != null)
                     LicensePlateCountries.Remove(belgiumLpCountry);
 
-                if (selectedCountryCode == QUALARACountry.Belgium)
+                if (selectedCountryCode == QUALARACountry.CNTR_BEL)
                 {
                     SelectedCountry = LicensePlateCountries.ToList()
                         .Where(lpc => lpc.Country == SystemSettings.Instance.QUALARA_Country)
@@ -1380,7 +1379,7 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 switch (_selectedCountry.Country)
                 {
-                    case QUALARACountry.Netherlands:
+                    case QUALARACountry.CNTR_NLD:
                         // Netherlands: at minimum length the number may contain no '-' except at
                         // its first character; at maximum length it must contain exactly two. Both
                         // forms need at least two digits and two letters. Example, if LpMinLength
@@ -1395,7 +1394,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             validInput = true;
                         }
                         break;
-                    case QUALARACountry.Germany:
+                    case QUALARACountry.CNTR_GER:
                         // Alphanumeric targeting only letters with Umlaut such as Ä,Ö,Ü,ä,ö,ü
                         Regex germanianLicenseValidator = new Regex(@"^[a-zA-Z0-9äÄöÖüÜ]{1,3}[\s\-]+[a-zA-Z0-9äÄöÖüÜ]+[\s]*[\-]?[\s]*[a-zA-Z0-9äÄöÖüÜ]*(?<!\s\-)$",
                             RegexOptions.IgnoreCase);
@@ -1410,8 +1409,8 @@ namespace QUALARA.Mobile.App.ViewModels
                         }
     
                         break;
-                    case QUALARACountry.Switzerland:
-                    case QUALARACountry.Italy:
+                    case QUALARACountry.CNTR_CHE:
+                    case QUALARACountry.CNTR_ITA:
                         // Switzerland and Italy: one or two letters followed only by digits or
                         // dots, e.g. "ZH123456" or "ZH12.345". Spaces make the input fail.
                         Regex cheLicensevValidator = new Regex(@"^[a-zA-Z]{1,2}[0-9\.]{1,}$", RegexOptions.IgnoreCase);
@@ -1420,7 +1419,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             validInput = true;
                         }
                         break;
-                    case QUALARACountry.Austria:
+                    case QUALARACountry.CNTR_AUT:
                         // Austria: a code of 2–6 letters or digits and a district of 1–2 letters
                         // are both required. An empty region fails here even if the length check
                         // passed.
@@ -1445,14 +1444,14 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             int input = _licensePlateNumber.Length;
 
-            if (_selectedCountry.Country == QUALARACountry.Austria)
+            if (_selectedCountry.Country == QUALARACountry.CNTR_AUT)
             {
                 // Austria counts the region, one separating space and the number, matching the
                 // string sent to the service. Example: region "GU" and number "1234AB" give 2 + 1
                 // + 6 = 9.
                 input += _licensePlateRegion.Length + 1; //A space between region and number-code
             }
-            else if (_selectedCountry.Country == QUALARACountry.Canada)
+            else if (_selectedCountry.Country == QUALARACountry.CNTR_CAN)
             {
                 // Canada ignores whitespace: "ABC 123" counts as 6.
                 input = _licensePlateNumber.Count(c => !Char.IsWhiteSpace(c));
@@ -1560,10 +1559,10 @@ namespace QUALARA.Mobile.App.ViewModels
                             // generic failure text.
                             switch ((BasicStatus)_licensePlateReply.LicensePlateInfo.RequestStatus.StatusCode)
                             {
-                                case BasicStatus.Success:
+                                case BasicStatus.RegistrationMatch:
                                     error = await DetermineRegistrationMatchOutcome(_licensePlateReply, extStatusDesc, error);
                                     break;
-                                case BasicStatus.Error:
+                                case BasicStatus.NoRegistrationMatch:
                                     extStatusDesc = VRSFunctions.GetNoRegistrationReason(_licensePlateReply.LicensePlateInfo.RequestStatus, VRSRequestType.LicensePlateRequest, SelectedCountry.Country, _licensePlateReply.LicensePlateInfo.RequestStatus.StatusCodeExt);
                                     await showWarning(ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, extStatusDesc, false);
                                     break;
@@ -1725,7 +1724,7 @@ namespace QUALARA.Mobile.App.ViewModels
             bool viaQUALARAGateway = false;
             switch (SelectedCountry.Country)
             {
-                case QUALARACountry.Belgium:
+                case QUALARACountry.CNTR_BEL:
                     vrsServer = string.Format("{0}:{1}", SystemSettings.Instance.VrsServiceBaseAddressBelgium, SystemSettings.Instance.VrsServicePortBelgium);
                     vrsUserName = SystemSettings.Instance.VrsServiceUsernameBelgium;
                     vrsPassword = SystemSettings.Instance.VrsServicePasswordBelgium;
@@ -1750,7 +1749,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     }
 
                     break;
-                case QUALARACountry.Germany:
+                case QUALARACountry.CNTR_GER:
                     vrsServer = string.Format("{0}:{1}", SystemSettings.Instance.VrsServiceBaseAddressGermany, SystemSettings.Instance.VrsServicePortGermany);
                     vrsUserName = SystemSettings.Instance.VrsServiceUsernameGermany;
                     vrsPassword = SystemSettings.Instance.VrsServicePasswordGermany;
@@ -1929,13 +1928,13 @@ namespace QUALARA.Mobile.App.ViewModels
             // Reset per registration; the value set below is copied into the group.
             ShowInformationMark = false;
 
-            Activation currentActivation = QUALARAFunctions.InitialiseActivationObject(ActivationInformationStoreType.ENCRYPTED);
+            Activation currentActivation = QUALARAFunctions.InitialiseActivationObject(ActivationInformationStoreType.XML);
             var error = await currentActivation.LoadSubscriptionInfo();
-            if (error != (int)QualaraErrors.NO_ERROR)
+            if (error != (int)Errors.NO_ERROR)
                 _qualaraLogger.Error($"{nameof(getGroupedVRSSelectionItems)}: {nameof(currentActivation.LoadSubscriptionInfo)} returned errorcode: {error}");
 
             ICRSDataAccessFactory dataAccessFactory = new QUALARADataAccessFactory();
-            var qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.SQLITE_CONNECTION) as ILocalQUALARADataAccess;
+            var qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             int STATE = (int)State.START;
             error = (int)Errors.NO_ERROR;
@@ -1950,22 +1949,22 @@ namespace QUALARA.Mobile.App.ViewModels
 
                         switch (SelectedCountry.Country)
                         {
-                            case QUALARACountry.Italy:
-                            case QUALARACountry.Switzerland:
+                            case QUALARACountry.CNTR_ITA:
+                            case QUALARACountry.CNTR_CHE:
                                 // The id that enables registration data is set only for the
                                 // RegistrationPlateIdLessSearch product. It is the service's
                                 // registration id for Switzerland and Italy and the entered plate
                                 // for the Netherlands.
                                 if (!string.IsNullOrWhiteSpace(vehicleResult.RegistrationId) &&
-                                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.RegistrationPlateIdLessSearch)
+                                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                                 {
                                     vehicleRegistrationId = vehicleResult.RegistrationId;
                                     ShowInformationMark = true;
                                 }
 
                                 break;
-                            case QUALARACountry.Netherlands:
-                                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.RegistrationPlateIdLessSearch)
+                            case QUALARACountry.CNTR_NLD:
+                                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                                     vehicleRegistrationId = _licensePlateNumber;
 
                                 break;
@@ -2008,11 +2007,11 @@ namespace QUALARA.Mobile.App.ViewModels
                         {
                             // Display plate, e.g. "ABC123, CA" for the US, the number plus CHE
                             // colour name for Switzerland and Italy, and "GU 1234AB" for Austria.
-                            if (SelectedCountry.Country == QUALARACountry.UnitedStates)
+                            if (SelectedCountry.Country == QUALARACountry.CNTR_USA)
                                 regNr = LicensePlateNumber + ", " + SelectedState.StateAbbreviation;
-                            else if (SelectedCountry.Country == QUALARACountry.Switzerland || SelectedCountry.Country == QUALARACountry.Italy)
+                            else if (SelectedCountry.Country == QUALARACountry.CNTR_CHE || SelectedCountry.Country == QUALARACountry.CNTR_ITA)
                                 regNr = LicensePlateNumber + ", " + SelectedCheColor.LpCheColorName;
-                            else if (SelectedCountry.Country == QUALARACountry.Austria)
+                            else if (SelectedCountry.Country == QUALARACountry.CNTR_AUT)
                                 regNr = string.IsNullOrWhiteSpace(LicensePlateRegion) ? LicensePlateNumber :
                                     LicensePlateRegion + " " + LicensePlateNumber;
                             else
@@ -2041,7 +2040,7 @@ namespace QUALARA.Mobile.App.ViewModels
                                 var vehicleType = await qualaraDB.GetDBVehicleType(qualaraMatch.RecId);
                                 // In the lite edition only cars are included in the licence; other
                                 // vehicles are listed but refused on tap.
-                                var isIncludedInLicense = !currentActivation.SubscriptionInfo.InLiteEdition() || vehicleType == VehicleType.Car;
+                                var isIncludedInLicense = !currentActivation.SubscriptionInfo.InLiteEdition() || vehicleType == VehicleType.VEHICLE_TYPE_CAR;
 
                                 var selectionItem = new VRSSelectionItem(() => VRSFunctions.GetFuelType(vehicleResult.ResultInfoTable))
                                 {
@@ -2098,11 +2097,11 @@ namespace QUALARA.Mobile.App.ViewModels
         private RegistrationInfo createLicensePlateVehicleRegistrationInfo()
         {
             RegistrationInfo info = null;
-            var selectedCheColorCode = CheColorCode.White_Black;
+            var selectedCheColorCode = CheColorCode.WHITE;
 
             switch (_selectedCountry.Country)
             {
-                case QUALARACountry.UnitedStates:
+                case QUALARACountry.CNTR_USA:
                     var usaState = _selectedState.StateAbbreviation;
                     info = new LicensePlateRegistrationInfoBuilderUS()
                             .SetVehicleRegistration(_licensePlateNumber)
@@ -2110,8 +2109,8 @@ namespace QUALARA.Mobile.App.ViewModels
                             .Build();
                     break;
 
-                case QUALARACountry.Switzerland:
-                case QUALARACountry.Italy:
+                case QUALARACountry.CNTR_CHE:
+                case QUALARACountry.CNTR_ITA:
                     selectedCheColorCode = _selectedCheColor.LpCheColorCode;
                     info = new LicensePlateRegistrationInfoBuilderCH()
                             .SetVehicleRegistration(_licensePlateNumber)
@@ -2119,7 +2118,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             .Build();
                     break;
 
-                case QUALARACountry.Finland:
+                case QUALARACountry.CNTR_FIN:
                     var finlandVihicleTypeCode = _selectedFinlandVehicleTypeCode.FinlandVehicleTypeCode;
                     info = new LicensePlateRegistrationInfoBuilderFIN()
                                 .SetVehicleRegistration(_licensePlateNumber)
@@ -2127,7 +2126,7 @@ namespace QUALARA.Mobile.App.ViewModels
                                 .Build();
                     break;
 
-                case QUALARACountry.Austria:
+                case QUALARACountry.CNTR_AUT:
                     // Region and number are joined with one space, the same form
                     // GetLicensePlateNumberLength counts.
                     var fullNumberPlate = LicensePlateRegion + " " + LicensePlateNumber;
@@ -2158,7 +2157,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             if (_devProperties != null)
             {
-                if (SelectedCountry.Country != QUALARACountry.Belgium)
+                if (SelectedCountry.Country != QUALARACountry.CNTR_BEL)
                 {
                     vehicleRequestSettings = new VehicleRequestSettingsDefaultBuilder()
                         .SetCountry((int) SelectedCountry.Country)
@@ -2272,7 +2271,7 @@ namespace QUALARA.Mobile.App.ViewModels
             ListItemsEnabled = false;
 
             ICRSDataAccessFactory dataAccessFactory = new QUALARADataAccessFactory();
-            var qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.SQLITE_CONNECTION) as ILocalQUALARADataAccess;
+            var qualaraDB = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
             var lng_abbr = string.Empty;
             QUALARAResult qualaraResult = null;
             VehicleRegistrationInfo vehicleRegistrationInfo = null;
@@ -2385,6 +2384,17 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <summary>
         /// Error codes used by the step loops; any non-zero value ends the loop.
         /// </summary>
+        /// <summary>
+        /// Steps of the request loops, run in this order.
+        /// </summary>
+        private enum State : int
+        {
+            START = 1,
+            SET_REQUEST_SERVER_CREDENTIALS,
+            CALL_VRS_REST_SERVICE,
+            CHECK
+        }
+
         private enum Errors : int
         {
             NO_ERROR = 0,

@@ -6,6 +6,7 @@ using Xamarin.Forms;
 using QUALARA.Mobile.App.Models;
 using QUALARA.Mobile.App.Models.Enums;
 using QUALARA.Fennozo.Globals;
+using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Fennozo.Subscription.Enums;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -16,11 +17,9 @@ using QUALARA.Mobile.App.Views;
 using QUALARA.Fennozo.Facade;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Data;
-using QUALARA.Fennozo.Facade.Enums;
 using QUALARA.Mobile.App.Essentials.Enum;
 using SQLite;
 using Xamarin.Essentials;
-using ObjectStatus = QUALARA.Fennozo.Globals.Enums.ObjectStatus;
 
 namespace QUALARA.Mobile.App.ViewModels
 {
@@ -285,7 +284,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         // the update.
                         SQLiteAsyncConnection.ResetPool();
 
-                        if (await QUALARAFunctions.SetDatabaseVersion() == (int)SetResult.SetResult_Ok)
+                        if (await QUALARAFunctions.SetDatabaseVersion() == (int)QUALARAError.QUALARA_ERROR_NONE)
                         {
                             // Example: label "Database", region "Europe" and DBVersion 42 give
                             // "Database Europe (42)". When SetDatabaseVersion does not return Ok,
@@ -331,7 +330,7 @@ namespace QUALARA.Mobile.App.ViewModels
             MainMenuList = await _mainMenu.GetMainMenuItems(QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product,
                 SystemSettings.Instance.QUALARA_Region);
 
-            if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.AppMode_Trial)
+            if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_DEMO)
             {
                 // The EndsWith check keeps the demo suffix from being appended again when this
                 // handler or onAppearing runs more than once.
@@ -439,60 +438,60 @@ namespace QUALARA.Mobile.App.ViewModels
                     // Every vehicle category opens the same ManualSelectionPage. Only
                     // QUALARAVehicle.Instance.VehicleType, set first, differs between them.
                     case MainMenuItemID.MAINMENU_ITEM_ID_CARS_VANS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Car;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_CAR;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_TRUCKS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Truck;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_TRUCK;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_BUSES:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Bus;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_BUS;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_SPECIAL_VEHICLES:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.SpecialVehicle;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_SPECIAL;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_CAMPERS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Camper;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_CAMPER;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_MOTORS:                       
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Motorcycle;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_MOTOR;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_AGRICULTURAL_VEHICLES:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Agricultural;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_AGRICULTURAL_VEHICLE;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_CONSTRUCTION_VEHICLES:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Construction;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_CONSTRUCTION_VEHICLE;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_VESSELS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Vessel;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_VESSEL;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_TRAILERS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.Trailer;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_TRAILER;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
 
                     case MainMenuItemID.MAINMENU_ITEM_ID_ENERGY_STORAGE_SYSTEMS:
-                        QUALARAVehicle.Instance.VehicleType = VehicleType.EnergyStorageSystem;
+                        QUALARAVehicle.Instance.VehicleType = VehicleType.VEHICLE_TYPE_ENERGY_STORAGE_SYSTEMS;
                         await Application.Current.MainPage.Navigation.PushAsync(new ManualSelectionPage(), animated);
                         break;
 
@@ -643,7 +642,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
         private async Task CheckOverlayPermissions()
         {
-            if (!await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.Xamarin_Essentials_Permission_Overlay))
+            if (!await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.AndroidOverlay))
             {
                 AskForOverlayPermission();
             }
@@ -668,13 +667,13 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             _isPhonePermissionCheckBusy = true;
             bool hasPhonePermission =
-                await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.Xamarin_Essentials_Permission_Phone);
+                await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.Phone);
             //if false ask for permission now
             if (!hasPhonePermission)
             {
                 hasPhonePermission =
                     await _permissionWrapper.AskForPermissionAsync(
-                        DeviceTypes.Xamarin_Essentials_Permission_Phone);
+                        DeviceTypes.Phone);
             }
 
             if (!hasPhonePermission)
@@ -730,7 +729,7 @@ namespace QUALARA.Mobile.App.ViewModels
             }
 
             var shouldCheckOverlayPermission = false;
-            var error = (int) ErrorCodes.ErrorCode_NoError;
+            var error = (int) QUALARAError.QUALARA_ERROR_NONE;
 
             var progressStatus = CreateProgressStatus();
 
@@ -763,7 +762,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 // language.
                 if (!language.LanguageList.Select(x => x.LanguageLocale).Contains(SystemSettings.Instance.QUALARA_Language))
                 {
-                    SystemSettings.Instance.QUALARA_Language = QUALARALocale.QUALARALocale_ENU_English_US;
+                    SystemSettings.Instance.QUALARA_Language = QUALARALocale.LOCALE_ENU;
                 }
 
                 QUALARAVehicle.Instance.VehicleRegion = SystemSettings.Instance.QUALARA_Region;
@@ -822,7 +821,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                         // Trial mode keeps the title with one demo suffix. Any other mode resets
                         // the title to the plain name.
-                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.AppMode_Trial)
+                        if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_DEMO)
                         {
                             if (!Title.EndsWith(Fennozo.Resources.Mobile.ResourceMobile.DEMO_CAMEL_CASE))
                                 Title = Title + " - " +
@@ -863,7 +862,7 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             error = await QUALARAFunctions.LoadData(progressStatus);
             
-            if (error == (int) SqLiteDataErrorCodes.ErrorCode_NoError)
+            if (error == (int) QUALARAError.QUALARA_ERROR_NONE)
             {
                 if (Device.RuntimePlatform != Device.Android)
                 {
@@ -873,14 +872,14 @@ namespace QUALARA.Mobile.App.ViewModels
                 // Auto renewal and the extranet version check run only for subscriptions whose
                 // data is present. The returned error then becomes the extranet result instead of
                 // the LoadData result.
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.AppMode_Subscription && QUALARAFunctions.DBStatus != CRSDBStatus.DB_DATA_MISSING)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.APPMODE_QUALARA_FULL && QUALARAFunctions.DBStatus != CRSDBStatus.DB_DATA_MISSING)
                 {
                     await QUALARAFunctions.TryAutoLicenseRenewalAsync(progressStatus);
                     
                     error = await QUALARAFunctions.CheckExtranetVersions(null, true);
                 }
 
-                if (await QUALARAFunctions.GetLicenseValidityAsync() == LicenseValidity.LicenseValidity_NotValid)
+                if (await QUALARAFunctions.GetLicenseValidityAsync() == LicenseValidity.EXPIRED)
                 {
                     ClearStatusses();
                     await Application.Current.MainPage.Navigation.PushAsync(new ActivationPage());

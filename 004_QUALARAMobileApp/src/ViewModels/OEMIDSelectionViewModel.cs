@@ -12,7 +12,6 @@ using GalaSoft.MvvmLight.Command;
 
 using QUALARA.Mobile.App.Views;
 using QUALARA.Mobile.App.Models;
-using QUALARA.Mobile.App.Models.Log;
 using QUALARA.Mobile.App.Interfaces;
 
 using QUALARA.Mobile.App.Data;
@@ -291,7 +290,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             List<UInt32> rec_ids = null;
             QUALARADataAccessFactory dbfactory = new QUALARADataAccessFactory();
-            ILocalQUALARADataAccess qualaraDB = dbfactory.Create(QUALARADataAccessType.QUALARA_DATA_ACCESS_MODE_LOCAL) as ILocalQUALARADataAccess;
+            ILocalQUALARADataAccess qualaraDB = dbfactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             qualaraDB.Initialise(QUALARAFunctions.DBPath, "", false);
 
@@ -361,7 +360,7 @@ namespace QUALARA.Mobile.App.ViewModels
         private async Task<Int32> loadQualaraVehicleList(List<UInt32> rec_ids)
         {
             QUALARADataAccessFactory dbfactory = new QUALARADataAccessFactory();
-            ILocalQUALARADataAccess qualaraDB = dbfactory.Create(QUALARADataAccessType.QUALARA_DATA_ACCESS_MODE_LOCAL) as ILocalQUALARADataAccess;
+            ILocalQUALARADataAccess qualaraDB = dbfactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             const Int32 STATE_SQLITE_QUERY = 1;
             const Int32 NUM_STATES = STATE_SQLITE_QUERY;
@@ -531,7 +530,7 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             // In the Lite edition, only vehicles of the Europe vehicle type are covered by the
             // licence; in every other edition all vehicles are.
-            if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.InLiteEdition() && vehicleType != Fennozo.Globals.Enums.VehicleType.VehicleTypeForEurope)
+            if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.InLiteEdition() && vehicleType != Fennozo.Globals.Enums.VehicleType.VEHICLE_TYPE_CAR)
                 return false;
 
             return true;

@@ -122,7 +122,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // follows is moved back to the main thread.
             await Task.Run(async () =>
             {
-                   await this._permissionWrapper.AskForPermissionAsync(DeviceTypes.Android);
+                   await this._permissionWrapper.AskForPermissionAsync(DeviceTypes.AndroidOverlay);
             });
         }
 

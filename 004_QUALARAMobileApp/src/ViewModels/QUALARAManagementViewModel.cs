@@ -97,14 +97,14 @@ namespace QUALARA.Mobile.App.ViewModels
 
 			List<MenuItem> menu = new List<MenuItem>();
 
-			if (appMode == AppMode.Demo)
+			if (appMode == AppMode.APPMODE_QUALARA_DEMO)
 			{
 				menu.Add(new MenuItem
 					{Text = ResourceMobile.CRSMNGT_MENU_ITEM_PREFERENCES, Command = PreferencesCommand});
 				menu.Add(new MenuItem
 					{Text = ResourceMobile.MY + " " + ResourceMobile.QUALARA_CAMELCASE, Command = LicenseManagementCommand});
 			}
-			else if(appMode == AppMode.Production)
+			else if(appMode == AppMode.APPMODE_QUALARA_FULL)
 			{
 				menu.Add(new MenuItem
 					{Text = ResourceMobile.CRSMNGT_MENU_ITEM_PREFERENCES, Command = PreferencesCommand});
@@ -163,7 +163,7 @@ namespace QUALARA.Mobile.App.ViewModels
 				// This gate reads SubscriptionInfo, not GetAppMode; when SubscriptionInfo is null
 				// the update page opens directly.
 				if (QUALARAFunctions.QualaraActivation.SubscriptionInfo != null && 
-				    QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode != AppMode.Production)
+				    QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode != AppMode.APPMODE_QUALARA_FULL)
 				{
 					// The default CONTINUE_DEMO, Cancel or an empty choice all leave the user on
 					// this page.

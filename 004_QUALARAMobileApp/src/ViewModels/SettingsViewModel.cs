@@ -613,7 +613,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                     // UNKNOWN is only an initial value; it is always replaced from the selected
                     // country or the stored country below.
-                    QUALARACountry selectedCountry = QUALARACountry.UNKNOWN;
+                    QUALARACountry selectedCountry = QUALARACountry.CNTR_INVALID;
 
                     if (_selectedCountry == null)
                     {
@@ -628,7 +628,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     // entry, hides the UK switch and does not mark the page modified.
                     if (_selectedDbRegion != null)
                     {
-                        if (selectedCountry == QUALARACountry.UnitedKingdom && _selectedDbRegion.Region == DBRegion.UNITED_KINGDOM_MY)
+                        if (selectedCountry == QUALARACountry.CNTR_UK && _selectedDbRegion.Region == DBRegion.DB_REGION_UK)
                         {
                             ShowUKMYIdentifyerSwitchIsVisible = true;
                         }
@@ -700,7 +700,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         // Picking the separator entry (UNKNOWN) is ignored and the previous
                         // country is kept, although PropertyChanged is still raised below so the
                         // picker shows the kept value again.
-                        if (value.Country != QUALARACountry.UNKNOWN)
+                        if (value.Country != QUALARACountry.CNTR_INVALID)
                         {
                             _selectedCountry = value;
 
@@ -711,7 +711,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                             // BELGIUM is only an initial value; it is always replaced from the
                             // selected region or the stored region below.
-                            DBRegion region = DBRegion.BELGIUM;
+                            DBRegion region = DBRegion.DB_REGION_EU;
 
                             if (_selectedDbRegion == null)
                             {
@@ -722,8 +722,8 @@ namespace QUALARA.Mobile.App.ViewModels
                                 region = _selectedDbRegion.Region;
                             }
 
-                            if (_selectedCountry.Country == QUALARACountry.UnitedKingdom &&
-                                region == DBRegion.UNITED_KINGDOM_MY)
+                            if (_selectedCountry.Country == QUALARACountry.CNTR_UK &&
+                                region == DBRegion.DB_REGION_UK)
                             {
                                 ShowUKMYIdentifyerSwitchIsVisible = true;
                             }
@@ -732,13 +732,13 @@ namespace QUALARA.Mobile.App.ViewModels
                                 ShowUKMYIdentifyerSwitchIsVisible = false;
                             }
 
-                            if (_selectedCountry.Country == QUALARACountry.Belgium)
+                            if (_selectedCountry.Country == QUALARACountry.CNTR_BEL)
                             {
                                 CustomVrsLabel = ResourceMobile.SETTINGS_CUSTOM_VRS_LABEL;
                                 CustomSettingsIsEnabled = true;
                                 CustomVrsIsEnabled = true;
                             }
-                            else if (_selectedCountry.Country == QUALARACountry.Germany)
+                            else if (_selectedCountry.Country == QUALARACountry.CNTR_GER)
                             {
                                 CustomVrsLabel = ResourceMobile.SETTINGS_CUSTOM_VRS_LABEL_GERMANY;
                                 CustomSettingsIsEnabled = false;
@@ -969,13 +969,13 @@ namespace QUALARA.Mobile.App.ViewModels
 
             switch (SelectedLaunchViewMode.Mode)
             {
-                case QUALARALaunchViewMode.Auto:
+                case QUALARALaunchViewMode.AUTO:
                     viewSizeService.SetAuto();
                     break;
-                case QUALARALaunchViewMode.Maximized:
+                case QUALARALaunchViewMode.MAXIMIZED:
                     viewSizeService.SetMaximized();
                     break;
-                case QUALARALaunchViewMode.FullScreen:
+                case QUALARALaunchViewMode.FULLSCREEN:
                     viewSizeService.SetFullScreen();
                     break;
             }
@@ -1581,8 +1581,8 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // The configuration footer is shown only in configuration mode with a V2 licence, a
             // readable embedded config file and a config version above 0.0.
-            if (QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.AppMode == AppMode.Configuration &&
-                QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.LicenseType == LicenseType.LicenceV2 &&
+            if (QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.AppMode == AppMode.APPMODE_QUALARA_FULL &&
+                QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.LicenseType == LicenseType.ServiceOnLicense &&
                 QUALARAFunctions.EmbeddedConfigFileExist() &&
                 new EmbeddedConfigService(new LocalConfigReader(QUALARAFunctions.EmbeddedConfigFilePath)).Read() != null &&
                 SystemSettings.Instance.ConfigVersion > new Version("0.0"))
@@ -1627,8 +1627,8 @@ namespace QUALARA.Mobile.App.ViewModels
 
                 // The UNKNOWN entry is added after sorting so it sits at the end of the list as a
                 // separator before OTHER; selecting it is refused in SelectedCountry.
-                Countries.Add(new SelectableCountry(QUALARACountry.UNKNOWN, "——————"));
-                Countries.Add(new SelectableCountry(QUALARACountry.OTHER, ResourceMobile.COUNTRY_OTHER));
+                Countries.Add(new SelectableCountry(QUALARACountry.CNTR_INVALID, "——————"));
+                Countries.Add(new SelectableCountry(QUALARACountry.CNTR_OTHER, ResourceMobile.COUNTRY_OTHER));
 
                 var tmpDbRegionList = from dbr in databaseRegion.DatabaseRegionList
                                       orderby dbr.DatabaseRegionName
@@ -1690,8 +1690,8 @@ namespace QUALARA.Mobile.App.ViewModels
                     // country or region with no matching list entry leaves them null and this line
                     // throws; the catch below then logs it and Initialized stays false, so the
                     // whole load is retried on the next appearing.
-                    if (_selectedCountry.Country == QUALARACountry.UnitedKingdom &&
-                        _selectedDbRegion.Region == DBRegion.UNITED_KINGDOM_MY)
+                    if (_selectedCountry.Country == QUALARACountry.CNTR_UK &&
+                        _selectedDbRegion.Region == DBRegion.DB_REGION_UK)
                     {
                         ShowUKMYIdentifyerSwitchIsVisible = true;
                     }
@@ -1700,13 +1700,13 @@ namespace QUALARA.Mobile.App.ViewModels
                         ShowUKMYIdentifyerSwitchIsVisible = false;
                     }
 
-                    if (_selectedCountry.Country == QUALARACountry.Belgium)
+                    if (_selectedCountry.Country == QUALARACountry.CNTR_BEL)
                     {
                         CustomVrsLabel = ResourceMobile.SETTINGS_CUSTOM_VRS_LABEL;
                         CustomSettingsIsEnabled = true;
                         CustomVrsIsEnabled = true;
                     }
-                    else if (_selectedCountry.Country == QUALARACountry.Germany)
+                    else if (_selectedCountry.Country == QUALARACountry.CNTR_GER)
                     {
                         CustomVrsLabel = ResourceMobile.SETTINGS_CUSTOM_VRS_LABEL_GERMANY;
                         CustomSettingsIsEnabled = false;
@@ -1779,8 +1779,8 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             Initialized = false;
 
-            if (QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.AppMode == AppMode.Configuration &&
-                QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.LicenseType == LicenseType.LicenceV2 &&
+            if (QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.AppMode == AppMode.APPMODE_QUALARA_FULL &&
+                QUALARAFunctions.QualaraActivation?.SubscriptionInfo?.LicenseType == LicenseType.ServiceOnLicense &&
                 QUALARAFunctions.EmbeddedConfigFileExist())
             {
                 var embeddedConfigFile = new EmbeddedConfigService(new LocalConfigReader(QUALARAFunctions.EmbeddedConfigFilePath)).Read();
@@ -1841,9 +1841,9 @@ namespace QUALARA.Mobile.App.ViewModels
             SystemSettings.Instance.QUALARA_LaunchViewMode = SelectedLaunchViewMode.Mode;
 
             // The separator entry is never stored; UNKNOWN is saved as OTHER.
-            if (SelectedCountry.Country == QUALARACountry.UNKNOWN)
+            if (SelectedCountry.Country == QUALARACountry.CNTR_INVALID)
             {
-                SystemSettings.Instance.QUALARA_Country = QUALARACountry.OTHER;
+                SystemSettings.Instance.QUALARA_Country = QUALARACountry.CNTR_OTHER;
             }
             else
             {
@@ -1939,11 +1939,11 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             // Only Belgium and Germany have a VRS page; for any other country, or none, the
             // command does nothing.
-            if (_selectedCountry?.Country == QUALARACountry.Belgium)
+            if (_selectedCountry?.Country == QUALARACountry.CNTR_BEL)
             {
                 await Application.Current.MainPage.Navigation.PushAsync(new VrsServerBelgiumPage()).ConfigureAwait(false);
             }
-            else if (_selectedCountry?.Country == QUALARACountry.Germany)
+            else if (_selectedCountry?.Country == QUALARACountry.CNTR_GER)
             {
                 await Application.Current.MainPage.Navigation.PushAsync(new VrsServerGermanyPage()).ConfigureAwait(false);
             }
@@ -1960,31 +1960,31 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 // The license plate switch is only ever shown here, never hidden again while a
                 // subscription exists, so a later subscription change cannot hide it.
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QualaraPlusEuro ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Silver ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Gold ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Zirconium
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA
                    )
                 {
                     LicensePlateSwitchIsVisible = true;
                 }
 
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Gold ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.VIN ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Hafnium
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN
                    )
                 {
                     VinCodeSwitchIsVisible = true;
                 }
 
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QualaraPlusEuro ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Silver ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Gold ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.VIN ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Hafnium
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN
                    )
                 {
                     DCServicesSwitchIsVisible = true;
@@ -1996,7 +1996,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                 // In database mode the KB login is cleared and locked, so a save writes empty
                 // credentials.
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.Database)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode == AppMode.CBT)
                 {
                     KBServiceUsernameValue = string.Empty;
                     KBServicePasswordValue = string.Empty;
@@ -2016,10 +2016,10 @@ namespace QUALARA.Mobile.App.ViewModels
 
                 // These products get an enabled but hidden worst case switch; all others get a
                 // visible but disabled one.
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Standard ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Hafnium ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QualaraPlusEuro ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                 {
                     WorstCaseSwitchIsEnabled = true;
                     IsWorstCaseVisible = false;
@@ -2051,23 +2051,23 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // For Germany the identification defaults switch from plate and VIN to QUALARA ID; the OEM
             // ID is always turned off.
-            if (country == QUALARACountry.Germany)
+            if (country == QUALARACountry.CNTR_GER)
             {
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QualaraPlusEuro ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Silver ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Zirconium)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA)
                 {
                     LicensePlateEnabledSwitchValue = false;
                     QualaraIdEnabledSwitchValue = true;
                 }
-                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Gold ||
-                         QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum)
+                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE ||
+                         QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                 {
                     LicensePlateEnabledSwitchValue = false;
                     VinCodeEnabledSwitchValue = false;
                     QualaraIdEnabledSwitchValue = true;
                 }
-                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.VIN)
+                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE)
                 {
                     VinCodeEnabledSwitchValue = false;
                     QualaraIdEnabledSwitchValue = true;
@@ -2083,19 +2083,19 @@ namespace QUALARA.Mobile.App.ViewModels
             }
             else
             {
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QualaraPlusEuro ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Silver ||
-                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Zirconium)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE ||
+                    QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA)
                 {
                     LicensePlateEnabledSwitchValue = true;
                 }
-                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Gold ||
-                         QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.Platinum)
+                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE ||
+                         QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                 {
                     LicensePlateEnabledSwitchValue = true;
                     VinCodeEnabledSwitchValue = true;
                 }
-                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.VIN)
+                else if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE)
                 {
                     VinCodeEnabledSwitchValue = true;
                 }
@@ -2152,7 +2152,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // This fallback is returned only when the lookup throws; a stored mode with no
             // matching entry still gives null.
-            return new LaunchViewMode(QUALARALaunchViewMode.Auto, ResourceMobile.SETTINGS_LAUNCHMODE_AUTO_LABEL);
+            return new LaunchViewMode(QUALARALaunchViewMode.AUTO, ResourceMobile.SETTINGS_LAUNCHMODE_AUTO_LABEL);
         }
 
         /// <summary>
@@ -2175,7 +2175,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <returns>A Content page.</returns>
         private ContentPage determineCustomSettingsPage(QUALARACountry country)
         {
-            if (country == QUALARACountry.Belgium)
+            if (country == QUALARACountry.CNTR_BEL)
             {
                 return new CustomSettingsBelgiumPage();
             }
@@ -2220,7 +2220,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // check and an exception inside it is not observed here.
             Task.Factory.StartNew(async () =>
             {
-                if (!await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.Android))
+                if (!await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.AndroidOverlay))
                 {
                     if (!await AskForOverlayPermissionAsync())
                     {
@@ -2245,7 +2245,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 // Set while the system settings screen is open so that leaving this page for it
                 // does not raise the unsaved-settings prompt in onDisappearingAsync.
                 _isNavigatingToAndroidSettings = true;
-                permissionGranted = await _permissionWrapper.AskForPermissionAsync(DeviceTypes.Android);
+                permissionGranted = await _permissionWrapper.AskForPermissionAsync(DeviceTypes.AndroidOverlay);
                 _isNavigatingToAndroidSettings = false;
             }
 

@@ -14,7 +14,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
 		public UpdateServerViewModel() : base()
 		{
-			_customServerCountry = Fennozo.Globals.Enums.QUALARACountry.None;
+			_customServerCountry = Fennozo.Globals.Enums.QUALARACountry.CNTR_OTHER;
 			_customServerType = Models.Enums.QUALARAServerType.UPDATE;
 			Title = ResourceMobile.SETTINGS_UPDATE_SERVER_LABEL;
 			ShowDefaultSettingsButton = true;

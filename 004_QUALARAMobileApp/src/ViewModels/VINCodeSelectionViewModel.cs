@@ -89,7 +89,7 @@ namespace QUALARA.Mobile.App.ViewModels
             foreach (var v in tempVinCodeCountries)
             {
                 // NAR is never offered as a country on this screen.
-                if (v.Country != QUALARACountry.NAR)
+                if (v.Country != QUALARACountry.CNTR_INVALID)
                 {
                     VinCodeCountries.Add(v);
                 }
@@ -106,7 +106,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             if (SelectedCountry == null)
             {
-                SelectedCountry = SelectedCountry = VinCodeCountries.Where(c => c.Country == QUALARACountry.FRA).FirstOrDefault();
+                SelectedCountry = SelectedCountry = VinCodeCountries.Where(c => c.Country == QUALARACountry.CNTR_FRA).FirstOrDefault();
             }
 
             VehicleRegistrationList = new ObservableCollection<GroupedVRSSelectionItems>();
@@ -492,7 +492,7 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 // OCR input is only offered with a fully enabled subscription. Otherwise only a
                 // warning is shown.
-                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode != AppMode.FullEnabled)
+                if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.AppMode != AppMode.APPMODE_QUALARA_FULL)
                 {
                     string warningMessage = ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_SUBSCRIPTION + Environment.NewLine + ResourceMobile.CONTACT_FENNOZO_FOR_SUPPORT;
                     await showWarning(ResourceMobile.MSG_TITLE_WARNING, warningMessage, false);
@@ -654,13 +654,13 @@ namespace QUALARA.Mobile.App.ViewModels
                             // result. For any other country it stays empty.
                             switch (SelectedCountry.Country)
                             {
-                                case QUALARACountry.NLD:
-                                case QUALARACountry.POW:
+                                case QUALARACountry.CNTR_NLD:
+                                case QUALARACountry.CNTR_POL:
                                     vehicledescription = _vinReply.VINInfo.Results.Where(x => x.RegistrationId == regId)
                                                                                   .Select(v => v.RegistrationDescription)
                                                                                   .FirstOrDefault();
                                     break;
-                                case QUALARACountry.FRA:
+                                case QUALARACountry.CNTR_FRA:
                                     vehicledescription = _vinReply.VINInfo.Results[0].RegistrationDescription;
                                     break;
                             }
@@ -792,13 +792,13 @@ namespace QUALARA.Mobile.App.ViewModels
             var currentCountry = SelectedCountry.Country;
 
             // When the app country is not NAR, any NAR entry is removed from the country list.
-            if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.NAR || VinCodeCountries.Where(lpc => lpc.Country == QUALARACountry.NAR).Count() > 0)
+            if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.CNTR_INVALID || VinCodeCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_INVALID).Count() > 0)
             {
-                if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.NAR)
+                if (SystemSettings.Instance.QUALARA_Country != QUALARACountry.CNTR_INVALID)
                 {
-                    if (VinCodeCountries.Where(lpc => lpc.Country == QUALARACountry.NAR).Count() > 0)
+                    if (VinCodeCountries.Where(lpc => lpc.Country == QUALARACountry.CNTR_INVALID).Count() > 0)
                     {
-                        var countryToRemove = VinCodeCountries.Where(vcc => vcc.Country == QUALARACountry.NAR).ToList().SingleOrDefault();
+                        var countryToRemove = VinCodeCountries.Where(vcc => vcc.Country == QUALARACountry.CNTR_INVALID).ToList().SingleOrDefault();
                         if (countryToRemove != null)
                         {
                             VinCodeCountries.Remove(countryToRemove);
@@ -889,10 +889,10 @@ namespace QUALARA.Mobile.App.ViewModels
                             // Allowed goes on to build results.
                             switch ((BasicStatus)_vinReply.VINInfo.RequestStatus.StatusCode)
                             {
-                                case BasicStatus.Allowed:
+                                case BasicStatus.RegistrationMatch:
                                     error = await OnRegistrationMatch(_vinReply, extStatusDesc, error);
                                     break;
-                                case BasicStatus.NotAllowed:
+                                case BasicStatus.NoRegistrationMatch:
                                     extStatusDesc = VRSFunctions.GetNoRegistrationReason(_vinReply.VINInfo.RequestStatus, VRSRequestType.LicensePlateRequest, SelectedCountry.Country, _vinReply.VINInfo.RequestStatus.StatusCodeExt);
                                     Device.BeginInvokeOnMainThread(async () =>
                                     {
@@ -1150,7 +1150,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // Subscription info is reloaded from the local file for each group, to fill in
             // IsIncludedInLicense.
-            Activation currentActivation = QUALARAFunctions.InitialiseActivationObject(ActivationInformationStoreType.LOCAL_FILE);
+            Activation currentActivation = QUALARAFunctions.InitialiseActivationObject(ActivationInformationStoreType.XML);
             int error = await currentActivation.LoadSubscriptionInfo();
             if (error != 0)
             {
@@ -1158,7 +1158,7 @@ namespace QUALARA.Mobile.App.ViewModels
             }
 
             qualaraFactory = new QUALARADataAccessFactory();
-            qualaraDB = qualaraFactory.Create(QUALARADataAccessType.SQLite) as ILocalQUALARADataAccess;
+            qualaraDB = qualaraFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             int STATE = 1;
             // The code from LoadSubscriptionInfo was only logged. It is reset here so that it
@@ -1226,7 +1226,7 @@ namespace QUALARA.Mobile.App.ViewModels
                                 Fennozo.Globals.Enums.VehicleType qualaraVehicleType = await qualaraDB.GetDBVehicleType(qualaraMatch.RecId);
                                 // In the full edition every vehicle type is included. In the lite
                                 // edition only cars are.
-                                bool inLicence = !currentActivation.SubscriptionInfo.InLiteEdition() || qualaraVehicleType == VehicleType.Car;
+                                bool inLicence = !currentActivation.SubscriptionInfo.InLiteEdition() || qualaraVehicleType == VehicleType.VEHICLE_TYPE_CAR;
 
                                 // The fuel type is passed as a delegate, so it is read from
                                 // ResultInfoTable only when something calls it.
@@ -1327,7 +1327,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             // Open the db
             ICRSDataAccessFactory qualaraFactory = new QUALARADataAccessFactory();
-            qualaraDB = qualaraFactory.Create(QUALARADataAccessType.SQLite) as ILocalQUALARADataAccess;
+            qualaraDB = qualaraFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
             if (tappedItem.ItemObject == null)
             {

@@ -2,8 +2,16 @@ using Xamarin.Forms;
 
 namespace QUALARA.Mobile.App.Views;
 
-public partial class ActivationPage
+public partial class ActivationPage : ContentPage
 {
+    public ActivationPage()
+    {
+        InitializeComponent();
+        AppModeList.ItemTemplate = CreateAppModeItemTemplate();
+        DemoEditionList.ItemTemplate = CreateDemoItemTemplate();
+        EditionList.ItemTemplate = CreateEditionItemTemplate();
+    }
+
     #region Templates
 
     /// <summary>

@@ -8,14 +8,11 @@ using GalaSoft.MvvmLight.Command;
 using ZXing.Mobile;
 
 
-using QUALARA.Mobile.App.AppModels;
 using QUALARA.Mobile.App.Models;
-using QUALARA.Mobile.App.BusinessLibrary;
 
 
 using Microsoft.AppCenter.Crashes;
 
-using CarouselView.FormsPlugin.Abstractions;
 using System.Runtime.CompilerServices;
 
 using QUALARA.Mobile.App.ViewModels;

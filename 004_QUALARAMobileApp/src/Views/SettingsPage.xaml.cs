@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using QUALARA.Mobile.App.Data;
-using QUALARA.Fennozo.Resources.Globals.Identification;
 using com.fennozo.StringCrypto;
 using QUALARA.Fennozo.Resources.Mobile;
 using QUALARA.Mobile.App.Models.Configurations;
 using QUALARA.Mobile.App.Models;
-using static QUALARA.Mobile.App.Models.Identifier;
+using static QUALARA.Mobile.App.Models.IdentificationCode;
 using Xamarin.Essentials;
 using com.fennozo.DrasaZo;
 

@@ -1,5 +1,4 @@
 using QUALARA.Mobile.App.Controls;
-using QUALARA.Mobile.App.Resources;
 using QUALARA.Mobile.App.Services;
 using QUALARA.Mobile.App.ViewModels;
 using Xamarin.Forms;
@@ -17,7 +16,7 @@ namespace QUALARA.Mobile.App.Views
         /// </summary>
         private void __InitComponentRuntime()
         {
-            LoadFromXaml(typeof(VINCodeSelectionPage));
+            this.LoadFromXaml(typeof(VINCodeSelectionPage));
             // Each name must match an x:Name in the layout. A missing or renamed element leaves
             // its field null.
             VinCodeSelectionPage = this.FindByName<ContentPage>(nameof(VinCodeSelectionPage));

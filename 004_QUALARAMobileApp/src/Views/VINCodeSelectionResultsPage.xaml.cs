@@ -4,8 +4,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using QUALARA.Mobile.Dependency.Interfaces;
 using QUALARA.Mobile.App.Models;
-using QUALARA.Mobile.App.Properties;
-using QUALARA.Mobile.App.Resx;
+using Xamarin.Forms.Xaml;
 using QUALARA.Mobile.App.ViewModels;
 
 using Device = Xamarin.Forms.Device;

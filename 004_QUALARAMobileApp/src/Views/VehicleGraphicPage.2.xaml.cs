@@ -19,11 +19,6 @@ namespace QUALARA.Mobile.App.Views
         private ContentView favouritesMenu;
         private ContentView knowledgebaseMenu;
 
-        public VehicleGraphicPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Overlays are added to rootLayout after the graphic so they draw above it. Each is shown
         /// only while its bound flag is true.

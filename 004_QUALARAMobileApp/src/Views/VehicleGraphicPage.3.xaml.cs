@@ -1,8 +1,6 @@
 namespace QUALARA.Mobile.App.Views
 {
     using FFImageLoading.Svg.Forms;
-    using Globals.DeviceServices;
-    using Globals.Utility;
     using Xamarin.Essentials;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
@@ -40,6 +38,17 @@ namespace QUALARA.Mobile.App.Views
             };
 
             return view;
+        }
+
+        /// <summary>
+        /// Builds the knowledge-base list rows through the page's LoadDataTemplate.
+        /// </summary>
+        private sealed class KbItemTemplateLoader
+        {
+            public object[] parentValues;
+            public VehicleGraphicPage root;
+
+            public object LoadDataTemplate() => root.LoadDataTemplate();
         }
     }
 }

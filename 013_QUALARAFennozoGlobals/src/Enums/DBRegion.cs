@@ -5,6 +5,7 @@ namespace QUALARA.Fennozo.Globals.Enums
     /// </summary>
     public enum DBRegion
     {   
+        NONE = 0,
         DB_REGION_USA = 1,
         DB_REGION_EU,
         DB_REGION_PACIFIC,

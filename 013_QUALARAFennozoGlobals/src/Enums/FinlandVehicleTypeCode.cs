@@ -1,7 +1,7 @@
 namespace QUALARA.Fennozo.Globals.Enums
 {
     /// <summary>
-    /// Values are fixed explicitly from 0 to 8; 0 means unspecified.
+    /// Values are fixed explicitly from 0 to 9; 0 means unspecified.
     /// </summary>
     public enum FinlandVehicleTypeCode
     {
@@ -13,6 +13,7 @@ namespace QUALARA.Fennozo.Globals.Enums
         AllTerrainVehicle=5,
         Trailer=6,
         TransferPermitNumber=7,
-        ExportRegistration=8
+        ExportRegistration=8,
+        PASSENGER_CAR_MINIBUS_ESTATE=9
     }
 }

@@ -7,6 +7,7 @@ namespace QUALARA.Fennozo.Globals.Enums
     {
         QUALARA_BUILDTYPE_OEM = 0,
         QUALARA_BUILDTYPE_ASS,
-        QUALARA_BUILDTYPE_AGA
+        QUALARA_BUILDTYPE_AGA,
+        Unknown
     }
 }

@@ -20,7 +20,10 @@ namespace QUALARA.Fennozo.Subscription.Enums {
     public enum LicenseType {
         UNKNOWN = 0,
         SINGLESEAT = 1,
-        SITE = 2
+        SITE = 2,
+        Renewable = 3,
+        ServiceOnLicense = 4,
+        LegacyDemoCode = 5
     }
 
     public enum DeviceType {
@@ -48,7 +51,10 @@ namespace QUALARA.Fennozo.Subscription.Enums {
         /// <summary>
         /// The QUALARA is on Full Mode
         /// </summary>
-        APPMODE_QUALARA_FULL = 2
+        APPMODE_QUALARA_FULL = 2,
+        SubscribedExpired = 3,
+        GenericEval = 4,
+        CBT = 5
     }
 
     /// <summary>

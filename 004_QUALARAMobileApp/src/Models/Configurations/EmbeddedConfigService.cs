@@ -75,6 +75,15 @@ namespace QUALARA.Mobile.App.Models.Configurations
             _configWriter.WriteConfigToFile(outputFilePath, _availableRemoteConfig);
         }
 
+        /// <summary>
+        /// True when the config file read here is newer than the version currently applied.
+        /// </summary>
+        public bool ConfigFileNeedsUpdate(Version currentVersion)
+        {
+            Version fileVersion = _configReader.GetConfigFileVersion();
+            return fileVersion != null && fileVersion > currentVersion;
+        }
+
         #region Static helper methods
 
         public static bool ResourceConfigAvailable(string nameOfConfigResource)

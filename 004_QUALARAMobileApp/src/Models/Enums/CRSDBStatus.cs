@@ -5,6 +5,7 @@ namespace QUALARA.Mobile.App.Models.Enums
     /// </summary>
     public enum CRSDBStatus
     {
+        STATUS_UNKNOWN = 0,
         DB_DEMO = 1,
         DB_DATA_MISSING = 2,
         DB_OLD = 3,

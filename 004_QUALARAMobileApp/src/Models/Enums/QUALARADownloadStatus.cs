@@ -5,6 +5,7 @@ namespace QUALARA.Mobile.App.Models.Enums
     /// </summary>
     public enum QUALARADownloadStatus
     {
+        IS_UNKNOWN = 0,
         DOWNLOAD_EMPTY = 1,
         DOWNLOAD_IN_PROGRESS = 2,
         DOWNLOAD_READY = 3,

@@ -39,9 +39,9 @@ namespace QUALARA.Mobile.App.Models.VRS
 			// The database is opened from QUALARAFunctions.DBPath on each call, and the region of each
 			// result is read from it by RecId.
 			ICRSDataAccessFactory dataAccessFactory = new QUALARADataAccessFactory();
-			ILocalQUALARADataAccess qualaraDataAccess = dataAccessFactory.Create(QUALARADataAccessType.QUALARA) as ILocalQUALARADataAccess;
+			ILocalQUALARADataAccess qualaraDataAccess = dataAccessFactory.Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 			qualaraDataAccess.Initialise(QUALARAFunctions.DBPath);
-			DBRegion qualaraResultRegion = DBRegion.Unspecified;
+			DBRegion qualaraResultRegion = DBRegion.NONE;
 			// With NUM_STATES at 1 the loop runs exactly one pass, and error is never changed, so
 			// the method always returns 0.
 			int STATE = 1;
@@ -65,27 +65,27 @@ namespace QUALARA.Mobile.App.Models.VRS
 						// same results does not add it twice.
 						if (qualaraResultRegion != SystemSettings.Instance.QUALARA_Region && qualaraResult.Description.IndexOf(QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION) < 0)
 						{
-							// Regions with no case here, such as Unspecified, leave the
+							// Regions with no case here, such as NONE, leave the
 							// description unchanged.
 							switch (qualaraResultRegion)
 							{
-								case DBRegion.DBREGION_EUROPEAN:
+								case DBRegion.DB_REGION_EU:
 									qualaraResult.Description += " (" + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION +
 										": " + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION_EU + ")";
 									break;
-								case DBRegion.DBREGION_USA:
+								case DBRegion.DB_REGION_USA:
 									qualaraResult.Description += " (" + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION +
 										": " + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION_USA + ")";
 									break;
-								case DBRegion.DBREGION_UNITEDKINGDOM:
+								case DBRegion.DB_REGION_UK:
 									qualaraResult.Description += " (" + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION +
 										": " + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION_UK + ")";
 									break;
-								case DBRegion.DBREGION_PAC:
+								case DBRegion.DB_REGION_PACIFIC:
 									qualaraResult.Description += " (" + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION +
 										": " + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION_PAC + ")";
 									break;
-								case DBRegion.DBREGION_RSA:
+								case DBRegion.DB_REGION_RSA:
 									qualaraResult.Description += " (" + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION +
 										": " + QUALARA.Fennozo.Resources.Mobile.ResourceMobile.DBREGION_RSA + ")";
 									break;
@@ -101,7 +101,7 @@ namespace QUALARA.Mobile.App.Models.VRS
 		}
 
 		/// <summary>
-		/// Returns the overlap warning if any entry carries MatchingCountryOverlap, otherwise an
+		/// Returns the overlap warning if any entry carries QualaraResultModelYearOverlap, otherwise an
 		/// empty string.
 		/// </summary>
 		public static string GetExtendedStatusFromResultInfoTable(Results<ResultInfo> resultInfoTable)
@@ -117,7 +117,7 @@ namespace QUALARA.Mobile.App.Models.VRS
 				{
 					// A code that is not numeric throws here. It is logged and skipped so the rest
 					// of the table is still scanned.
-					if (Convert.ToInt32(resultInfoTable[i].ResultInfoCode) == (int)ExtendedStatus.MatchingCountryOverlap)
+					if (Convert.ToInt32(resultInfoTable[i].ResultInfoCode) == (int)ExtendedStatus.QualaraResultModelYearOverlap)
 					{
 						extendedStatusFromResultInfoTable = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_WARNING + " " +
 							QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_WARNING_MY_OVERLAP;
@@ -146,64 +146,64 @@ namespace QUALARA.Mobile.App.Models.VRS
 				{
 					switch ((ExtendedStatus)requestStatus.StatusCodeExt)
 					{
-						case ExtendedStatus.NoMatchingInvalidSubscription:
+						case ExtendedStatus.InvalidQualaraLicense:
 							// Resource lookups can be null, so ?? "" keeps the result non-null.
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_SUBSCRIPTION ?? "";
 							break;
-						case ExtendedStatus.NoMatchingInvalidLicenceFormat:
+						case ExtendedStatus.InvalidRegistrationFormat:
 							noRegistrationReason = (requestType == VRSRequestType.VinCodeRequest
 								? QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_VIN_FORMAT
 								: QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_LP_FORMAT) ?? "";
 							break;
-						case ExtendedStatus.NoMatchingInvalidVersion:
+						case ExtendedStatus.InvalidDatabaseVersion:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_VERSION ?? "";
 							break;
-						case ExtendedStatus.NoMatchingRequestEmpty:
+						case ExtendedStatus.EmptyRequestMessage:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_REQUEST_EMPTY_REQUEST ?? "";
 							break;
-						case ExtendedStatus.NoMatchingUnknownVrsResult:
+						case ExtendedStatus.UnknownDataProviderResult:
 							noRegistrationReason = (requestType == VRSRequestType.VinCodeRequest
 								? QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_UNKNOWN_VRS_VIN_RESULT
 								: QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_UNKNOWN_VRS_LP_RESULT) ?? "";
 							break;
-						case ExtendedStatus.NoMatchingDataServiceUnavailable:
+						case ExtendedStatus.DataProviderUnavailable:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_DATA_SERVICE_UNAVAILABLE ?? "";
 							break;
-						case ExtendedStatus.NoMatchingNoVehicleData:
+						case ExtendedStatus.EmptyDataProviderResult:
 							noRegistrationReason = (requestType == VRSRequestType.VinCodeRequest
 								? QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_NO_VIN_DATA
 								: QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_NO_LP_DATA) ?? "";
 							break;
-						case ExtendedStatus.NoMatchingUnknownQualaraResult:
+						case ExtendedStatus.UnknownQualaraResult:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_UNKNOWN_QUALARA_RESULT ?? "";
 							break;
-						case ExtendedStatus.NoMatchingLicencePlateNotReleased:
+						case ExtendedStatus.LicensePlateNotReleased:
 							noRegistrationReason = (requestType == VRSRequestType.VinCodeRequest
 								? QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_VIN_NOT_RELEASED
 								: QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_LP_NOT_RELEASED) ?? "";
 							break;
-						case ExtendedStatus.NoMatchingInvalidVrsCountry:
+						case ExtendedStatus.InvalidRegistrationCountry:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_VRS_COUNTRY ?? "";
 							break;
-						case ExtendedStatus.NoMatchingInvalidVrsState:
+						case ExtendedStatus.InvalidRegistrationState:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_VRS_STATE ?? "";
 							break;
-						case ExtendedStatus.NoMatchingInvalidProviderCredentials:
+						case ExtendedStatus.QualaraResultInvalidDataProviderCredentials:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_INVALID_DATA_PROVIDER_CREDENTIALS ?? "";
 							// Only Germany and France get a provider name appended. Other
 							// countries get the bare message.
-							if (country == QUALARACountry.Germany)
+							if (country == QUALARACountry.CNTR_GER)
 								noRegistrationReason += " (KBA)";
-							else if (country == QUALARACountry.France)
+							else if (country == QUALARACountry.CNTR_FRA)
 								noRegistrationReason += " (DIV)";
 							break;
-						case ExtendedStatus.NoMatchingMdcsAppError:
+						case ExtendedStatus.MDCSServiceError:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_MDCS_APP_ERROR ?? "";
 							break;
-						case ExtendedStatus.NoMatchingFennozoServerUnavailable:
+						case ExtendedStatus.FennozoServiceUnavailable:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_REG_MATCH_FENNOZO_SERVER_UNAVAILABLE ?? "";
 							break;
-						case ExtendedStatus.PlateCountryNotAvailable:
+						case ExtendedStatus.LpCountryNotAvailable:
 							noRegistrationReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_LP_COUNTRY_NOT_AVAILABLE ?? "";
 							break;
 						default:
@@ -234,21 +234,21 @@ namespace QUALARA.Mobile.App.Models.VRS
 					// throws and is not caught.
 					switch ((ExtendedStatus)Convert.ToInt32(qualaraStatus.StatusCodeExt))
 					{
-						case ExtendedStatus.NoQualaraMatchingNoQualaraResult:
+						case ExtendedStatus.EmptyQualaraResult:
 							noQualaraReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_QUALARA_MATCH_EMPTY_QUALARA_RESULT;
 							break;
-						case ExtendedStatus.NoMatchingBigQualaraResult:
+						case ExtendedStatus.QualaraResultTooBig:
 							noQualaraReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_QUALARA_MATCH_BIG_QUALARA_RESULT;
 							break;
-						case ExtendedStatus.NoQualaraMatchingNoExtVehicleStatus:
+						case ExtendedStatus.QualaraResultNoSafetyFeatures:
 							noQualaraReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_QUALARA_MATCH_NO_SAFETY_FEATURES;
 							break;
-						case ExtendedStatus.NoQualaraMatchingQualaraExtStatusInfoNeedsToBeProvided:
+						case ExtendedStatus.QualaraResultVehiclePending:
 							noQualaraReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_QUALARA_MATCH_PENDING_VEHICLE_RESULT;
 							break;
 						// Unknown status codes fall through to the same generic message as this
 						// case.
-						case ExtendedStatus.NoQualaraMatchingQualaraResultUnknownStatusCode:
+						case ExtendedStatus.UnknownQualaraResult:
 						default:
 							noQualaraReason = QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_NO_QUALARA_MATCH_NO_EXT_STATUS_INFO;
 							break;
@@ -263,8 +263,8 @@ namespace QUALARA.Mobile.App.Models.VRS
 		/// string. ResultInfoTable must not be null.
 		/// </summary>
 		public static string GetVehicleResultWarning(VehicleResult vehicleResult) {
-			bool wasAftermarketGasInstallationPresent = vehicleResult.ResultInfoTable.Any(resultInfo => resultInfo.ResultInfoCode == ((int)ExtendedStatus.RetrofittedAlternativeFuelSystem).ToString());
-			var fuelPowertrainResultInfo = vehicleResult.ResultInfoTable.FirstOrDefault(resultInfo => resultInfo.ResultInfoCode == ((int) ExtendedStatus.FuelPowertrainInformation).ToString());
+			bool wasAftermarketGasInstallationPresent = vehicleResult.ResultInfoTable.Any(resultInfo => resultInfo.ResultInfoCode == ((int)ExtendedStatus.QualaraResultAftermarketGasFuelType).ToString());
+			var fuelPowertrainResultInfo = vehicleResult.ResultInfoTable.FirstOrDefault(resultInfo => resultInfo.ResultInfoCode == ((int) ExtendedStatus.QualaraResultAlternativeFuel).ToString());
 			if (wasAftermarketGasInstallationPresent)
 				return string.Format(QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_AFTERMARKET_GAS_INSTALLATION_PRESENT, GasTypeCodeToString(fuelPowertrainResultInfo?.ResultInfoDescription));
 
@@ -293,7 +293,7 @@ namespace QUALARA.Mobile.App.Models.VRS
 		/// the LPG and electric names joined by " + ". A null or empty table gives an empty string.
 		/// </summary>
 		public static string GetFuelType(Results<ResultInfo> resultInfoTable) {
-			var extendedFuelTypeStatuses = new[] { ExtendedStatus.FuelTypeInformation, ExtendedStatus.FuelPowertrainInformation };
+			var extendedFuelTypeStatuses = new[] { ExtendedStatus.QualaraResultStandardFuel, ExtendedStatus.QualaraResultAlternativeFuel };
 			bool statusCodeIsExtendedFuelTypeStatus(ExtendedStatus status) {
 				return extendedFuelTypeStatuses.Contains(status);
 			}

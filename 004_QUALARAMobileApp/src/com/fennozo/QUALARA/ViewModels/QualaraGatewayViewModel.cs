@@ -10,11 +10,9 @@ using QUALARA.Mobile.App.Models.Enums;
 
 using QUALARA.Mobile.App.Services;
 using QUALARA.Mobile.App.Services.FennozoOcrApi;
-using QUALARA.Mobile.App.Views.ServerSettings;
 
 using Xamarin.Forms;
 
-using com.fennozo.QUALARA.Views.ServerSettings;
 
 namespace com.fennozo.QUALARA.ViewModels
 {
@@ -26,7 +24,7 @@ namespace com.fennozo.QUALARA.ViewModels
     {
         public QualaraGatewayViewModel() : base()
         {
-            _customServerCountry = QUALARACountry.UK;
+            _customServerCountry = QUALARACountry.CNTR_UK;
             _customServerType = QUALARAServerType.QUALARA_GATEWAY;
             Title = FennozoRes.SETTINGS_USE_QUALARA_GATEWAY_LABEL;
             ShowDefaultSettingsButton = true;

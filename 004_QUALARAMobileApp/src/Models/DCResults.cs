@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+using QUALARA.Fennozo.VRS;
+using QUALARA.Fennozo.VRS.Models.Builders;
+using QUALARA.Fennozo.VRS.Models.VRSReply;
+using QUALARA.Mobile.App.Models.VRS;
+
+namespace QUALARA.Mobile.App.Models
+{
+    /// <summary>
+    /// The licence plate requests a dispatch centre made for this licence, as the VRS keeps them:
+    /// one group per request (time and registration) with one item per QUALARA match. The last
+    /// groups fetched are kept for the page.
+    /// </summary>
+    public static class DCResults
+    {
+        public static DateTime? LastRefreshTime { get; private set; }
+
+        public static int TotalQtyDcResults => GroupedDCSelectionItemsSingleton.Count;
+
+        public static List<GroupedDCSelectionItems> GroupedDCSelectionItemsSingleton { get; set; } = new List<GroupedDCSelectionItems>();
+
+        /// <summary>
+        /// Asks for the requests of the last day. A response that is no licence plate reply is skipped.
+        /// </summary>
+        public static async Task<List<GroupedDCSelectionItems>> GetDcResults(HttpClientHandler httpClientHandler)
+        {
+            var settings = SystemSettings.Instance;
+            var requestInfo = new VrsDataRequestInfoBuilder()
+                .SetClientLicense(QUALARAFunctions.QualaraActivation.SubscriptionInfo?.LicenseCode)
+                .SetStartTime(DateTime.Now.AddDays(-1))
+                .Build();
+            // The same server and credentials as the licence plate request.
+            var client = settings.UseQualaraGateway
+                ? new FennozoVRSClientBuilder().ConnectViaQUALARAGateway(true).SetVRSServer($"{settings.QualaraGatewayBaseAddress}:{settings.QualaraGatewayPort}", settings.QualaraGatewayUsername, settings.QualaraGatewayPassword)
+                : new FennozoVRSClientBuilder().ConnectViaQUALARAGateway(false).SetVRSServer($"{settings.VrsServiceBaseAddress}:{settings.VrsServicePort}", "fennozo", "<VRS_PASSWORD>");
+            var reply = await client.SetBypassSystemProxy(settings.BypassSystemProxy).SetHttpClientHandler(httpClientHandler).Build()
+                .DispatchCentre.RetrieveOnlineVrsResultsAsync(requestInfo).ConfigureAwait(false);
+            LastRefreshTime = DateTime.Now;
+
+            var groups = new List<GroupedDCSelectionItems>();
+            var serializer = new XmlSerializer(typeof(LicensePlateReply));
+            foreach (var vrsData in reply?.Results ?? new Results<VrsData>())
+            {
+                LicensePlateReply plateReply;
+                try
+                {
+                    using (var reader = new StringReader(vrsData.VrsResponse ?? string.Empty))
+                        plateReply = serializer.Deserialize(reader) as LicensePlateReply;
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+
+                var group = new GroupedDCSelectionItems { TheTime = vrsData.RequestDate, TheRegistration = plateReply?.LicensePlateInfo?.VehicleRegistration };
+                foreach (var vehicleResult in plateReply?.LicensePlateInfo?.Results ?? new Results<VehicleResult>())
+                {
+                    foreach (var match in vehicleResult.QUALARAResults ?? new Results<QUALARAResult>())
+                    {
+                        group.Add(new DCSelectionItem(() => VRSFunctions.GetFuelType(vehicleResult.ResultInfoTable))
+                        {
+                            ItemObject = match,
+                            ItemDescription = match.Description,
+                            ItemDetails = string.Format("ID: {0} | {1} | v{2}", match.RecId, match.QUALARAFileName, match.QUALARAFileVersion),
+                            RegNr = group.TheRegistration,
+                            IsIncludedInLicense = true
+                        });
+                    }
+                }
+                groups.Add(group);
+            }
+
+            return groups;
+        }
+    }
+}

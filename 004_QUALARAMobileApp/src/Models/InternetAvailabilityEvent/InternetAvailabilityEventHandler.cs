@@ -1,0 +1,4 @@
+namespace QUALARA.Mobile.App.Models.InternetAvailabilityEvent
+{
+    public delegate void InternetAvailabilityEventHandler(InternetAvailabilityChangedArgs args);
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using QUALARA.Mobile.App.Interfaces;
+using QUALARA.Mobile.App.Models;
+using QUALARA.Mobile.App.Views;
+using QUALARA.Fennozo.Resources.Mobile;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using Xamarin.Forms;
+
+namespace QUALARA.Mobile.App.ViewModels
+{
+    /// <summary>
+    /// One file being downloaded: its name with progress, and the progress in percent.
+    /// </summary>
+    public class DownloadItem : ObservableObject
+    {
+        private string _nameAndProgress;
+        private double _fileProgress;
+        public string NameAndProgress { get => _nameAndProgress; set => Set(ref _nameAndProgress, value); }
+        public double FileProgress { get => _fileProgress; set => Set(ref _fileProgress, value); }
+    }
+
+    /// <summary>
+    /// Downloading database updates: the connection status, and a check for updates run by the
+    /// platform's update service (ICheckUpdateBackgroundService: update check, download and
+    /// install through the update facade).
+    /// </summary>
+    public class DownloadUpdateViewModel : ViewModelBase
+    {
+        private static IQualaraLogger _qualaraLogger;
+
+        private string _status = string.Empty;
+        private string _connectionStatus = string.Empty;
+        private bool _isBusy;
+        private double _overallProgress;
+        private bool _overallProgressVisible;
+        private ObservableCollection<DownloadItem> _downloadList = new ObservableCollection<DownloadItem>();
+
+        public RelayCommand AppearingCommand { get; private set; }
+        public RelayCommand DisappearingCommand { get; private set; }
+        public RelayCommand DownloadCommand { get; private set; }
+        public RelayCommand CancelCommand { get; private set; }
+        public RelayCommand SettingsCommand { get; private set; }
+        public RelayCommand<DownloadItem> ShowDownloadDetailsCommand { get; private set; }
+
+        public string Status { get => _status; set => Set(ref _status, value); }
+        public string ConnectionStatus { get => _connectionStatus; set => Set(ref _connectionStatus, value); }
+        public bool IsBusy { get => _isBusy; set { if (Set(ref _isBusy, value)) RaisePropertyChanged(nameof(SettingsEnabled)); } }
+        public bool SettingsEnabled => !IsBusy;
+        public bool IsNotInitialDownload => QUALARAFunctions.AppInitialized;
+        public double OverallProgress { get => _overallProgress; set => Set(ref _overallProgress, value); }
+        public bool OverallProgressVisible { get => _overallProgressVisible; set => Set(ref _overallProgressVisible, value); }
+        public ObservableCollection<DownloadItem> DownloadList { get => _downloadList; set => Set(ref _downloadList, value); }
+        public bool ShowList => DownloadList.Count > 0;
+
+        public DownloadUpdateViewModel()
+        {
+            _qualaraLogger = DependencyService.Get<IQualaraLogManager>().GetLog();
+            AppearingCommand = new RelayCommand(onAppearing);
+            DisappearingCommand = new RelayCommand(() => QUALARAFunctions.InternetAvailabilityChanged -= onInternetAvailabilityChanged);
+            DownloadCommand = new RelayCommand(async () => await checkForUpdates(), () => !IsBusy);
+            CancelCommand = new RelayCommand(async () => await Application.Current.MainPage.Navigation.PopAsync());
+            SettingsCommand = new RelayCommand(async () => await Application.Current.MainPage.Navigation.PushAsync(new UpdateServerPage()), () => SettingsEnabled);
+            ShowDownloadDetailsCommand = new RelayCommand<DownloadItem>(async (item) => await Application.Current.MainPage.Navigation.PushModalAsync(new DownloadFileDetailsPage()));
+        }
+
+        private void onAppearing()
+        {
+            ConnectionStatus = QUALARAFunctions.InternetAvailable.ToString();
+            QUALARAFunctions.InternetAvailabilityChanged -= onInternetAvailabilityChanged;
+            QUALARAFunctions.InternetAvailabilityChanged += onInternetAvailabilityChanged;
+        }
+
+        private void onInternetAvailabilityChanged(Models.InternetAvailabilityEvent.InternetAvailabilityChangedArgs args) => Device.BeginInvokeOnMainThread(() => ConnectionStatus = args.InternetAvailability.ToString());
+
+        private async Task checkForUpdates()
+        {
+            IsBusy = true;
+            DownloadCommand.RaiseCanExecuteChanged();
+            Status = ResourceMobile.CHECK_FOR_UPDATES;
+            try
+            {
+                var service = DependencyService.Get<ICheckUpdateBackgroundService>();
+                if (service == null)
+                {
+                    Status = ResourceMobile.REQUEST_FAILED;
+                    return;
+                }
+                await service.Start();
+                Status = SystemSettings.Instance.LastUpdateCheck ?? string.Empty;
+            }
+            catch (Exception ex)
+            {
+                _qualaraLogger.Error(ex, ex.Message);
+                Status = ResourceMobile.REQUEST_FAILED;
+            }
+            finally
+            {
+                IsBusy = false;
+                DownloadCommand.RaiseCanExecuteChanged();
+            }
+        }
+    }
+}

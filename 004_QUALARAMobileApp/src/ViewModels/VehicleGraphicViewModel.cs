@@ -1,0 +1,284 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using QUALARA.Mobile.App.Essentials.Interfaces;
+using QUALARA.Mobile.App.Interfaces;
+using QUALARA.Mobile.App.Models;
+using QUALARA.Mobile.App.Models.Enums;
+using QUALARA.Mobile.App.Views;
+using QUALARA.Fennozo.Globals.Enums;
+using QUALARA.Fennozo.KnowledgeBase;
+using QUALARA.Fennozo.KnowledgeBase.Models.Builders;
+using QUALARA.Fennozo.Resources.Mobile;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using Xamarin.Forms;
+
+namespace QUALARA.Mobile.App.ViewModels
+{
+    /// <summary>
+    /// The rescue sheet of the vehicle chosen (QUALARAVehicle.Instance): its .mpf graphic is
+    /// extracted from the data archive and turned into SVG by the graphics engine (SvgGraphic, 020)
+    /// at the page's size, and shown in the web view. From here the sheet is shared, the vehicle
+    /// added to the favourites, and the knowledge-base documents of the vehicle opened.
+    /// </summary>
+    public class VehicleGraphicViewModel : ViewModelBase
+    {
+        private const double DefaultWidth = 1000;
+        private const double DefaultHeight = 700;
+
+        private static IQualaraLogger _qualaraLogger;
+        private readonly IShareWrapper _shareWrapper;
+
+        private double _width;
+        private double _height;
+        private string _renderedFor;
+        private string _svgSource = string.Empty;
+        private string _svgBaseUrl = string.Empty;
+        private bool _showGraphic;
+        private double _graphicOpacity = 1;
+        private bool _isBusy;
+        private string _status = string.Empty;
+        private bool _showFavouritesMenu;
+        private bool _showKbItemsMenu;
+        private bool _showKbOptions;
+        private string _kbTitle = string.Empty;
+        private ObservableCollection<string> _kbOptions = new ObservableCollection<string>();
+
+        public RelayCommand AppearingCommand { get; private set; }
+        public RelayCommand DisappearingCommand { get; private set; }
+        public RelayCommand ShareCommand { get; private set; }
+        public RelayCommand FavoriteCommand { get; private set; }
+        public RelayCommand RefreshCommand { get; private set; }
+        public RelayCommand KbOptionsCommand { get; private set; }
+        public RelayCommand HomeCommand { get; private set; }
+        public RelayCommand CancelPopupCommand { get; private set; }
+        public RelayCommand<string> FavouriteItemTappedCommand { get; private set; }
+        public RelayCommand<string> KbItemTappedCommand { get; private set; }
+
+        public string ShareLabel => Translate("SHARE");
+        public string AddToFavouritesLabel => ResourceMobile.CRSVEHICLE_FAVOURITES_ADD_TO_LIST;
+        public string RefreshLabel => ResourceMobile.REFRESH;
+        public string KBLabel => Translate("KNOWLEDGE_BASE");
+        public string HomeLabel => Translate("HOME");
+
+        public string SvgSource { get => _svgSource; set => Set(ref _svgSource, value); }
+        public string SvgBaseUrl { get => _svgBaseUrl; set => Set(ref _svgBaseUrl, value); }
+        public bool ShowGraphic { get => _showGraphic; set => Set(ref _showGraphic, value); }
+        public double GraphicOpacity { get => _graphicOpacity; set => Set(ref _graphicOpacity, value); }
+        public bool IsBusy { get => _isBusy; set => Set(ref _isBusy, value); }
+        public string Status { get => _status; set => Set(ref _status, value); }
+        public bool ShowFavouritesMenu { get => _showFavouritesMenu; set => Set(ref _showFavouritesMenu, value); }
+        public bool ShowKbItemsMenu { get => _showKbItemsMenu; set => Set(ref _showKbItemsMenu, value); }
+        public bool ShowKbOptions { get => _showKbOptions; set => Set(ref _showKbOptions, value); }
+        public string KbTitle { get => _kbTitle; set => Set(ref _kbTitle, value); }
+        public ObservableCollection<string> KbOptions { get => _kbOptions; set => Set(ref _kbOptions, value); }
+
+        public VehicleGraphicViewModel(IShareWrapper shareWrapper)
+        {
+            _shareWrapper = shareWrapper;
+            _qualaraLogger = DependencyService.Get<IQualaraLogManager>().GetLog();
+            AppearingCommand = new RelayCommand(async () => await onAppearing());
+            DisappearingCommand = new RelayCommand(() => { ShowFavouritesMenu = false; ShowKbItemsMenu = false; });
+            ShareCommand = new RelayCommand(async () => await share());
+            FavoriteCommand = new RelayCommand(() => ShowFavouritesMenu = true);
+            RefreshCommand = new RelayCommand(async () => await renderAsync(true));
+            KbOptionsCommand = new RelayCommand(async () => await showKbDocuments());
+            HomeCommand = new RelayCommand(async () => await Application.Current.MainPage.Navigation.PopToRootAsync());
+            CancelPopupCommand = new RelayCommand(() => { ShowFavouritesMenu = false; ShowKbItemsMenu = false; });
+            FavouriteItemTappedCommand = new RelayCommand<string>(async (key) => await onFavouriteItemTapped(key));
+            KbItemTappedCommand = new RelayCommand<string>(async (title) => await openKbDocument(title));
+        }
+
+        private static string Translate(string key) => (string)new TranslateExtension { Text = key }.ProvideValue(null);
+
+        public void SetNewGraphicSize(double width, double height)
+        {
+            _width = width;
+            _height = height;
+        }
+
+        public void OnAppResume()
+        {
+            Device.BeginInvokeOnMainThread(async () => await renderAsync(true));
+        }
+
+        /// <summary>The sheet is drawn for the page's size, so a new size draws it again.</summary>
+        public void OnGraphicPageSizeChanged(double width, double height)
+        {
+            if (width <= 0 || height <= 0 || (width == _width && height == _height))
+                return;
+            SetNewGraphicSize(width, height);
+            Device.BeginInvokeOnMainThread(async () => await renderAsync(true));
+        }
+
+        private async Task onAppearing()
+        {
+            ShowKbOptions = SystemSettings.Instance.KBEnabled;
+            await renderAsync(false);
+        }
+
+        private static string fileNr => QUALARAVehicle.Instance.VehicleGraphic?.VehicleGraphicVehicleFileNr;
+
+        /// <summary>
+        /// Draws the sheet of the current vehicle, unless it is already drawn (force draws again).
+        /// </summary>
+        public async Task renderAsync(bool force)
+        {
+            var vehicle = QUALARAVehicle.Instance;
+            var graphic = vehicle.VehicleGraphic;
+            if (graphic == null || IsBusy || (!force && _renderedFor == graphic.VehicleGraphicVehicleFileNr))
+                return;
+
+            IsBusy = true;
+            GraphicOpacity = 0.3;
+            Status = ResourceMobile.EXTRACTING_DATA_FILE;
+            var svgGraphic = new SvgGraphic();
+            try
+            {
+                var mpfFile = graphic.VehicleGraphicVehicleFileNr + ".mpf";
+                var error = await QUALARAFunctions.ExtractFromDataFile(mpfFile, QUALARAStorageLocation.QUALARA_STORAGEFOLDER_TEMP);
+                if (error == 0 && svgGraphic.AllocateSvgEngine())
+                {
+                    error = svgGraphic.InitDefaultValues(vehicle.VehicleRegion, SystemSettings.Instance.QUALARA_Language, QUALARAMode.CRSMODE_SVG_APP,
+                        QUALARAFunctions.TempPath, string.Empty, string.Empty, true, true, true, true, true);
+                    if (error == 0)
+                        error = await svgGraphic.ReadMultiPlatformFileAsync(Path.Combine(QUALARAFunctions.TempPath, mpfFile));
+                    if (error == 0)
+                        error = svgGraphic.SetVehicleFileInfo(vehicle.VehicleModelYear?.ModelRecID.ToString(), graphic.VehicleGraphicVehicleFileNr, graphic.VehicleGraphicUpdVersion, QUALARAFunctions.DBVersion);
+                    if (error == 0 && vehicle.VehicleRegInfo != null)
+                        error = svgGraphic.SetVehicleRegistrationInfo(vehicle.VehicleRegInfo.RegNr, vehicle.VehicleRegInfo.FuelType, vehicle.VehicleRegInfo.WeightInKg, vehicle.UpToDate);
+                }
+
+                var width = _width > 0 ? _width : DefaultWidth;
+                var height = _height > 0 ? _height : DefaultHeight;
+                var svg = error == 0 ? await svgGraphic.ExportSvgBuffer(width, height, width, height, graphic.VehicleGraphicComponents, vehicle.ToString(), string.Empty, 0) : string.Empty;
+                if (string.IsNullOrEmpty(svg))
+                {
+                    _qualaraLogger.Error($"Rescue sheet {graphic.VehicleGraphicVehicleFileNr} could not be drawn, error {error} / {svgGraphic.GetLastError()}");
+                    Status = ResourceMobile.AN_ERROR_OCCURRED;
+                    ShowGraphic = false;
+                    return;
+                }
+
+                SvgBaseUrl = DependencyService.Get<IVehicleGraphicSoure>()?.CreateVehicleGraphicSourceLocation(string.Empty) ?? string.Empty;
+                SvgSource = svg;
+                _renderedFor = graphic.VehicleGraphicVehicleFileNr;
+                Status = string.Empty;
+                ShowGraphic = true;
+            }
+            catch (Exception ex)
+            {
+                _qualaraLogger.Error(ex, ex.Message);
+                Status = ResourceMobile.AN_ERROR_OCCURRED;
+            }
+            finally
+            {
+                svgGraphic.DisposeSvgEngine();
+                GraphicOpacity = 1;
+                IsBusy = false;
+            }
+        }
+
+        /// <summary>Writes the drawn sheet to a file in the temp folder and shares it.</summary>
+        private async Task share()
+        {
+            if (string.IsNullOrEmpty(SvgSource))
+                return;
+            var file = Path.Combine(QUALARAFunctions.TempPath, fileNr + ".svg");
+            File.WriteAllText(file, SvgSource);
+            await _shareWrapper.ShareRequestAsync(QUALARAVehicle.Instance.ToString(), new Uri(file).AbsoluteUri, QUALARAVehicle.Instance.ToString());
+        }
+
+        private async Task onFavouriteItemTapped(string key)
+        {
+            ShowFavouritesMenu = false;
+            var vehicle = QUALARAVehicle.Instance;
+            if (key == nameof(ResourceMobile.CRSVEHICLE_FAVOURITES_ADD_TO_LIST) && vehicle.VehicleModelYear != null)
+            {
+                var recId = vehicle.VehicleModelYear.ModelRecID;
+                if (!QUALARAFunctions.QUALARAFavourites.Any(f => f.RecID == recId))
+                {
+                    QUALARAFunctions.QUALARAFavourites.Add(new QUALARAFavourite
+                    {
+                        RecID = recId,
+                        RegNr = vehicle.VehicleRegInfo?.RegNr,
+                        FuelType = vehicle.VehicleRegInfo?.FuelType,
+                        WeigtInKg = vehicle.VehicleRegInfo?.WeightInKg
+                    });
+                    QUALARAFunctions.OnFavouritesChanged();
+                }
+                DependencyService.Get<IToastMessage>()?.ShortAlert(string.Format(ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES_COUNT, QUALARAFunctions.QUALARAFavourites.Count), "");
+            }
+            else if (key == nameof(ResourceMobile.CRSVEHICLE_FAVOURITES_SHOW_LIST))
+            {
+                await Application.Current.MainPage.Navigation.PushAsync(new VehicleFavouritesListPage());
+            }
+        }
+
+        /// <summary>
+        /// Loads the knowledge-base documents of the vehicle (014, through the gateway when that is
+        /// set) and lists them by title.
+        /// </summary>
+        private async Task showKbDocuments()
+        {
+            var vehicle = QUALARAVehicle.Instance;
+            IsBusy = true;
+            try
+            {
+                if (vehicle.VehicleKBResult == null && vehicle.VehicleModelYear != null)
+                {
+                    var settings = SystemSettings.Instance;
+                    var viaGateway = settings.UseQualaraGateway;
+                    var client = new FennozoKnowledgeBaseClientBuilder()
+                        .ConnectViaQUALARAGateway(viaGateway)
+                        .SetBypassSystemProxy(settings.BypassSystemProxy)
+                        .SetFennozoKBServer(viaGateway ? settings.QualaraGatewayBaseAddress : settings.ApiServiceBaseAddress,
+                                            viaGateway ? settings.QualaraGatewayPort : settings.ApiServicePort,
+                                            viaGateway ? settings.QualaraGatewayUsername : settings.KBServiceUsername,
+                                            viaGateway ? settings.QualaraGatewayPassword : settings.KBServicePassword)
+                        .Build();
+                    var request = new KnowledgeBaseRequestInfoBuilder()
+                        .SetRecId(vehicle.VehicleModelYear.ModelRecID)
+                        .SetLocale((int)settings.QUALARA_Language)
+                        .SetUserName(settings.KBServiceUsername)
+                        .SetPassword(settings.KBServicePassword)
+                        .Build();
+                    var result = await client.VehicleDocument.GetKnowledgeBaseDocuments(request);
+                    vehicle.VehicleKBResult = new QUALARAVehicleKBResult
+                    {
+                        Contact = result?.ContactEmail,
+                        KBDocuments = (result?.KBDocuments ?? Enumerable.Empty<Fennozo.KnowledgeBase.Models.KBReply.KBDocument>())
+                            .Select(d => new QUALARAVehicleKBDocument { Url = d.Url, Title = d.FileGroup.ToString() }).ToList()
+                    };
+                }
+
+                KbTitle = KBLabel;
+                KbOptions = new ObservableCollection<string>(vehicle.VehicleKBResult?.KBDocuments?.Select(d => d.Title) ?? Enumerable.Empty<string>());
+                ShowKbItemsMenu = true;
+            }
+            catch (Exception ex)
+            {
+                _qualaraLogger.Error(ex, ex.Message);
+                DependencyService.Get<IToastMessage>()?.ShortAlert(ResourceMobile.REQUEST_FAILED, "");
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+
+        private async Task openKbDocument(string title)
+        {
+            var document = QUALARAVehicle.Instance.VehicleKBResult?.KBDocuments?.FirstOrDefault(d => d.Title == title);
+            if (document == null)
+                return;
+            ShowKbItemsMenu = false;
+            QUALARAVehicle.Instance.SelectedKBDocument = document.Url;
+            QUALARAFunctions.DocToView = new Document(document.Title, document.Url);
+            await Application.Current.MainPage.Navigation.PushAsync(new DocumentWebViewPage());
+        }
+    }
+}
