@@ -78,6 +78,7 @@ namespace QUALARA.Mobile.App.Droid
                     server_URL + "/UpdateService/api/", "v1","configapi", "<config-api-password>", 
                     new ProxyInfoProvider().GetProxySettings(), scheduleStartTime, scheduleEndTime, true);
                 _androidBackground = BackgroundUpdateFacade<AndroidBackgroundUpdateFacade>.Instance;
+                _androidBackground.AzureBlobStorageEndpoint = _systemSettings.DataBlobStorageEndpoint;
                 // On this early return, the finally block below still runs and clears the
                 // in-progress flag.
                 if (!BackgroundUpdateIsAllowed())

@@ -159,11 +159,12 @@ namespace QUALARA.Mobile.App.Droid
         }
 
         /// <summary>
-        /// Unlike the other overload, this one does not set the base URL, so a later
-        /// StartDownloadAsync builds its path from whatever _baseUrl already holds.
+        /// The background update's overload: files are fetched from the data-updates container of
+        /// the background facade's blob storage, as its update links are.
         /// </summary>
         public void Initialize(string destinationFolder, bool allowMobileConnection, bool cleanPendingDownloads, bool isRunFromBackground = false)
         {
+            _baseUrl = QUALARA.Fennozo.Facade.BackgroundUpdateFacade<AndroidBackgroundUpdateFacade>.Instance.AzureBlobStorageEndpoint + "qualara-ios-production-data-updates";
             _destinationFolder = destinationFolder;
             _isRunFromBackground = isRunFromBackground;
             _downloadManager = (Android.App.DownloadManager)Android.App.Application.Context.GetSystemService(Context.DownloadService);

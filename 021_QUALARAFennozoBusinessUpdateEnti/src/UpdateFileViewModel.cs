@@ -9,7 +9,7 @@ namespace QUALARA.Fennozo.Business.UpdateEntities
 
         public virtual string Name { get; set; }
 
-        public virtual string Url { get; }
+        public virtual string Url { get; set; }
 
         public virtual string Release { get; set; }
     }

@@ -148,6 +148,9 @@ namespace Host
                 case ListView list:
                     WalkList(list);
                     return;
+                case TableView table:
+                    WalkTable(table);
+                    return;
                 case ItemsView items:
                     WalkItems(items);
                     return;
@@ -166,22 +169,40 @@ namespace Host
             text.AppendLine($"  {number}. {string.Join(" | ", parts)}");
         }
 
+        private void Cell(Cell cell, Action tap)
+        {
+            Row(cell, tap, parts =>
+            {
+                switch (cell)
+                {
+                    case TextCell t: Line(t.Text, t, parts); Target(t.Text, t); Line(t.Detail, t, parts); break;
+                    case SwitchCell sc: Line(sc.Text, sc, parts); Input("switch", sc.On ? "on" : "off", sc, parts, v => sc.On = Same(v, "on")); break;
+                    case EntryCell ec: Line(ec.Label, ec, parts); Input(ec.Placeholder, ec.Text, ec, parts, v => ec.Text = v); break;
+                    case ViewCell vc when vc.View != null: Walk(vc.View, parts); break;
+                }
+            });
+        }
+
+        /// <summary>A table (the settings pages): section titles, then each cell as a numbered row; a tap selects it as the table's renderer does.</summary>
+        private void WalkTable(TableView table)
+        {
+            var model = ((ITableViewController)table).Model;
+            for (var s = 0; s < table.Root.Count; s++)
+            {
+                Line($"- {table.Root[s].Title} -", table, null);
+                for (var r = 0; r < table.Root[s].Count; r++)
+                {
+                    int si = s, ri = r;
+                    var cell = table.Root[s][r];
+                    cell.Parent = table;
+                    if (cell is ViewCell vc && vc.View != null) vc.View.IsPlatformEnabled = true;
+                    Cell(cell, () => { if (cell.IsEnabled) model.RowSelected(si, ri); });
+                }
+            }
+        }
+
         private void WalkList(ListView list)
         {
-            void Cell(Cell cell, Action tap)
-            {
-                Row(cell, tap, parts =>
-                {
-                    switch (cell)
-                    {
-                        case TextCell t: Line(t.Text, t, parts); Target(t.Text, t); Line(t.Detail, t, parts); break;
-                        case SwitchCell sc: Line(sc.Text, sc, parts); Input("switch", sc.On ? "on" : "off", sc, parts, v => sc.On = Same(v, "on")); break;
-                        case EntryCell ec: Line(ec.Label, ec, parts); Input(ec.Placeholder, ec.Text, ec, parts, v => ec.Text = v); break;
-                        case ViewCell vc when vc.View != null: Walk(vc.View, parts); break;
-                    }
-                });
-            }
-
             var items = list.TemplatedItems;
             if (!list.IsGroupingEnabled)
             {

@@ -77,6 +77,11 @@ namespace QUALARA.Stubs.Servers
                     total += Size(release.ReleaseFile);
                 }
 
+                // Each file's address in the blob container the download server also serves ({package}/{file}).
+                var container = $"{request.Scheme}://{request.Host}/qualara-ios-production-data-updates/";
+                result.DatabaseSelectionFile.Url = container + latestDb + "/" + result.DatabaseSelectionFile.FileName;
+                foreach (var f in result.DatabaseFiles ?? Enumerable.Empty<DatabaseUpdateFileViewModel>()) f.Url = container + f.UpdatePackage + "/" + f.FileName;
+                foreach (var f in result.DatabaseInfoFiles ?? Enumerable.Empty<DatabaseInfoFileViewModel>()) f.Url = container + f.Name + "/" + f.FileName;
                 result.UpdateInfo = new UpdateInfoViewModel { TotalDownloadSize = total };
                 return Reply.Data(result);
             });

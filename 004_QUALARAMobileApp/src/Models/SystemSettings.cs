@@ -176,7 +176,7 @@ namespace QUALARA.Mobile.App.Models
         public string OcrBaseAddress { get; set; }
         public string ConfigBaseAddress { get; set; }
         public string AppConfigurationAddress { get; set; } = "https://prod.settings-host.example/";
-        public string ConnectivityCheckAddress { get; set; } = "https://connectivity-check.example/";
+        public string ConnectivityCheckAddress { get; set; } = Preferences.Get("connectivity_check_address", "https://connectivity-check.example/");
         public string DataBlobStorageEndpoint { get; set; } = "https://data-blobstorage.example/";
 
         public string ExternalGraphicFilesConnectionString { get; set; }
@@ -500,6 +500,9 @@ namespace QUALARA.Mobile.App.Models
             this.VrsServicePasswordGermany = Preferences.Get("vrs_password_germany", string.Empty);
             this.DocBaseAddress = Preferences.Get("documents_base_address", "https://storage.rescueinfo.example");
             this.SubServiceBaseAddress = Preferences.Get("subservice_base_address", "https://wws.rescueinfo.example");
+            this.SubServicePort = Convert.ToUInt16(Preferences.Get("subservic_port", (int)this.SubServicePort));
+            this.ApiServiceBaseAddress = Preferences.Get("api_base_address", this.ApiServiceBaseAddress);
+            this.ApiServicePort = Convert.ToUInt16(Preferences.Get("api_port", (int)this.ApiServicePort));
             this.OcrBaseAddress = Preferences.Get("ocr_service_base_address", "https://www.vendor.example");
             this.ConfigBaseAddress = Preferences.Get("config_base_address", "https://www.vendor.example");
             this.AppConfigurationAddress = Preferences.Get("app_configuration_address", this.AppConfigurationAddress);

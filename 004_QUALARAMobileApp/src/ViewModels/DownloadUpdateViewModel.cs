@@ -8,6 +8,7 @@ using QUALARA.Fennozo.Resources.Mobile;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Xamarin.Forms;
+using QUALARA.Fennozo.Facade;
 
 namespace QUALARA.Mobile.App.ViewModels
 {
@@ -23,9 +24,9 @@ namespace QUALARA.Mobile.App.ViewModels
     }
 
     /// <summary>
-    /// Downloading database updates: the connection status, and a check for updates run by the
-    /// platform's update service (ICheckUpdateBackgroundService: update check, download and
-    /// install through the update facade).
+    /// Downloading database updates: the connection status, and a check for updates that downloads
+    /// and installs a newer database through the update facade (012) from the update server; the
+    /// platform's recurring background check is scheduled again afterwards.
     /// </summary>
     public class DownloadUpdateViewModel : ViewModelBase
     {
@@ -82,14 +83,13 @@ namespace QUALARA.Mobile.App.ViewModels
             Status = ResourceMobile.CHECK_FOR_UPDATES;
             try
             {
+                var result = await new DeviceUpdateFacade(SystemSettings.Instance).RunUpdateAsync();
+                Status = result.ToString();
+                if (result == UpdateResult.UpdateSuccessful)
+                    MessagingCenter.Send<object>(this, "UpdateDB");
                 var service = DependencyService.Get<ICheckUpdateBackgroundService>();
-                if (service == null)
-                {
-                    Status = ResourceMobile.REQUEST_FAILED;
-                    return;
-                }
-                await service.Start();
-                Status = SystemSettings.Instance.LastUpdateCheck ?? string.Empty;
+                if (service != null)
+                    await service.Start();
             }
             catch (Exception ex)
             {
@@ -101,6 +101,41 @@ namespace QUALARA.Mobile.App.ViewModels
                 IsBusy = false;
                 DownloadCommand.RaiseCanExecuteChanged();
             }
+        }
+
+        /// <summary>
+        /// The update facade on this device: the database and files in the data folder, downloads in
+        /// the temp folder, the update server from the settings, any time of day (a user's check is
+        /// not bound to the scheduled window); the result is kept in the settings as the background
+        /// check's is.
+        /// </summary>
+        private sealed class DeviceUpdateFacade : UpdateFacade
+        {
+            public DeviceUpdateFacade(SystemSettings s) : base(QUALARAFunctions.DataPath, QUALARAFunctions.DataPath, QUALARAFunctions.TempPath,
+                s.UpdateServerAddress, s.UpdateServerPort, s.UpdateServerUsername, s.UpdateServerPassword, s.BypassSystemProxy,
+                QUALARAFunctions.GetOSConfigVersion() + "/" + QUALARAFunctions.SoftwareVersion, TimeSpan.Zero, TimeSpan.Zero, s.IsBackgroundUpdateInProgress)
+            {
+            }
+
+            protected override void SendNotification(string title, string message) => DependencyService.Get<IToastMessage>()?.LongAlert(message);
+
+            protected override void OnUpdateStarted()
+            {
+                SystemSettings.Instance.IsBackgroundUpdateInProgress = true;
+                SystemSettings.Instance.SaveSystemSettings();
+            }
+
+            protected override void OnUpdateFinished(UpdateResultInfo info)
+            {
+                SystemSettings.Instance.LastUpdateCheck = info.StartTime.ToString("yyyy-MM-dd HH:mm:ss");
+                SystemSettings.Instance.LastUpdateCheckResult = (long)info.UpdateResultStatus;
+                if (info.UpdateResultStatus == UpdateResult.UpdateSuccessful)
+                    SystemSettings.Instance.LastUpdateInstalled = info.EndTime.ToString("yyyy-MM-dd HH:mm:ss");
+                SystemSettings.Instance.IsBackgroundUpdateInProgress = false;
+                SystemSettings.Instance.SaveSystemSettings();
+            }
+
+            protected override ulong? GetAvailableFreeSpace() => QUALARAFunctions.GetDeviceProperties()?.FreeInternalStorage;
         }
     }
 }
