@@ -75,7 +75,7 @@ namespace QUALARA.Mobile.App.Droid
                 // made on it.
                 BackgroundUpdateFacade<AndroidBackgroundUpdateFacade>.Instance.Initialise(
                     LocalStorage.GetDataFolder(), LocalStorage.GetDataFolder(), LocalStorage.GetTempFolder(), 
-                    server_URL + "/UpdateService/api/", "v1","configapi", "<config-api-password>", 
+                    server_URL + ":" + server_Port + "/UpdateService/api/", "v1","configapi", "<config-api-password>", 
                     new ProxyInfoProvider().GetProxySettings(), scheduleStartTime, scheduleEndTime, true);
                 _androidBackground = BackgroundUpdateFacade<AndroidBackgroundUpdateFacade>.Instance;
                 _androidBackground.AzureBlobStorageEndpoint = _systemSettings.DataBlobStorageEndpoint;

@@ -44,6 +44,7 @@ namespace QUALARA.Mobile.App.Droid
             DependencyService.Register<ICheckUpdateBackgroundService, CheckUpdateBackgroundService>();
 
             LoadApplication(new App());
+            RegisterReceiver(new CheckUpdateResultReceiver(this), new IntentFilter(CheckUpdateHelper.UpdateJobActionKey));
         }
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)

@@ -74,7 +74,19 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) => Console.WriteLine($"[activity] {intent}");
 
-        public virtual void SendBroadcast(Intent intent) => Console.WriteLine($"[broadcast] {intent}");
+        public virtual void SendBroadcast(Intent intent)
+        {
+            Console.WriteLine($"[broadcast] {intent}");
+            Broadcasts.Send(this, intent);
+        }
+
+        public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
+        {
+            Broadcasts.Register(receiver, filter);
+            return null;
+        }
+
+        public void UnregisterReceiver(BroadcastReceiver receiver) => Broadcasts.Unregister(receiver);
 
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new SharedPreferences(DeviceFolder.SharedPreferencesFile(name));
 

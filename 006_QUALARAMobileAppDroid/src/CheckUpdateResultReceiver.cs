@@ -1,7 +1,8 @@
+using System;
 using Android.App;
 using Android.Content;
-using Microsoft.Extensions.Logging;
-using QUALARA.Mobile.App.Helpers;
+using QUALARA.Mobile.App.Interfaces;
+using Xamarin.Forms;
 using Exception = System.Exception;
 
 namespace QUALARA.Mobile.App.Droid
@@ -13,7 +14,7 @@ namespace QUALARA.Mobile.App.Droid
     public class CheckUpdateResultReceiver : BroadcastReceiver
     {
         private readonly MainActivity _activity;
-        private readonly ILogger<CheckUpdateResultReceiver> _logger = ServiceHelper.GetService<ILogger<CheckUpdateResultReceiver>>();
+        private readonly IQualaraLogger _logger = new NLogManager().GetLog();
         /// <summary>
         /// Android needs a parameterless constructor. An instance built this way has no activity
         /// and ignores every broadcast.
@@ -38,13 +39,13 @@ namespace QUALARA.Mobile.App.Droid
                     bool mustUpdateDBInfo = intent.Extras.GetBoolean(CheckUpdateHelper.UpdateResultKey, true);
                     if (mustUpdateDBInfo)
                     {
-                        _logger.LogInformation("Received CheckUpdateResult broadcast. Result mustUpdateDBInfo: {0:G}", mustUpdateDBInfo);
+                        _logger.Info("Received CheckUpdateResult broadcast. Result mustUpdateDBInfo: {0:G}", mustUpdateDBInfo);
                         MessagingCenter.Send<object>(this, "UpdateDB");
                     }
                 }
             } catch (Exception ex)
             {
-                _logger.LogError(ex, ex.Message);
+                _logger.Error(ex, ex.Message);
             }
         }
     }
