@@ -92,6 +92,15 @@ INSERT INTO vehicles (id, graphic_id, region_id, make_id, model_id, model_info_i
     (4, 4, 2, 2, 3, 3, 4, 4, 4, 6, 2, 12, 8, 2001, 2, NULL, 0, 2),
     (5, 5, 2, 2, 4, 4, 5, 5, 5, 1, 1, 12, 7, 2002, 3, NULL, 0, 4),
     (6, 6, 2, 3, 5, 5, 6, 6, 6, 2, 1, 12, 6, 3001, 1, 1, 0, 4);
+-- The same vehicles in the app's other regions (013 DBRegion 1 USA, 3 PACIFIC, 4 RSA, 5 UK), so the demo
+-- has vehicles whichever region the device's culture picks; rec_id = region * 10000 + the EU rec_id.
+INSERT INTO vehicles (id, graphic_id, region_id, make_id, model_id, model_info_id, extra_model_info_id,
+    body_style_id, body_style_info_id, month_start_id, year_start_id, month_end_id, year_end_id, rec_id,
+    vehicle_type, roof_info_type_id, display_make_id, fuel_type_id)
+    SELECT v.id + 10 * r.id, v.graphic_id, r.id, v.make_id, v.model_id, v.model_info_id, v.extra_model_info_id,
+    v.body_style_id, v.body_style_info_id, v.month_start_id, v.year_start_id, v.month_end_id, v.year_end_id,
+    v.rec_id + 10000 * r.id, v.vehicle_type, v.roof_info_type_id, v.display_make_id, v.fuel_type_id
+    FROM vehicles v, (SELECT 1 AS id UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5) r WHERE v.region_id = 2;
 
 -- OEM numbers (OEM-ID search) and rescue-sheet QR labels.
 INSERT INTO cross_link (id, rec_id, dat_nr) VALUES
