@@ -176,7 +176,8 @@ namespace QUALARA.Mobile.App.Models
         public string OcrBaseAddress { get; set; }
         public string ConfigBaseAddress { get; set; }
         public string AppConfigurationAddress { get; set; } = "https://prod.settings-host.example/";
-        public string ConnectivityCheckAddress { get; set; } = "https://connectivity-check.example/";
+        // Read at once: the app's first connectivity check runs before LoadSettings.
+        public string ConnectivityCheckAddress { get; set; } = Preferences.Get("connectivity_check_address", "https://connectivity-check.example/");
         public string DataBlobStorageEndpoint { get; set; } = "https://data-blobstorage.example/";
 
         public string ExternalGraphicFilesConnectionString { get; set; }
