@@ -143,7 +143,8 @@ namespace QUALARA.Mobile.App.ViewModels
                 if (error == 0 && svgGraphic.AllocateSvgEngine())
                 {
                     error = svgGraphic.InitDefaultValues(vehicle.VehicleRegion, SystemSettings.Instance.QUALARA_Language, QUALARAMode.CRSMODE_SVG_APP,
-                        QUALARAFunctions.TempPath, string.Empty, string.Empty, true, true, true, true, true);
+                        QUALARAFunctions.TempPath, Path.Combine(QUALARAFunctions.LogosPath, LogoDisplay.GetDefaultLogoName()),
+                        Path.Combine(QUALARAFunctions.LogosPath, "qualara_footer_logo.svg"), true, true, true, true, true);
                     if (error == 0)
                         error = await svgGraphic.ReadMultiPlatformFileAsync(Path.Combine(QUALARAFunctions.TempPath, mpfFile));
                     if (error == 0)
