@@ -17,13 +17,14 @@ namespace QUALARA.Mobile.App.Controls
 
         public HideableToolbarItem()
         {
-            // The page may not be known yet when IsVisible is first set; apply it once it is.
+            // The page may not be known yet when IsVisible is first set; apply it once it is,
+            // after the page has added the item to its toolbar itself.
             PropertyChanged += (s, e) =>
             {
                 if (e.PropertyName == nameof(Parent) && Parent is Page page)
                 {
                     _page = page;
-                    UpdateToolbar();
+                    Device.BeginInvokeOnMainThread(UpdateToolbar);
                 }
             };
         }
