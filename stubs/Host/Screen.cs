@@ -277,7 +277,10 @@ namespace Host
         /// <summary>Taps the thing whose text is the given one (then the first that contains it); false when none is on screen.</summary>
         public bool TapText(string what)
         {
-            var hit = targets.FirstOrDefault(t => Same(t.Text, what));
+            // A text on the page (e.g. an open popup's) before a toolbar item of the same text.
+            var hit = targets.FirstOrDefault(t => Same(t.Text, what) && !(t.Element is ToolbarItem));
+            if (hit.Tap == null)
+                hit = targets.FirstOrDefault(t => Same(t.Text, what));
             if (hit.Tap == null)
                 hit = targets.FirstOrDefault(t => t.Text.IndexOf(what, StringComparison.OrdinalIgnoreCase) >= 0);
             hit.Tap?.Invoke();
