@@ -279,6 +279,9 @@ namespace QUALARA.Mobile.App.ViewModels
             ShowKbItemsMenu = false;
             QUALARAVehicle.Instance.SelectedKBDocument = document.Url;
             QUALARAFunctions.DocToView = new Document(document.Title, document.Url);
+            // The web page has no appearing hook: its view model gets the document before the push.
+            Locator.ViewModelLocator.DocumentViewer.Title = document.Title;
+            Locator.ViewModelLocator.DocumentViewer.Uri = document.Url;
             await Application.Current.MainPage.Navigation.PushAsync(new DocumentWebViewPage());
         }
     }
