@@ -93,9 +93,9 @@ INSERT INTO vehicles (id, graphic_id, region_id, make_id, model_id, model_info_i
     (5, 5, 2, 2, 4, 4, 5, 5, 5, 1, 1, 12, 7, 2002, 3, NULL, 0, 4),
     (6, 6, 2, 3, 5, 5, 6, 6, 6, 2, 1, 12, 6, 3001, 1, 1, 0, 4);
 
--- OEM numbers (OEM-ID search) and rescue-sheet QR labels.
+-- OEM numbers (OEM-ID search, the app's form 12-345-6789) and rescue-sheet QR labels.
 INSERT INTO cross_link (id, rec_id, dat_nr) VALUES
-    (1, 1001, 'VW5H0001'), (2, 1002, 'VW5H0002'), (3, 1003, 'VWE110001'), (4, 2001, 'MB963001');
+    (1, 1001, '55-123-0001'), (2, 1002, '55-123-0002'), (3, 1003, '55-124-0001'), (4, 2001, '96-300-0001');
 INSERT INTO qr_codes (id, rec_id, qr_code) VALUES
     (1, 1001, 'VW_GOLF8_5D'), (2, 1003, 'VW_ID3'), (3, 2002, 'MB_CITARO_C2');
 
