@@ -140,7 +140,7 @@ namespace Host
                 case WebView web:
                     Line($"[web page: {WebFile(web)}]", web, row);
                     return;
-                case Image image when image.GestureRecognizers.Count > 0:
+                case Image image when image.GestureRecognizers.Count > 0 || (image.Parent as View)?.GestureRecognizers.Count > 0:
                     var file = (image.Source as FileImageSource)?.File ?? "image";
                     Line($"[{file}]", image, row);
                     Target(file, image);
