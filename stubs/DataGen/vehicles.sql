@@ -102,9 +102,9 @@ INSERT INTO vehicles (id, graphic_id, region_id, make_id, model_id, model_info_i
     v.rec_id + 10000 * r.id, v.vehicle_type, v.roof_info_type_id, v.display_make_id, v.fuel_type_id
     FROM vehicles v, (SELECT 1 AS id UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5) r WHERE v.region_id = 2;
 
--- OEM numbers (OEM-ID search) and rescue-sheet QR labels.
+-- OEM numbers (OEM-ID search, the app's form 12-345-6789) and rescue-sheet QR labels.
 INSERT INTO cross_link (id, rec_id, dat_nr) VALUES
-    (1, 1001, 'VW5H0001'), (2, 1002, 'VW5H0002'), (3, 1003, 'VWE110001'), (4, 2001, 'MB963001');
+    (1, 1001, '55-123-0001'), (2, 1002, '55-123-0002'), (3, 1003, '55-124-0001'), (4, 2001, '96-300-0001');
 INSERT INTO qr_codes (id, rec_id, qr_code) VALUES
     (1, 1001, 'VW_GOLF8_5D'), (2, 1003, 'VW_ID3'), (3, 2002, 'MB_CITARO_C2');
 

@@ -143,7 +143,8 @@ namespace QUALARA.Mobile.App.ViewModels
                 if (error == 0 && svgGraphic.AllocateSvgEngine())
                 {
                     error = svgGraphic.InitDefaultValues(vehicle.VehicleRegion, SystemSettings.Instance.QUALARA_Language, QUALARAMode.CRSMODE_SVG_APP,
-                        QUALARAFunctions.TempPath, string.Empty, string.Empty, true, true, true, true, true);
+                        QUALARAFunctions.TempPath, Path.Combine(QUALARAFunctions.LogosPath, LogoDisplay.GetDefaultLogoName()),
+                        Path.Combine(QUALARAFunctions.LogosPath, "qualara_footer_logo.svg"), true, true, true, true, true);
                     if (error == 0)
                         error = await svgGraphic.ReadMultiPlatformFileAsync(Path.Combine(QUALARAFunctions.TempPath, mpfFile));
                     if (error == 0)
@@ -278,6 +279,9 @@ namespace QUALARA.Mobile.App.ViewModels
             ShowKbItemsMenu = false;
             QUALARAVehicle.Instance.SelectedKBDocument = document.Url;
             QUALARAFunctions.DocToView = new Document(document.Title, document.Url);
+            // The web page has no appearing hook: its view model gets the document before the push.
+            Locator.ViewModelLocator.DocumentViewer.Title = document.Title;
+            Locator.ViewModelLocator.DocumentViewer.Uri = document.Url;
             await Application.Current.MainPage.Navigation.PushAsync(new DocumentWebViewPage());
         }
     }
