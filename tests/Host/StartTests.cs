@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using Host;
 using QUALARA.Fennozo.Resources.Mobile;
+using QUALARA.Tests.Jobs;
 using Xunit;
 
 namespace QUALARA.Tests.Host
@@ -20,16 +20,12 @@ namespace QUALARA.Tests.Host
         public void MainActivityOnFreshDeviceAsksActivationThenShowsMainMenuWithDemoCounts()
         {
             var dir = Path.Combine(Path.GetTempPath(), "qualara-start-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("QUALARA_DEVICE_DIR", dir);
-            var phone = new Phone(TextWriter.Null, dir);
-            phone.Start();
-            Assert.Contains(ResourceMobile.CONTINUE_DEMO, phone.Shown);
+            Directory.CreateDirectory(dir);
+            var screens = HostProcess.Run(dir, "show", "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "show",
+                "tap options.png", "show", "back", "show").Split("\n> ");
+            Assert.Contains(ResourceMobile.CONTINUE_DEMO, screens[0]);
 
-            phone.Run("tap " + ResourceMobile.CONTINUE_DEMO);
-            phone.Run("2");
-            phone.Run("tap OK");
-
-            var menu = phone.Shown;
+            var menu = screens[5];
             Assert.Contains(ResourceMobile.MENU_ITEM_CARS_VANS, menu);
             Assert.Contains(ResourceMobile.MENU_ITEM_TRUCKS, menu);
             Assert.Contains(ResourceMobile.MENU_ITEM_BUSES, menu);
@@ -37,10 +33,8 @@ namespace QUALARA.Tests.Host
             Assert.Contains("DB: 2401-Demo-USA", menu);
             Assert.Single(Directory.GetFiles(dir, "qualara_demo.sqlite", SearchOption.AllDirectories));
 
-            phone.Run("tap options.png");
-            Assert.Contains(ResourceMobile.PAGE_TITLE_CRSMANAGEMENT, phone.Shown);
-            phone.Run("back");
-            Assert.Equal(menu, phone.Shown);
+            Assert.Contains(ResourceMobile.PAGE_TITLE_CRSMANAGEMENT, screens[7]);
+            Assert.Equal(menu, screens[9]);
         }
     }
 }
