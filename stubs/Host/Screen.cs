@@ -197,6 +197,7 @@ namespace Host
             {
                 var group = ((ITemplatedItemsList<Cell>)items).GetGroup(g);
                 if (group.HeaderContent is TextCell header) Line($"- {header.Text} -", header, null);
+                else if (group.HeaderContent is ViewCell headerCell && headerCell.View != null) Walk(headerCell.View, null);
                 for (var i = 0; i < group.Count; i++)
                 {
                     int gi = g, ii = i;

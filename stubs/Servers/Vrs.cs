@@ -1,8 +1,9 @@
 // Part of the replacement servers (stubs/Servers): the vehicle registration service (VRS) that 018
 // FennozoVRSClient posts XML to, directly (VehicleRegistrationService/VehicleRegistrationService/{op})
 // or through the gateway (/QUALARAProxyService/VehicleRegistrationService/{op}). Plates and VINs are
-// looked up in data/vrs/registrations.json; a match answers with its registration and rec_ids, an
-// unknown registration with NoRegistrationMatch / EmptyDataProviderResult. The reply classes below
+// looked up in data/vrs/registrations.json; a match answers with its registration and rec_ids (and, for
+// vrddatarequest, its Data as a JSON object), an unknown registration with NoRegistrationMatch /
+// EmptyDataProviderResult. The reply classes below
 // repeat the XmlRoot names, namespaces and element names of 018's Models/VRSReply.
 using System;
 using System.Collections.Concurrent;
@@ -89,8 +90,9 @@ namespace QUALARA.Stubs.Servers
                 case "vrddatarequest":
                 {
                     var regId = Value(doc, "reg_id");
-                    var registration = registrations.FirstOrDefault(r => r.RegId == regId && !string.IsNullOrEmpty(regId));
-                    var text = registration?.Data == null ? null : string.Join(Environment.NewLine, registration.Data.Select(kv => kv.Key + ": " + kv.Value));
+                    // The Netherlands sends the plate as reg_id; vrd_result is the JSON object RegisterDataViewModel reads.
+                    var registration = registrations.FirstOrDefault(r => (r.RegId == regId || Normalise(r.Plate) == Normalise(regId)) && !string.IsNullOrEmpty(regId));
+                    var text = registration?.Data == null ? null : System.Text.Json.JsonSerializer.Serialize(registration.Data);
                     return Reply.Xml(new VrdDataReply { Settings = settings, VrdDataInfo = new VrdDataInfo { VrdResult = text, VrdVersion = Value(doc, "vrd_version") } });
                 }
                 case "vrsdatarequest":
@@ -112,10 +114,11 @@ namespace QUALARA.Stubs.Servers
 
         private static void Fill(VehicleResultInfo info, List<Registration> found, string asked)
         {
+            // No status_desc_ext on a miss: the app then shows its own text for the extended code.
             info.RequestStatus = Normalise(asked) == string.Empty
-                ? Status(NoRegistrationMatch, "Empty request", EmptyRequestMessage, "The request holds no registration")
+                ? Status(NoRegistrationMatch, "Empty request", EmptyRequestMessage, string.Empty)
                 : found.Count == 0
-                    ? Status(NoRegistrationMatch, "No registration match", EmptyDataProviderResult, "No vehicle is registered as " + asked)
+                    ? Status(NoRegistrationMatch, "No registration match", EmptyDataProviderResult, string.Empty)
                     : Status(RegistrationMatch, "Registration match", ValidResult, string.Empty);
             info.RegistrationQuantity = (uint)found.Count;
             info.Results = found.Select(r => new VehicleResult

@@ -47,7 +47,7 @@ namespace QUALARA.Mobile.App.Controls
             tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, nameof(GroupedVRSSelectionItems.Id));
             tap.Tapped += (s, e) =>
             {
-                var id = ((TapGestureRecognizer)s).CommandParameter;
+                var id = tap.CommandParameter;
                 if (GetRegDataCommand?.CanExecute(id) == true)
                     GetRegDataCommand.Execute(id);
             };

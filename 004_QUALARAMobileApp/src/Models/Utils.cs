@@ -53,7 +53,8 @@ namespace QUALARA.Mobile.App.Models
 
         /// <summary>
         /// Compares two database versions of the form "31-Jan-2020-01" (release date and number of
-        /// that day); an unreadable version throws FormatException.
+        /// that day) or numbered ones (e.g. "42"), which come after all dated ones; an unreadable
+        /// version throws FormatException.
         /// </summary>
         public static int CompareQualaraDatabaseVersions(string version1, string version2)
         {
@@ -62,6 +63,8 @@ namespace QUALARA.Mobile.App.Models
 
         private static (DateTime, int) ParseVersion(string version)
         {
+            if (int.TryParse(version, NumberStyles.None, CultureInfo.InvariantCulture, out int number))
+                return (DateTime.MaxValue, number);
             int last = version.LastIndexOf('-');
             var date = DateTime.ParseExact(version.Substring(0, last), "dd-MMM-yyyy", CultureInfo.InvariantCulture);
             return (date, int.Parse(version.Substring(last + 1), CultureInfo.InvariantCulture));
