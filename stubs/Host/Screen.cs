@@ -145,6 +145,14 @@ namespace Host
                     Line($"[{file}]", image, row);
                     Target(file, image);
                     return;
+                case ImageButton imageButton:
+                    Line($"[{imageButton.AutomationId}]{(imageButton.IsEnabled ? string.Empty : " (disabled)")}", imageButton, row);
+                    Target(imageButton.AutomationId, imageButton);
+                    return;
+                case Layout tappable when tappable.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && !string.IsNullOrEmpty(tappable.AutomationId):
+                    Line($"[{tappable.AutomationId}]", tappable, row);
+                    Target(tappable.AutomationId, tappable);
+                    return;
                 case ListView list:
                     WalkList(list);
                     return;
@@ -258,6 +266,11 @@ namespace Host
                 if (e is Button button)
                 {
                     button.SendClicked();
+                    return;
+                }
+                if (e is ImageButton imageButton)
+                {
+                    imageButton.SendClicked();
                     return;
                 }
                 if (e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() is var taps && taps.Count > 0)

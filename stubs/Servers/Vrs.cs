@@ -37,7 +37,7 @@ namespace QUALARA.Stubs.Servers
         private const int RegistrationMatch = 0x08, NoRegistrationMatch = 0x09;
         private const int ValidResult = 0x00, EmptyQualaraResult = 0x01, EmptyRequestMessage = 0x05, EmptyDataProviderResult = 0x09;
 
-        /// <summary>Plate and VIN requests answered, per licence code, for the dispatch-centre results.</summary>
+        /// <summary>Plate and VIN requests answered, per id code, for the dispatch-centre results (asked for by licence code).</summary>
         private static readonly ConcurrentQueue<(string IdCode, DateTime At, string Registration, string Reply, int Type)> Log = new();
 
         public static void Map(WebApplication app, ServerData data)
@@ -45,6 +45,10 @@ namespace QUALARA.Stubs.Servers
             app.MapPost("/VehicleRegistrationService/VehicleRegistrationService/{op}", (string op, HttpRequest request) => Handle(op, request, data));
             app.MapPost("/QUALARAProxyService/VehicleRegistrationService/{op}", (string op, HttpRequest request) => Handle(op, request, data));
         }
+
+        /// <summary>The licence code of an id code: a 29-character identification code carries it at these places (004 IdentificationCode).</summary>
+        private static string LicenceOf(string idCode) =>
+            idCode?.Length == 29 ? new string(new[] { 1, 3, 6, 10, 14, 20, 24, 28 }.Select(i => idCode[i]).ToArray()) : idCode;
 
         private static string Normalise(string s) => new string((s ?? string.Empty).Where(char.IsLetterOrDigit).ToArray()).ToUpperInvariant();
 
@@ -99,7 +103,7 @@ namespace QUALARA.Stubs.Servers
                 {
                     var idCode = Value(doc, "id_code");
                     DateTime.TryParseExact(Value(doc, "start_time"), "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture, DateTimeStyles.None, out var from);
-                    var results = Log.Where(l => l.IdCode == idCode && l.At >= from).Select(l => new VrsData
+                    var results = Log.Where(l => LicenceOf(l.IdCode) == LicenceOf(idCode) && !string.IsNullOrEmpty(idCode) && l.At >= from).Select(l => new VrsData
                     {
                         RequestDate = l.At.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture),
                         VrsResponse = l.Reply,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
@@ -13,7 +14,7 @@ namespace QUALARA.Mobile.App.Models
 {
     /// <summary>
     /// The licence plate requests a dispatch centre made for this licence, as the VRS keeps them:
-    /// one group per request (time and registration) with one item per QUALARA match. The last
+    /// one group per request (time and registration) with one item per registration result. The last
     /// groups fetched are kept for the page.
     /// </summary>
     public static class DCResults
@@ -58,19 +59,18 @@ namespace QUALARA.Mobile.App.Models
                 }
 
                 var group = new GroupedDCSelectionItems { TheTime = vrsData.RequestDate, TheRegistration = plateReply?.LicensePlateInfo?.VehicleRegistration };
+                // One row per registration result: the page opens it (a VehicleResult) on VrsResultPage.
                 foreach (var vehicleResult in plateReply?.LicensePlateInfo?.Results ?? new Results<VehicleResult>())
                 {
-                    foreach (var match in vehicleResult.QUALARAResults ?? new Results<QUALARAResult>())
+                    group.Add(new DCSelectionItem(() => VRSFunctions.GetFuelType(vehicleResult.ResultInfoTable))
                     {
-                        group.Add(new DCSelectionItem(() => VRSFunctions.GetFuelType(vehicleResult.ResultInfoTable))
-                        {
-                            ItemObject = match,
-                            ItemDescription = match.Description,
-                            ItemDetails = string.Format("ID: {0} | {1} | v{2}", match.RecId, match.QUALARAFileName, match.QUALARAFileVersion),
-                            RegNr = group.TheRegistration,
-                            IsIncludedInLicense = true
-                        });
-                    }
+                        ItemObject = vehicleResult,
+                        ItemDescription = vehicleResult.RegistrationDescription,
+                        ItemDetails = string.Join(", ", (vehicleResult.QUALARAResults ?? new Results<QUALARAResult>()).Select(m => "ID: " + m.RecId)),
+                        RegNr = group.TheRegistration,
+                        WeightInKg = vehicleResult.VehicleProperties?.WeightInKg?.ToString(),
+                        IsIncludedInLicense = true
+                    });
                 }
                 groups.Add(group);
             }

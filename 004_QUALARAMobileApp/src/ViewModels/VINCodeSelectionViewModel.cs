@@ -893,7 +893,7 @@ namespace QUALARA.Mobile.App.ViewModels
                                     error = await OnRegistrationMatch(_vinReply, extStatusDesc, error);
                                     break;
                                 case BasicStatus.NoRegistrationMatch:
-                                    extStatusDesc = VRSFunctions.GetNoRegistrationReason(_vinReply.VINInfo.RequestStatus, VRSRequestType.LicensePlateRequest, SelectedCountry.Country, _vinReply.VINInfo.RequestStatus.StatusCodeExt);
+                                    extStatusDesc = VRSFunctions.GetNoRegistrationReason(_vinReply.VINInfo.RequestStatus, VRSRequestType.VinCodeRequest, SelectedCountry.Country, _vinReply.VINInfo.RequestStatus.StatusCodeExt);
                                     Device.BeginInvokeOnMainThread(async () =>
                                     {
                                         await showWarning(ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, extStatusDesc, true);
