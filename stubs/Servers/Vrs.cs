@@ -1,8 +1,9 @@
 // Part of the replacement servers (stubs/Servers): the vehicle registration service (VRS) that 018
 // FennozoVRSClient posts XML to, directly (VehicleRegistrationService/VehicleRegistrationService/{op})
 // or through the gateway (/QUALARAProxyService/VehicleRegistrationService/{op}). Plates and VINs are
-// looked up in data/vrs/registrations.json; a match answers with its registration and rec_ids, an
-// unknown registration with NoRegistrationMatch / EmptyDataProviderResult. The reply classes below
+// looked up in data/vrs/registrations.json; a match answers with its registration and rec_ids (and, for
+// vrddatarequest, its Data as a JSON object), an unknown registration with NoRegistrationMatch /
+// EmptyDataProviderResult. The reply classes below
 // repeat the XmlRoot names, namespaces and element names of 018's Models/VRSReply.
 using System;
 using System.Collections.Concurrent;
@@ -36,7 +37,7 @@ namespace QUALARA.Stubs.Servers
         private const int RegistrationMatch = 0x08, NoRegistrationMatch = 0x09;
         private const int ValidResult = 0x00, EmptyQualaraResult = 0x01, EmptyRequestMessage = 0x05, EmptyDataProviderResult = 0x09;
 
-        /// <summary>Plate and VIN requests answered, per licence code, for the dispatch-centre results.</summary>
+        /// <summary>Plate and VIN requests answered, per id code, for the dispatch-centre results (asked for by licence code).</summary>
         private static readonly ConcurrentQueue<(string IdCode, DateTime At, string Registration, string Reply, int Type)> Log = new();
 
         public static void Map(WebApplication app, ServerData data)
@@ -44,6 +45,10 @@ namespace QUALARA.Stubs.Servers
             app.MapPost("/VehicleRegistrationService/VehicleRegistrationService/{op}", (string op, HttpRequest request) => Handle(op, request, data));
             app.MapPost("/QUALARAProxyService/VehicleRegistrationService/{op}", (string op, HttpRequest request) => Handle(op, request, data));
         }
+
+        /// <summary>The licence code of an id code: a 29-character identification code carries it at these places (004 IdentificationCode).</summary>
+        private static string LicenceOf(string idCode) =>
+            idCode?.Length == 29 ? new string(new[] { 1, 3, 6, 10, 14, 20, 24, 28 }.Select(i => idCode[i]).ToArray()) : idCode;
 
         private static string Normalise(string s) => new string((s ?? string.Empty).Where(char.IsLetterOrDigit).ToArray()).ToUpperInvariant();
 
@@ -89,15 +94,16 @@ namespace QUALARA.Stubs.Servers
                 case "vrddatarequest":
                 {
                     var regId = Value(doc, "reg_id");
-                    var registration = registrations.FirstOrDefault(r => r.RegId == regId && !string.IsNullOrEmpty(regId));
-                    var text = registration?.Data == null ? null : string.Join(Environment.NewLine, registration.Data.Select(kv => kv.Key + ": " + kv.Value));
+                    // The Netherlands sends the plate as reg_id; vrd_result is the JSON object RegisterDataViewModel reads.
+                    var registration = registrations.FirstOrDefault(r => (r.RegId == regId || Normalise(r.Plate) == Normalise(regId)) && !string.IsNullOrEmpty(regId));
+                    var text = registration?.Data == null ? null : System.Text.Json.JsonSerializer.Serialize(registration.Data);
                     return Reply.Xml(new VrdDataReply { Settings = settings, VrdDataInfo = new VrdDataInfo { VrdResult = text, VrdVersion = Value(doc, "vrd_version") } });
                 }
                 case "vrsdatarequest":
                 {
                     var idCode = Value(doc, "id_code");
                     DateTime.TryParseExact(Value(doc, "start_time"), "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture, DateTimeStyles.None, out var from);
-                    var results = Log.Where(l => l.IdCode == idCode && l.At >= from).Select(l => new VrsData
+                    var results = Log.Where(l => LicenceOf(l.IdCode) == LicenceOf(idCode) && !string.IsNullOrEmpty(idCode) && l.At >= from).Select(l => new VrsData
                     {
                         RequestDate = l.At.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture),
                         VrsResponse = l.Reply,
@@ -112,10 +118,11 @@ namespace QUALARA.Stubs.Servers
 
         private static void Fill(VehicleResultInfo info, List<Registration> found, string asked)
         {
+            // No status_desc_ext on a miss: the app then shows its own text for the extended code.
             info.RequestStatus = Normalise(asked) == string.Empty
-                ? Status(NoRegistrationMatch, "Empty request", EmptyRequestMessage, "The request holds no registration")
+                ? Status(NoRegistrationMatch, "Empty request", EmptyRequestMessage, string.Empty)
                 : found.Count == 0
-                    ? Status(NoRegistrationMatch, "No registration match", EmptyDataProviderResult, "No vehicle is registered as " + asked)
+                    ? Status(NoRegistrationMatch, "No registration match", EmptyDataProviderResult, string.Empty)
                     : Status(RegistrationMatch, "Registration match", ValidResult, string.Empty);
             info.RegistrationQuantity = (uint)found.Count;
             info.Results = found.Select(r => new VehicleResult
