@@ -21,7 +21,7 @@ namespace QUALARA.Tests.Host
         {
             var dir = Path.Combine(Path.GetTempPath(), "qualara-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            var screens = HostProcess.Run(dir, "show", "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "show",
+            var screens = DemoPhone.Run(dir, "show", "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "show",
                 "tap options.png", "show", "back", "show").Split("\n> ");
             Assert.Contains(ResourceMobile.CONTINUE_DEMO, screens[0]);
 

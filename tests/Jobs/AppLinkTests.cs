@@ -23,9 +23,9 @@ namespace QUALARA.Tests.Jobs
             var device = HostProcess.Device(_servers.Address);
             var licence = Path.Combine(device, "data", "com.fennozo.qualara", "files", "qualara.xml");
 
-            var shown = HostProcess.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "5", "tap OK",
+            var shown = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "5", "tap OK",
                 "link fennozo.qualara://startview?page=numberplate");
-            HostProcess.Run(device, "link fennozo.qualara://subscription?action=activate&license_code=12345621");
+            DemoPhone.Run(device, "link fennozo.qualara://subscription?action=activate&license_code=12345621");
 
             Assert.Contains("== < " + ResourceMobile.MENU_ITEM_LICENSE_SELECTION + " ==", shown);
             Assert.Contains("<AppMode>APPMODE_QUALARA_DEMO</AppMode>", File.ReadAllText(licence));

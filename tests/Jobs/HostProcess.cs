@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Newtonsoft.Json.Linq;
 
@@ -27,27 +26,6 @@ namespace QUALARA.Tests.Jobs
             File.WriteAllText(Path.Combine(dir, "shared_prefs", "com.fennozo.qualara_preferences.json"), settings.ToString());
             File.WriteAllText(Path.Combine(dir, "device.json"), (deviceJson ?? new JObject()).ToString());
             return dir;
-        }
-
-        /// <summary>Starts the app, types the commands (then quit) and returns what the phone printed.</summary>
-        public static string Run(string device, params string[] commands)
-        {
-            var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll"))
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                WorkingDirectory = device
-            };
-            start.Environment["QUALARA_DEVICE_DIR"] = device;
-            using (var host = Process.Start(start))
-            {
-                var output = host.StandardOutput.ReadToEndAsync();
-                host.StandardInput.WriteLine(string.Join("\n", commands) + "\nquit");
-                host.StandardInput.Close();
-                if (!host.WaitForExit(180000))
-                    host.Kill();
-                return output.Result;
-            }
         }
     }
 }

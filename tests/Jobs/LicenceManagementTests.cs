@@ -20,7 +20,7 @@ namespace QUALARA.Tests.Jobs
         {
             var device = HostProcess.Device(_servers.Address);
 
-            var shown = HostProcess.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "tap options.png",
+            var shown = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "tap options.png",
                 "tap My Qualara", "tap RENEW", "tap OK", "tap RESET", "tap " + ResourceMobile.TRY_AGAIN, "back", "back");
 
             Assert.Contains(ResourceMobile.STORE_MESSAGE_PROBLEM_REFRESH, shown);

@@ -21,10 +21,10 @@ namespace QUALARA.Tests.Jobs
         {
             var device = HostProcess.Device(_servers.Address, JObject.Parse("{ 'permissions': { 'Overlay': 'Denied' } }"),
                 JObject.Parse("{ 'auto_start_application_on_start_up': true }"));
-            HostProcess.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK");
+            DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK");
 
-            var asked = HostProcess.Run(device, "tap " + ResourceMobile.PERMISSION_OVERLAY_TURNOFF_SETTING);
-            var next = HostProcess.Run(device);
+            var asked = DemoPhone.Run(device, "tap " + ResourceMobile.PERMISSION_OVERLAY_TURNOFF_SETTING);
+            var next = DemoPhone.Run(device);
 
             Assert.Contains(ResourceMobile.PERMISSION_OVERLAY_ANDROID_PERMISSION, asked);
             Assert.DoesNotContain(ResourceMobile.PERMISSION_OVERLAY_ANDROID_PERMISSION, next);

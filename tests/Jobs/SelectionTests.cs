@@ -63,9 +63,9 @@ namespace QUALARA.Tests.Jobs
                 File.WriteAllBytes(Path.Combine(device, "camera", "qr.png"), bitmap.Encode(SKEncodedImageFormat.Png, 100).ToArray());
             }
 
-            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_QRCODE_SELECTION, "tap image");
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_QRCODE_SELECTION, "tap CameraButton");
 
-            Assert.Contains("1. Volkswagen - ID.3 - ? - Electric - Hatchback - 5-door - Fixed roof - 2020-2024 | ID: 1003", DemoPhone.Screen(run, "tap image"));
+            Assert.Contains("1. Volkswagen - ID.3 - ? - Electric - Hatchback - 5-door - Fixed roof - 2020-2024 | ID: 1003", DemoPhone.Screen(run, "tap CameraButton"));
         }
     }
 }

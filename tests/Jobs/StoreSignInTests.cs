@@ -21,7 +21,7 @@ namespace QUALARA.Tests.Jobs
         {
             var device = HostProcess.Device(_servers.Address);
 
-            var shown = HostProcess.Run(device, "tap " + ResourceMobile.HELP, "back", "tap " + ResourceMobile.SIGN_IN,
+            var shown = DemoPhone.Run(device, "tap " + ResourceMobile.HELP, "back", "tap " + ResourceMobile.SIGN_IN,
                 "type 1 someone@example.com", "type 2 secret", "tap " + ResourceMobile.SIGN_IN);
 
             Assert.Contains("== < " + ResourceMobile.HELP + " ==", shown);
