@@ -16,9 +16,9 @@ namespace QUALARA.Tests.Jobs
         {
             var add = "tap " + ResourceMobile.CRSVEHICLE_FAVOURITES_ADD_TO_LIST;
             var run = DemoPhone.Run(DemoPhone.NewDevice(), "tap " + ResourceMobile.MENU_ITEM_CARS_VANS, "tap Volkswagen", "tap Golf", "tap Petrol",
-                add, add, add, add, "tap HOME", "tap " + ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES, "1", "back", "type 1 on", "tap " + ResourceMobile.DELETE);
+                add, add, add, add, "tap Home", "tap " + ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES, "1", "back", "type 1 on", "tap " + ResourceMobile.DELETE);
 
-            Assert.Contains(ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES, DemoPhone.Screen(run, "tap HOME"));
+            Assert.Contains(ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES, DemoPhone.Screen(run, "tap Home"));
             var list = DemoPhone.Screen(run, "tap " + ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES);
             Assert.Contains("== < " + string.Format(ResourceMobile.MENU_ITEM_VEHICLE_FAVOURITES_COUNT, 1) + " ==", list);
             Assert.Contains("1. [1: check] off | Volkswagen - Golf - VIII - Petrol - Hatchback", list);

@@ -29,7 +29,7 @@ namespace QUALARA.Tests.Jobs
             Xamarin.Essentials.Preferences.Set("gateway_port", server.Port);
 
             var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_CARS_VANS, "tap Volkswagen", "tap Golf", "tap Petrol",
-                "tap SHARE", "tap KNOWLEDGE_BASE", "tap Propulsion");
+                "tap Share", "tap Knowledge base", "tap Propulsion");
 
             var svg = DemoPhone.WebPage(DemoPhone.Screen(run, "tap Petrol"));
             Assert.StartsWith("<svg", svg);
@@ -39,7 +39,7 @@ namespace QUALARA.Tests.Jobs
             var shared = Regex.Match(File.ReadAllText(Path.Combine(device, "shared.txt")), @"Uri: (\S+)").Groups[1].Value;
             Assert.Equal(svg, File.ReadAllText(new Uri(shared).LocalPath));
 
-            var documents = DemoPhone.Screen(run, "tap KNOWLEDGE_BASE");
+            var documents = DemoPhone.Screen(run, "tap Knowledge base");
             Assert.Contains("1. Exterior", documents);
             Assert.Contains("2. Propulsion", documents);
             var document = DemoPhone.Screen(run, "tap Propulsion");
