@@ -2,6 +2,11 @@ using System.Net.Http.Headers;
 using QUALARA.Mobile.App.Essentials;
 using QUALARA.Mobile.App.Interfaces;
 using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Net.Http;
 
 namespace QUALARA.Mobile.App.Apis
 {

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
 namespace QUALARA.Mobile.App.Essentials;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using Microsoft.Maui.Controls;
+using Xamarin.Forms;
 
 namespace QUALARA.Mobile.App.Extensions
 {

@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+
 namespace QUALARA.Mobile.App.Models;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using QUALARA.Fennozo.Globals.Enums;
+using System.Threading.Tasks;
 
 namespace QUALARA.Mobile.App.Models;
 

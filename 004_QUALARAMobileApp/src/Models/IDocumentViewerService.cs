@@ -1,3 +1,4 @@
+using Xamarin.Forms;
 namespace QUALARA.Mobile.App.Models;
 
 /// <summary>

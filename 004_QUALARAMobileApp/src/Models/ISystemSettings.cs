@@ -1,6 +1,9 @@
 using QUALARA.Mobile.App.Models.CustomSettings;
 using QUALARA.Mobile.App.Models.Enums;
 using QUALARA.Fennozo.Globals.Enums;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace QUALARA.Mobile.App.Models;
 

@@ -1,4 +1,6 @@
 using QUALARA.Mobile.App.Models;
+using System;
+using System.Threading.Tasks;
 
 namespace QUALARA.Mobile.App.Services;
 

@@ -1,5 +1,7 @@
 using QUALARA.Mobile.App.Models;
 using QUALARA.Fennozo.Globals.Enums;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace QUALARA.Mobile.App.Services;
 

@@ -1,4 +1,6 @@
-using Microsoft.Maui.Controls;
+using Xamarin.Forms;
+using System;
+using System.Threading.Tasks;
 
 namespace QUALARA.Mobile.App.Services;
 
