@@ -57,5 +57,23 @@ namespace QUALARA.Tests.Dal
 
             Assert.Equal("2024.2", await CreateRepository(context).GetLatestDatabaseReleaseName());
         }
+
+        [Fact]
+        public async Task MakesListedThroughThePublicConstructorAreThoseOfTheTypeAndRegion()
+        {
+            using var context = CreateContext();
+            context.Database.ExecuteSqlRaw("CREATE VIEW QualaraVehicleSelectionView AS SELECT m.id AS Make_Id, m.make AS Make_Make, " +
+                "v.vehicle_type AS Vehicle_VehicleType, v.region_id AS Vehicle_RegionId FROM vehicles v JOIN makes m ON m.id = v.make_id");
+            context.Makes.AddRange(new Makes { Id = 1, Make = "Volvo" }, new Makes { Id = 2, Make = "Audi" }, new Makes { Id = 3, Make = "Scania" });
+            context.Vehicles.AddRange(new Vehicles { Id = 1, MakeId = 1, VehicleType = 1, RegionId = 2 },
+                                      new Vehicles { Id = 2, MakeId = 1, VehicleType = 1, RegionId = 2 },
+                                      new Vehicles { Id = 3, MakeId = 2, VehicleType = 1, RegionId = 1 },
+                                      new Vehicles { Id = 4, MakeId = 3, VehicleType = 2, RegionId = 2 });
+            context.SaveChanges();
+
+            var makes = await new NorlaToRepository(context).GetMakes(VehicleType.VEHICLE_TYPE_CAR, DatabaseRegion.DB_REGION_EU);
+
+            Assert.Equal(new[] { "Volvo" }, makes.Select(make => make.Name));
+        }
     }
 }
