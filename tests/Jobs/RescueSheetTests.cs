@@ -28,8 +28,9 @@ namespace QUALARA.Tests.Jobs
             Xamarin.Essentials.Preferences.Set("gateway_base_address", "http://" + server.Host);
             Xamarin.Essentials.Preferences.Set("gateway_port", server.Port);
 
-            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_CARS_VANS, "tap Volkswagen", "tap Golf", "tap Petrol",
-                "tap Share", "tap Knowledge base", "tap Propulsion");
+            // The ID.3's documents first; back by the breadcrumb to the Golf, whose own documents are listed.
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_CARS_VANS, "tap Volkswagen", "tap ID.3", "tap Knowledge base", "back",
+                "tap Volkswagen", "tap Volkswagen", "tap Golf", "tap Petrol", "tap Share", "tap Knowledge base", "tap Propulsion");
 
             var svg = DemoPhone.WebPage(DemoPhone.Screen(run, "tap Petrol"));
             Assert.StartsWith("<svg", svg);
@@ -44,7 +45,33 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("2. Propulsion", documents);
             var document = DemoPhone.Screen(run, "tap Propulsion");
             Assert.Contains("== < Propulsion ==", document);
-            Assert.Contains($"({_servers.Address}/qualara-documents/kb/1001/hv_disconnect.pdf)", document);
+            Assert.Contains($"(https://drive.google.com/viewerng/viewer?embedded=true&url={_servers.Address}/qualara-documents/kb/1001/hv_disconnect.pdf)", document);
+        }
+
+        /// <summary>
+        /// The Actros by its plate (registration data) and then from the Trucks tile (none) shares its
+        /// graphic file: the second sheet is drawn again, without the plate, and has the menu buttons' captions.
+        /// </summary>
+        [Fact]
+        public void SheetIsDrawnAgainForTheSameGraphicWithoutRegistrationData()
+        {
+            var device = DemoPhone.NewDevice(("use_gateway", true));
+            File.WriteAllText(Path.Combine(device, "device.json"), "{ \"locale\": \"nl_NL\" }");
+            var server = new Uri(_servers.Address);
+            Xamarin.Essentials.Preferences.Set("gateway_base_address", "http://" + server.Host);
+            Xamarin.Essentials.Preferences.Set("gateway_port", server.Port);
+            Xamarin.Essentials.Preferences.Set("connectivity_check_address", _servers.Address + "/");
+            Xamarin.Essentials.Preferences.Set("app_configuration_address", _servers.Address + "/");
+
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_LICENSE_SELECTION, "type 5 TR-42-MB", "1", "tap Home", "tap " + ResourceMobile.MENU_ITEM_TRUCKS);
+
+            var byPlate = DemoPhone.WebPage(DemoPhone.Screen(run, "1"));
+            var fromTile = DemoPhone.WebPage(DemoPhone.Screen(run, "tap " + ResourceMobile.MENU_ITEM_TRUCKS));
+            Assert.Contains("TR-42-MB", byPlate);
+            Assert.NotEqual(byPlate, fromTile);
+            Assert.Contains("<title>Mercedes-Benz - Actros", fromTile);
+            Assert.DoesNotContain("TR-42-MB", fromTile);
+            Assert.Contains("initSVGvars('Show roof','Hide roof','Show side','Hide side'", fromTile);
         }
     }
 }

@@ -12,6 +12,8 @@ using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Fennozo.KnowledgeBase;
 using QUALARA.Fennozo.KnowledgeBase.Models.Builders;
 using QUALARA.Fennozo.Resources.Mobile;
+using QUALARA.Fennozo.Resources.Windows;
+using com.fennozo.StringCrypto;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Xamarin.Forms;
@@ -35,6 +37,7 @@ namespace QUALARA.Mobile.App.ViewModels
         private double _width;
         private double _height;
         private string _renderedFor;
+        private uint? _kbFetchedFor;
         private string _svgSource = string.Empty;
         private string _svgBaseUrl = string.Empty;
         private bool _showGraphic;
@@ -122,6 +125,10 @@ namespace QUALARA.Mobile.App.ViewModels
 
         private static string fileNr => QUALARAVehicle.Instance.VehicleGraphic?.VehicleGraphicVehicleFileNr;
 
+        /// <summary>What the drawn sheet shows: the vehicle, its file and its registration data.</summary>
+        private static string renderKey(QUALARAVehicle vehicle) => string.Join("|", vehicle.VehicleModelYear?.ModelRecID, vehicle.VehicleGraphic?.VehicleGraphicVehicleFileNr,
+            vehicle, vehicle.VehicleRegInfo?.RegNr, vehicle.VehicleRegInfo?.FuelType, vehicle.VehicleRegInfo?.WeightInKg, vehicle.UpToDate);
+
         /// <summary>
         /// Draws the sheet of the current vehicle, unless it is already drawn (force draws again).
         /// </summary>
@@ -129,7 +136,8 @@ namespace QUALARA.Mobile.App.ViewModels
         {
             var vehicle = QUALARAVehicle.Instance;
             var graphic = vehicle.VehicleGraphic;
-            if (graphic == null || IsBusy || (!force && _renderedFor == graphic.VehicleGraphicVehicleFileNr))
+            var key = renderKey(vehicle);
+            if (graphic == null || IsBusy || (!force && _renderedFor == key))
                 return;
 
             IsBusy = true;
@@ -151,6 +159,15 @@ namespace QUALARA.Mobile.App.ViewModels
                         error = svgGraphic.SetVehicleFileInfo(vehicle.VehicleModelYear?.ModelRecID.ToString(), graphic.VehicleGraphicVehicleFileNr, graphic.VehicleGraphicUpdVersion, QUALARAFunctions.DBVersion);
                     if (error == 0 && vehicle.VehicleRegInfo != null)
                         error = svgGraphic.SetVehicleRegistrationInfo(vehicle.VehicleRegInfo.RegNr, vehicle.VehicleRegInfo.FuelType, vehicle.VehicleRegInfo.WeightInKg, vehicle.UpToDate);
+                    // The menu buttons' captions; with empty component texts 020 uses its own for the sheet's locale.
+                    if (error == 0)
+                        error = svgGraphic.ParseLanguageSpecificInterfaceStrings(string.Empty, string.Empty,
+                            Resource.SVG_UI_BTN_SHOW_ROOF_CAP, Resource.SVG_UI_BTN_HIDE_ROOF_CAP, Resource.SVG_UI_BTN_SHOW_SIDE_CAP, Resource.SVG_UI_BTN_HIDE_SIDE_CAP,
+                            Resource.SVG_UI_BTN_SHOW_SEAT_CAP, Resource.SVG_UI_BTN_HIDE_SEAT_CAP, Resource.SVG_UI_BTN_SHOW_DEAC_CAP, Resource.SVG_UI_BTN_HIDE_DEAC_CAP,
+                            Resource.SVG_UI_BTN_SHOW_INFO_CAP, Resource.SVG_UI_BTN_HIDE_INFO_CAP, Resource.SVG_UI_BTN_SHOW_FIRE_CAP, Resource.SVG_UI_BTN_HIDE_FIRE_CAP,
+                            Resource.SVG_UI_BTN_SHOW_WATER_CAP, Resource.SVG_UI_BTN_HIDE_WATER_CAP, Resource.SVG_UI_BTN_SHOW_LGND_CAP, Resource.SVG_UI_BTN_HIDE_LGND_CAP,
+                            Resource.SVG_UI_BTN_SHOW_RECOVERY_CAP, Resource.SVG_UI_BTN_HIDE_RECOVERY_CAP, Resource.SVG_UI_HEADER_REG_NR_CAP, Resource.SVG_UI_HEADER_FUELTYPE_CAP,
+                            Resource.SVG_UI_HEADER_VIN_CAP, Resource.SVG_UI_HEADER_WEIGHT_CAP);
                 }
 
                 var width = _width > 0 ? _width : DefaultWidth;
@@ -166,7 +183,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
                 SvgBaseUrl = DependencyService.Get<IVehicleGraphicSoure>()?.CreateVehicleGraphicSourceLocation(string.Empty) ?? string.Empty;
                 SvgSource = svg;
-                _renderedFor = graphic.VehicleGraphicVehicleFileNr;
+                _renderedFor = key;
                 Status = string.Empty;
                 ShowGraphic = true;
             }
@@ -229,9 +246,11 @@ namespace QUALARA.Mobile.App.ViewModels
             IsBusy = true;
             try
             {
-                if (vehicle.VehicleKBResult == null && vehicle.VehicleModelYear != null)
+                if ((vehicle.VehicleKBResult == null || _kbFetchedFor != vehicle.VehicleModelYear?.ModelRecID) && vehicle.VehicleModelYear != null)
                 {
                     var settings = SystemSettings.Instance;
+                    // The settings page stores the password encrypted.
+                    var kbPassword = StringCryptoFunctions.Default.DecryptString(settings.KBServicePassword);
                     var viaGateway = settings.UseQualaraGateway;
                     var client = new FennozoKnowledgeBaseClientBuilder()
                         .ConnectViaQUALARAGateway(viaGateway)
@@ -239,13 +258,13 @@ namespace QUALARA.Mobile.App.ViewModels
                         .SetFennozoKBServer(viaGateway ? settings.QualaraGatewayBaseAddress : settings.ApiServiceBaseAddress,
                                             viaGateway ? settings.QualaraGatewayPort : settings.ApiServicePort,
                                             viaGateway ? settings.QualaraGatewayUsername : settings.KBServiceUsername,
-                                            viaGateway ? settings.QualaraGatewayPassword : settings.KBServicePassword)
+                                            viaGateway ? settings.QualaraGatewayPassword : kbPassword)
                         .Build();
                     var request = new KnowledgeBaseRequestInfoBuilder()
                         .SetRecId(vehicle.VehicleModelYear.ModelRecID)
                         .SetLocale((int)settings.QUALARA_Language)
                         .SetUserName(settings.KBServiceUsername)
-                        .SetPassword(settings.KBServicePassword)
+                        .SetPassword(kbPassword)
                         .Build();
                     var result = await client.VehicleDocument.GetKnowledgeBaseDocuments(request);
                     vehicle.VehicleKBResult = new QUALARAVehicleKBResult
@@ -254,6 +273,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         KBDocuments = (result?.KBDocuments ?? Enumerable.Empty<Fennozo.KnowledgeBase.Models.KBReply.KBDocument>())
                             .Select(d => new QUALARAVehicleKBDocument { Url = d.Url, Title = d.FileGroup.ToString() }).ToList()
                     };
+                    _kbFetchedFor = vehicle.VehicleModelYear.ModelRecID;
                 }
 
                 KbTitle = KBLabel;
@@ -281,7 +301,8 @@ namespace QUALARA.Mobile.App.ViewModels
             QUALARAFunctions.DocToView = new Document(document.Title, document.Url);
             // The web page has no appearing hook: its view model gets the document before the push.
             Locator.ViewModelLocator.DocumentViewer.Title = document.Title;
-            Locator.ViewModelLocator.DocumentViewer.Uri = document.Url;
+            // Android's WebView does not render PDF itself, so the address goes to an online viewer, as on the FAQ page.
+            Locator.ViewModelLocator.DocumentViewer.Uri = $"https://drive.google.com/viewerng/viewer?embedded=true&url={document.Url}";
             await Application.Current.MainPage.Navigation.PushAsync(new DocumentWebViewPage());
         }
     }
