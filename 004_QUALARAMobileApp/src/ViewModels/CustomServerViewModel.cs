@@ -16,8 +16,14 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public abstract class CustomServerViewModel : ViewModelBase
     {
+        #region protected members...
+
         protected QUALARACountry _customServerCountry;
         protected QUALARAServerType _customServerType;
+
+        #endregion
+
+        #region private members...
 
         private string _title = string.Empty;
         private string _baseAddress = string.Empty;
@@ -26,10 +32,14 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _password = string.Empty;
         private bool _showDefaultSettingsButton;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand SaveCommand { get; private set; }
-        public RelayCommand SetDefaultsCommand { get; private set; }
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand SaveCommand { get; private set; } = null;
+        public RelayCommand SetDefaultsCommand { get; private set; } = null;
 
         /// <summary>Set when a value is edited, cleared when loaded or saved.</summary>
         public bool Modified { get; set; }
@@ -37,13 +47,89 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <summary>Set once the values are loaded, so reappearing keeps unsaved edits.</summary>
         public bool Initialized { get; set; }
 
-        public string Title { get => _title; set => Set(ref _title, value); }
-        public bool ShowDefaultSettingsButton { get => _showDefaultSettingsButton; set => Set(ref _showDefaultSettingsButton, value); }
+        public string Title
+        {
+            get { return _title; }
+            set
+            {
+                if (value != _title)
+                {
+                    _title = value;
+                    RaisePropertyChanged("Title");
+                }
+            }
+        }
 
-        public string BaseAddress { get => _baseAddress; set { if (Set(ref _baseAddress, value)) Modified = true; } }
-        public ushort Port { get => _port; set { if (Set(ref _port, value)) Modified = true; } }
-        public string Username { get => _username; set { if (Set(ref _username, value)) Modified = true; } }
-        public string Password { get => _password; set { if (Set(ref _password, value)) Modified = true; } }
+        public bool ShowDefaultSettingsButton
+        {
+            get { return _showDefaultSettingsButton; }
+            set
+            {
+                if (value != _showDefaultSettingsButton)
+                {
+                    _showDefaultSettingsButton = value;
+                    RaisePropertyChanged("ShowDefaultSettingsButton");
+                }
+            }
+        }
+
+        public string BaseAddress
+        {
+            get { return _baseAddress; }
+            set
+            {
+                if (value != _baseAddress)
+                {
+                    _baseAddress = value;
+                    RaisePropertyChanged("BaseAddress");
+                    Modified = true;
+                }
+            }
+        }
+
+        public ushort Port
+        {
+            get { return _port; }
+            set
+            {
+                if (value != _port)
+                {
+                    _port = value;
+                    RaisePropertyChanged("Port");
+                    Modified = true;
+                }
+            }
+        }
+
+        public string Username
+        {
+            get { return _username; }
+            set
+            {
+                if (value != _username)
+                {
+                    _username = value;
+                    RaisePropertyChanged("Username");
+                    Modified = true;
+                }
+            }
+        }
+
+        public string Password
+        {
+            get { return _password; }
+            set
+            {
+                if (value != _password)
+                {
+                    _password = value;
+                    RaisePropertyChanged("Password");
+                    Modified = true;
+                }
+            }
+        }
+
+        #endregion
 
         protected CustomServerViewModel()
         {

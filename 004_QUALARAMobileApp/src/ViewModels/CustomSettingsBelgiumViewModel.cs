@@ -15,6 +15,8 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class CustomSettingsBelgiumViewModel : ViewModelBase
     {
+        #region private members...
+
         private string _userNationalId;
         private string _userId;
         private string _organisationCompanyId;
@@ -23,16 +25,99 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _targetOrganisationId;
         private bool _modified;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand SaveCommand { get; private set; }
+        #endregion
 
-        public string UserNationalId { get => _userNationalId; set { if (Set(ref _userNationalId, value)) _modified = true; } }
-        public string UserId { get => _userId; set { if (Set(ref _userId, value)) _modified = true; } }
-        public string OrganisationCompanyId { get => _organisationCompanyId; set { if (Set(ref _organisationCompanyId, value)) _modified = true; } }
-        public string OrganisationId { get => _organisationId; set { if (Set(ref _organisationId, value)) _modified = true; } }
-        public string TargetOrganisationCompanyId { get => _targetOrganisationCompanyId; set { if (Set(ref _targetOrganisationCompanyId, value)) _modified = true; } }
-        public string TargetOrganisationId { get => _targetOrganisationId; set { if (Set(ref _targetOrganisationId, value)) _modified = true; } }
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand SaveCommand { get; private set; } = null;
+
+        public string UserNationalId
+        {
+            get { return _userNationalId; }
+            set
+            {
+                if (value != _userNationalId)
+                {
+                    _userNationalId = value;
+                    RaisePropertyChanged("UserNationalId");
+                    _modified = true;
+                }
+            }
+        }
+
+        public string UserId
+        {
+            get { return _userId; }
+            set
+            {
+                if (value != _userId)
+                {
+                    _userId = value;
+                    RaisePropertyChanged("UserId");
+                    _modified = true;
+                }
+            }
+        }
+
+        public string OrganisationCompanyId
+        {
+            get { return _organisationCompanyId; }
+            set
+            {
+                if (value != _organisationCompanyId)
+                {
+                    _organisationCompanyId = value;
+                    RaisePropertyChanged("OrganisationCompanyId");
+                    _modified = true;
+                }
+            }
+        }
+
+        public string OrganisationId
+        {
+            get { return _organisationId; }
+            set
+            {
+                if (value != _organisationId)
+                {
+                    _organisationId = value;
+                    RaisePropertyChanged("OrganisationId");
+                    _modified = true;
+                }
+            }
+        }
+
+        public string TargetOrganisationCompanyId
+        {
+            get { return _targetOrganisationCompanyId; }
+            set
+            {
+                if (value != _targetOrganisationCompanyId)
+                {
+                    _targetOrganisationCompanyId = value;
+                    RaisePropertyChanged("TargetOrganisationCompanyId");
+                    _modified = true;
+                }
+            }
+        }
+
+        public string TargetOrganisationId
+        {
+            get { return _targetOrganisationId; }
+            set
+            {
+                if (value != _targetOrganisationId)
+                {
+                    _targetOrganisationId = value;
+                    RaisePropertyChanged("TargetOrganisationId");
+                    _modified = true;
+                }
+            }
+        }
+
+        #endregion
 
         public CustomSettingsBelgiumViewModel()
         {

@@ -14,20 +14,40 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class PDFDocumentViewerViewModel : DocumentViewerViewModel
     {
+        #region private members...
+
         private IList<string> _pages = new List<string>();
         private int _pageIndex;
         private WebViewSource _webViewSource;
 
-        public RelayCommand NextCommand { get; private set; }
-        public RelayCommand PreviousCommand { get; private set; }
+        #endregion
 
-        public WebViewSource WebViewSource { get => _webViewSource; set => Set(ref _webViewSource, value); }
+        #region public members...
+
+        public RelayCommand NextCommand { get; private set; } = null;
+        public RelayCommand PreviousCommand { get; private set; } = null;
+
+        public WebViewSource WebViewSource
+        {
+            get { return _webViewSource; }
+            set
+            {
+                if (value != _webViewSource)
+                {
+                    _webViewSource = value;
+                    RaisePropertyChanged("WebViewSource");
+                }
+            }
+        }
+
         public string NextPageLabel => ">";
         public string PreviousPageLabel => "<";
 
         /// <summary>The page shown (0-based) and the number of pages.</summary>
         public int PageIndex => _pageIndex;
         public int PageCount => _pages.Count;
+
+        #endregion
 
         public PDFDocumentViewerViewModel()
         {
@@ -83,9 +103,28 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class WebDocumentViewerViewModel : DocumentViewerViewModel
     {
+        #region private members...
+
         private string _uri;
 
-        public string Uri { get => _uri; set => Set(ref _uri, value); }
+        #endregion
+
+        #region public members...
+
+        public string Uri
+        {
+            get { return _uri; }
+            set
+            {
+                if (value != _uri)
+                {
+                    _uri = value;
+                    RaisePropertyChanged("Uri");
+                }
+            }
+        }
+
+        #endregion
 
         protected override Task LoadFileAsync(Document doc)
         {

@@ -26,7 +26,8 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class QRCodeSelectionViewModel : ViewModelBase
     {
-        private static IQualaraLogger _qualaraLogger;
+        #region private members...
+
         private readonly IPermissionWrapper _permissionWrapper;
 
         private ObservableCollection<ManualSelectionItem> _qualaraVehicleList = new ObservableCollection<ManualSelectionItem>();
@@ -37,19 +38,114 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _warningHeader = string.Empty;
         private string _warningMessage = string.Empty;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand ScannerCameraCommand { get; private set; }
-        public RelayCommand<ManualSelectionItem> ItemTappedCommand { get; private set; }
-        public RelayCommand CancelPopupCommand { get; private set; }
+        #endregion
 
-        public ObservableCollection<ManualSelectionItem> QualaraVehicleList { get => _qualaraVehicleList; set => Set(ref _qualaraVehicleList, value); }
-        public bool IsBusy { get => _isBusy; set => Set(ref _isBusy, value); }
-        public string QualaraEdition { get => _qualaraEdition; set => Set(ref _qualaraEdition, value); }
-        public string DatabaseDescription { get => _databaseDescription; set => Set(ref _databaseDescription, value); }
-        public bool ShowWarning { get => _showWarning; set => Set(ref _showWarning, value); }
-        public string WarningHeader { get => _warningHeader; set => Set(ref _warningHeader, value); }
-        public string WarningMessage { get => _warningMessage; set => Set(ref _warningMessage, value); }
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand ScannerCameraCommand { get; private set; } = null;
+        public RelayCommand<ManualSelectionItem> ItemTappedCommand { get; private set; } = null;
+        public RelayCommand CancelPopupCommand { get; private set; } = null;
+
+        public ObservableCollection<ManualSelectionItem> QualaraVehicleList
+        {
+            get { return _qualaraVehicleList; }
+            set
+            {
+                if (value != _qualaraVehicleList)
+                {
+                    _qualaraVehicleList = value;
+                    RaisePropertyChanged("QualaraVehicleList");
+                }
+            }
+        }
+
+        public bool IsBusy
+        {
+            get { return _isBusy; }
+            set
+            {
+                if (value != _isBusy)
+                {
+                    _isBusy = value;
+                    RaisePropertyChanged("IsBusy");
+                }
+            }
+        }
+
+        public string QualaraEdition
+        {
+            get { return _qualaraEdition; }
+            set
+            {
+                if (value != _qualaraEdition)
+                {
+                    _qualaraEdition = value;
+                    RaisePropertyChanged("QualaraEdition");
+                }
+            }
+        }
+
+        public string DatabaseDescription
+        {
+            get { return _databaseDescription; }
+            set
+            {
+                if (value != _databaseDescription)
+                {
+                    _databaseDescription = value;
+                    RaisePropertyChanged("DatabaseDescription");
+                }
+            }
+        }
+
+        public bool ShowWarning
+        {
+            get { return _showWarning; }
+            set
+            {
+                if (value != _showWarning)
+                {
+                    _showWarning = value;
+                    RaisePropertyChanged("ShowWarning");
+                }
+            }
+        }
+
+        public string WarningHeader
+        {
+            get { return _warningHeader; }
+            set
+            {
+                if (value != _warningHeader)
+                {
+                    _warningHeader = value;
+                    RaisePropertyChanged("WarningHeader");
+                }
+            }
+        }
+
+        public string WarningMessage
+        {
+            get { return _warningMessage; }
+            set
+            {
+                if (value != _warningMessage)
+                {
+                    _warningMessage = value;
+                    RaisePropertyChanged("WarningMessage");
+                }
+            }
+        }
+
+        #endregion
 
         public QRCodeSelectionViewModel(IPermissionWrapper permissionWrapper)
         {

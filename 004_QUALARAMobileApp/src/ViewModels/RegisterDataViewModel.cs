@@ -25,7 +25,7 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class RegisterDataViewModel : ViewModelBase
     {
-        private static IQualaraLogger _qualaraLogger;
+        #region private members...
 
         private string _title = string.Empty;
         private string _vehicleDescription = string.Empty;
@@ -38,16 +38,147 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _width = string.Empty;
         private string _height = string.Empty;
 
-        public string Title { get => _title; set => Set(ref _title, value); }
-        public string VehicleDescription { get => _vehicleDescription; set => Set(ref _vehicleDescription, value); }
-        public string VehicleRegistration { get => _vehicleRegistration; set => Set(ref _vehicleRegistration, value); }
-        public string Transmission { get => _transmission; set => Set(ref _transmission, value); }
-        public string Propulsion { get => _propulsion; set => Set(ref _propulsion, value); }
-        public string EmptyWeight { get => _emptyWeight; set => Set(ref _emptyWeight, value); }
-        public string TotalWeight { get => _totalWeight; set => Set(ref _totalWeight, value); }
-        public string Length { get => _length; set => Set(ref _length, value); }
-        public string Width { get => _width; set => Set(ref _width, value); }
-        public string Height { get => _height; set => Set(ref _height, value); }
+        #endregion
+
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public string Title
+        {
+            get { return _title; }
+            set
+            {
+                if (value != _title)
+                {
+                    _title = value;
+                    RaisePropertyChanged("Title");
+                }
+            }
+        }
+
+        public string VehicleDescription
+        {
+            get { return _vehicleDescription; }
+            set
+            {
+                if (value != _vehicleDescription)
+                {
+                    _vehicleDescription = value;
+                    RaisePropertyChanged("VehicleDescription");
+                }
+            }
+        }
+
+        public string VehicleRegistration
+        {
+            get { return _vehicleRegistration; }
+            set
+            {
+                if (value != _vehicleRegistration)
+                {
+                    _vehicleRegistration = value;
+                    RaisePropertyChanged("VehicleRegistration");
+                }
+            }
+        }
+
+        public string Transmission
+        {
+            get { return _transmission; }
+            set
+            {
+                if (value != _transmission)
+                {
+                    _transmission = value;
+                    RaisePropertyChanged("Transmission");
+                }
+            }
+        }
+
+        public string Propulsion
+        {
+            get { return _propulsion; }
+            set
+            {
+                if (value != _propulsion)
+                {
+                    _propulsion = value;
+                    RaisePropertyChanged("Propulsion");
+                }
+            }
+        }
+
+        public string EmptyWeight
+        {
+            get { return _emptyWeight; }
+            set
+            {
+                if (value != _emptyWeight)
+                {
+                    _emptyWeight = value;
+                    RaisePropertyChanged("EmptyWeight");
+                }
+            }
+        }
+
+        public string TotalWeight
+        {
+            get { return _totalWeight; }
+            set
+            {
+                if (value != _totalWeight)
+                {
+                    _totalWeight = value;
+                    RaisePropertyChanged("TotalWeight");
+                }
+            }
+        }
+
+        public string Length
+        {
+            get { return _length; }
+            set
+            {
+                if (value != _length)
+                {
+                    _length = value;
+                    RaisePropertyChanged("Length");
+                }
+            }
+        }
+
+        public string Width
+        {
+            get { return _width; }
+            set
+            {
+                if (value != _width)
+                {
+                    _width = value;
+                    RaisePropertyChanged("Width");
+                }
+            }
+        }
+
+        public string Height
+        {
+            get { return _height; }
+            set
+            {
+                if (value != _height)
+                {
+                    _height = value;
+                    RaisePropertyChanged("Height");
+                }
+            }
+        }
+
+        #endregion
 
         public RegisterDataViewModel()
         {
