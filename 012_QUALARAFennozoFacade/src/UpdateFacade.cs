@@ -523,11 +523,16 @@ namespace QUALARA.Fennozo.Facade
             await task.Start();
         }
 
+        /// <summary>
+        /// A file's download progress, from 0 to 1, as the download reports it.
+        /// </summary>
+        protected virtual void OnDownloadProgress(string fileName, double progress)
+        {
+        }
+
         protected virtual async Task<bool> DownloadAsync(string downloadFolder, string[] urls)
         {
             _cancellationTokenSource = new CancellationTokenSource();
-            // This progress instance has no handler attached, so progress reports are discarded.
-            IProgress<double> progress = new Progress<double>();
             DrasaZoClient downloadClient = null;
             var tempFolder = downloadFolder;
             var areFilesDownloaded = false;
@@ -567,9 +572,10 @@ namespace QUALARA.Fennozo.Facade
                     {
                         // The local path is recorded before the download starts, so Cleanup also
                         // removes files from downloads that failed partway.
-                        _localDownloadedFiles.Add(Path.Combine(tempFolder, Path.GetFileName(url)));
+                        var fileName = Path.GetFileName(url);
+                        _localDownloadedFiles.Add(Path.Combine(tempFolder, fileName));
                         await downloadClient.Data
-                            .DownloadDataAsync(url, tempFolder, _cancellationTokenSource.Token, progress);
+                            .DownloadDataAsync(url, tempFolder, _cancellationTokenSource.Token, new Progress<double>(p => OnDownloadProgress(fileName, p)));
                     }
 
                     // The result becomes true only when every URL downloaded; the first failure

@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
+using QUALARA.Fennozo.Resources.Mobile;
 using QUALARA.Mobile.App.Data;
 using QUALARA.Mobile.App.Data.Enums;
 using QUALARA.Mobile.App.Data.Interfaces;
@@ -38,12 +39,20 @@ namespace QUALARA.Tests.Jobs
                 for (var i = 0; i < 400 && (vm.IsBusy || string.IsNullOrEmpty(SystemSettings.Instance.LastUpdateCheck)); i++)
                     await Task.Delay(100);
 
-                Assert.Equal("UpdateSuccessful", vm.Status);
+                Assert.Equal(ResourceMobile.ResourceManager.GetString("UPDATE_RESULT_SUCCESSFUL"), vm.Status);
                 var db = new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
                 SQLite.SQLiteAsyncConnection.ResetPool();
                 db.Initialise(Path.Combine(QUALARAFunctions.DataPath, "norlato.sqlite"));
                 Assert.StartsWith("2402", await db.GetCurrentDatabaseVersion());
                 Assert.True(File.Exists(Path.Combine(QUALARAFunctions.DataPath, "300002.mpfz")));
+
+                // Update management (full edition, whose database is the installed one) lists the vehicles the update brought.
+                QUALARAFunctions.DBPath = Path.Combine(QUALARAFunctions.DataPath, "norlato.sqlite");
+                var management = new UpdateManagementViewModel();
+                management.AppearingCommand.Execute(null);
+                for (var i = 0; i < 100 && management.UpdateList.Count == 0; i++)
+                    await Task.Delay(100);
+                Assert.Contains(management.UpdateList, item => item.ModelInfo == "Toyota Yaris XP21");
             }
             finally
             {

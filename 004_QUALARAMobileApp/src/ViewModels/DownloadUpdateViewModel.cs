@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
@@ -38,6 +40,7 @@ namespace QUALARA.Mobile.App.ViewModels
         private double _overallProgress;
         private bool _overallProgressVisible;
         private ObservableCollection<DownloadItem> _downloadList = new ObservableCollection<DownloadItem>();
+        private readonly Dictionary<string, DownloadItem> _downloadItems = new Dictionary<string, DownloadItem>();
 
         public RelayCommand AppearingCommand { get; private set; }
         public RelayCommand DisappearingCommand { get; private set; }
@@ -81,10 +84,14 @@ namespace QUALARA.Mobile.App.ViewModels
             IsBusy = true;
             DownloadCommand.RaiseCanExecuteChanged();
             Status = ResourceMobile.CHECK_FOR_UPDATES;
+            _downloadItems.Clear();
+            DownloadList.Clear();
+            RaisePropertyChanged(nameof(ShowList));
+            OverallProgress = 0;
             try
             {
-                var result = await new DeviceUpdateFacade(SystemSettings.Instance).RunUpdateAsync();
-                Status = result.ToString();
+                var result = await new DeviceUpdateFacade(SystemSettings.Instance, onDownloadProgress).RunUpdateAsync();
+                Status = statusText(result);
                 if (result == UpdateResult.UpdateSuccessful)
                     MessagingCenter.Send<object>(this, "UpdateDB");
                 var service = DependencyService.Get<ICheckUpdateBackgroundService>();
@@ -104,6 +111,36 @@ namespace QUALARA.Mobile.App.ViewModels
         }
 
         /// <summary>
+        /// A file's progress (0 to 1) as the update facade reports it: its row in the list, and the
+        /// overall progress of the files listed.
+        /// </summary>
+        private void onDownloadProgress(string fileName, double progress) => Device.BeginInvokeOnMainThread(() =>
+        {
+            if (!_downloadItems.TryGetValue(fileName, out var item))
+            {
+                _downloadItems[fileName] = item = new DownloadItem();
+                DownloadList.Add(item);
+                RaisePropertyChanged(nameof(ShowList));
+            }
+            item.FileProgress = Math.Round(progress * 100);
+            item.NameAndProgress = $"{fileName} ({item.FileProgress} %)";
+            OverallProgress = DownloadList.Average(i => i.FileProgress) / 100;
+            OverallProgressVisible = true;
+        });
+
+        private static string Translate(string key) => (string)new TranslateExtension { Text = key }.ProvideValue(null);
+
+        private static string statusText(UpdateResult result) => result switch
+        {
+            UpdateResult.UpdateSuccessful => Translate("UPDATE_RESULT_SUCCESSFUL"),
+            UpdateResult.NoUpdateAvailable => Translate("UPDATE_RESULT_NO_UPDATE_AVAILABLE"),
+            UpdateResult.UpdateAlreadyStarted => Translate("UPDATE_RESULT_ALREADY_STARTED"),
+            UpdateResult.NotFitIntoScheduleWindow => Translate("UPDATE_RESULT_NOT_IN_SCHEDULE_WINDOW"),
+            UpdateResult.UpdateCancelledByUser => ResourceMobile.MSG_PROCESS_CANCELLED,
+            _ => Translate("UPDATE_RESULT_FAILED")
+        };
+
+        /// <summary>
         /// The update facade on this device: the database and files in the data folder, downloads in
         /// the temp folder, the update server from the settings, any time of day (a user's check is
         /// not bound to the scheduled window); the result is kept in the settings as the background
@@ -111,11 +148,16 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private sealed class DeviceUpdateFacade : UpdateFacade
         {
-            public DeviceUpdateFacade(SystemSettings s) : base(QUALARAFunctions.DataPath, QUALARAFunctions.DataPath, QUALARAFunctions.TempPath,
+            private readonly Action<string, double> _downloadProgress;
+
+            public DeviceUpdateFacade(SystemSettings s, Action<string, double> downloadProgress) : base(QUALARAFunctions.DataPath, QUALARAFunctions.DataPath, QUALARAFunctions.TempPath,
                 s.UpdateServerAddress, s.UpdateServerPort, s.UpdateServerUsername, s.UpdateServerPassword, s.BypassSystemProxy,
                 QUALARAFunctions.GetOSConfigVersion() + "/" + QUALARAFunctions.SoftwareVersion, TimeSpan.Zero, TimeSpan.Zero, s.IsBackgroundUpdateInProgress)
             {
+                _downloadProgress = downloadProgress;
             }
+
+            protected override void OnDownloadProgress(string fileName, double progress) => _downloadProgress(fileName, progress);
 
             protected override void SendNotification(string title, string message) => DependencyService.Get<IToastMessage>()?.LongAlert(message);
 

@@ -117,7 +117,7 @@ namespace QUALARA.Mobile.App.ViewModels
         private void loadUpdateList()
         {
             UpdateList = new ObservableCollection<UpdateListItem>();
-            var file = SelectedDbVersion == null ? null : Path.Combine(QUALARAFunctions.DataPath ?? string.Empty, string.Format(QUALARAGlobalConstants.UPDATE_LIST, SelectedDbVersion.Id));
+            var file = SelectedDbVersion == null ? null : Path.Combine(QUALARAFunctions.DataPath ?? string.Empty, string.Format(QUALARAGlobalConstants.UPDATE_LIST, SelectedDbVersion.Label));
             if (file == null || !File.Exists(file))
                 return;
 
