@@ -157,11 +157,18 @@ namespace QUALARA.Tests.Jobs
             var request = new LicensePlateVehicleRequestInfoBuilder().SetVehicleRequestSettings(settings)
                 .SetVehicleRegistrationInfo(new LicensePlateRegistrationInfoBuilder().SetVehicleRegistration("TR-42-MB").Build()).Build();
             await new FennozoVRSClientBuilder().SetVRSServer(_servers.Address, "fennozo", "x").Build().LicensePlate.RequestLicensePlate(request, default);
+            var vinRequest = new VINVehicleRequestInfoBuilder().SetVehicleRequestSettings(settings)
+                .SetVehicleRegistrationInfo(new VINRegistrationInfoBuilder().SetVehicleRegistration("WEB62801323000002").Build()).Build();
+            await new FennozoVRSClientBuilder().SetVRSServer(_servers.Address, "fennozo", "x").Build().VIN.RequestVIN(vinRequest);
 
             var dc = new DispatchCenterResultsViewModel();
             dc.RefreshForUpdatesCommand.Execute(null);
             await ViewsFixture.Until(() => dc.DCRegistrationList.Any(g => g.TheRegistration == "TR-42-MB"), "dispatch-centre results");
-            var item = dc.DCRegistrationList.First(g => g.TheRegistration == "TR-42-MB").Single();
+            var group = dc.DCRegistrationList.First(g => g.TheRegistration == "TR-42-MB");
+            var item = group.Single();
+            Assert.Equal("7900 kg", item.WeightInKg);
+            Assert.NotNull(group.TheRegistrationCountryFlag);
+            Assert.Equal("Mercedes-Benz Citaro C2 hybrid city bus", dc.DCRegistrationList.Single(g => g.TheRegistration == "WEB62801323000002").Single().ItemDescription);
 
             dc.ItemTappedCommand.Execute(item);
             await ViewsFixture.Until(() => ViewModelLocator.VrsResult.QualaraVehicleList.Count > 0, "VRS result page");

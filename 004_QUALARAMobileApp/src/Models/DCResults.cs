@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
+using System.Xml;
 using System.Xml.Serialization;
+using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Fennozo.VRS;
 using QUALARA.Fennozo.VRS.Models.Builders;
 using QUALARA.Fennozo.VRS.Models.VRSReply;
@@ -13,7 +15,7 @@ using QUALARA.Mobile.App.Models.VRS;
 namespace QUALARA.Mobile.App.Models
 {
     /// <summary>
-    /// The licence plate requests a dispatch centre made for this licence, as the VRS keeps them:
+    /// The licence plate and VIN requests a dispatch centre made for this licence, as the VRS keeps them:
     /// one group per request (time and registration) with one item per registration result. The last
     /// groups fetched are kept for the page.
     /// </summary>
@@ -26,7 +28,7 @@ namespace QUALARA.Mobile.App.Models
         public static List<GroupedDCSelectionItems> GroupedDCSelectionItemsSingleton { get; set; } = new List<GroupedDCSelectionItems>();
 
         /// <summary>
-        /// Asks for the requests of the last day. A response that is no licence plate reply is skipped.
+        /// Asks for the requests of the last day. A response that is no licence plate or VIN reply is skipped.
         /// </summary>
         public static async Task<List<GroupedDCSelectionItems>> GetDcResults(HttpClientHandler httpClientHandler)
         {
@@ -45,22 +47,42 @@ namespace QUALARA.Mobile.App.Models
 
             var groups = new List<GroupedDCSelectionItems>();
             var serializer = new XmlSerializer(typeof(LicensePlateReply));
+            var vinSerializer = new XmlSerializer(typeof(VINReply));
             foreach (var vrsData in reply?.Results ?? new Results<VrsData>())
             {
-                LicensePlateReply plateReply;
+                VehicleResultInfo info;
+                Settings replySettings;
                 try
                 {
-                    using (var reader = new StringReader(vrsData.VrsResponse ?? string.Empty))
-                        plateReply = serializer.Deserialize(reader) as LicensePlateReply;
+                    using (var reader = XmlReader.Create(new StringReader(vrsData.VrsResponse ?? string.Empty)))
+                    {
+                        if (serializer.CanDeserialize(reader))
+                        {
+                            var plateReply = serializer.Deserialize(reader) as LicensePlateReply;
+                            (info, replySettings) = (plateReply?.LicensePlateInfo, plateReply?.Settings);
+                        }
+                        else if (vinSerializer.CanDeserialize(reader))
+                        {
+                            var vinReply = vinSerializer.Deserialize(reader) as VINReply;
+                            (info, replySettings) = (vinReply?.VINInfo, vinReply?.Settings);
+                        }
+                        else
+                            continue;
+                    }
                 }
-                catch (InvalidOperationException)
+                catch (Exception ex) when (ex is InvalidOperationException || ex is XmlException)
                 {
                     continue;
                 }
 
-                var group = new GroupedDCSelectionItems { TheTime = vrsData.RequestDate, TheRegistration = plateReply?.LicensePlateInfo?.VehicleRegistration };
+                var group = new GroupedDCSelectionItems
+                {
+                    TheTime = vrsData.RequestDate,
+                    TheRegistration = info?.VehicleRegistration,
+                    TheRegistrationCountryFlag = QUALARAFunctions.GetCountryFlagImageSource((QUALARACountry)(replySettings?.Country ?? 0))
+                };
                 // One row per registration result: the page opens it (a VehicleResult) on VrsResultPage.
-                foreach (var vehicleResult in plateReply?.LicensePlateInfo?.Results ?? new Results<VehicleResult>())
+                foreach (var vehicleResult in info?.Results ?? new Results<VehicleResult>())
                 {
                     group.Add(new DCSelectionItem(() => VRSFunctions.GetFuelType(vehicleResult.ResultInfoTable))
                     {
@@ -68,7 +90,7 @@ namespace QUALARA.Mobile.App.Models
                         ItemDescription = vehicleResult.RegistrationDescription,
                         ItemDetails = string.Join(", ", (vehicleResult.QUALARAResults ?? new Results<QUALARAResult>()).Select(m => "ID: " + m.RecId)),
                         RegNr = group.TheRegistration,
-                        WeightInKg = vehicleResult.VehicleProperties?.WeightInKg?.ToString(),
+                        WeightInKg = vehicleResult.VehicleProperties?.WeightInKg > 0 ? string.Format("{0} kg", vehicleResult.VehicleProperties.WeightInKg) : string.Empty,
                         IsIncludedInLicense = true
                     });
                 }
