@@ -25,6 +25,17 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("2. Petrol", chosen);
         }
 
+        /// <summary>J4: with quick select on, the crumb of a level with a single entry leads back to that level, not on past it.</summary>
+        [Fact]
+        public void CrumbOfASingleEntryLevelStaysOnItsLevel()
+        {
+            var run = DemoPhone.Run(DemoPhone.NewDevice(), "tap " + ResourceMobile.MENU_ITEM_BUSES, "back", "tap Hybrid");
+
+            var level = DemoPhone.Screen(run, "tap Hybrid");
+            Assert.Contains("1. Hybrid", level);
+            Assert.DoesNotContain("[web page:", level);
+        }
+
         /// <summary>J5: an unknown QUALARA id lists no vehicle; an id of the database lists its vehicle, which opens the rescue sheet.</summary>
         [Fact]
         public void QualaraIdListsItsVehicleAndOpensTheSheet()

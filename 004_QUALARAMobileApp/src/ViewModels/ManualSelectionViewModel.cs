@@ -153,7 +153,7 @@ namespace QUALARA.Mobile.App.ViewModels
 
             BreadCrumbs = BreadCrumbs.TakeWhile(c => c.CommandParameter != level).ToList();
             RaisePropertyChanged(nameof(BreadCrumbs));
-            await loadLevel(target);
+            await loadLevel(target, false);
         }
 
         private async Task onItemSelected(ManualSelectionItem item)
@@ -199,9 +199,9 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <summary>
         /// Loads the entries of a level for the choices made so far. An empty body style info or
         /// rooftop type level is passed over; with QuickSelect on, a level with a single entry is
-        /// chosen at once.
+        /// chosen at once, unless it is loaded from its crumb.
         /// </summary>
-        private async Task loadLevel(SelectionLevel level)
+        private async Task loadLevel(SelectionLevel level, bool quickSelect = true)
         {
             IsBusy = true;
             try
@@ -255,16 +255,19 @@ namespace QUALARA.Mobile.App.ViewModels
                 _level = level;
                 if (items.Count == 0 && (level == SelectionLevel.SELECTIONLEVEL_BODY_STYLE_INFO || level == SelectionLevel.SELECTIONLEVEL_ROOFTOP_TYPE))
                 {
-                    await loadLevel(level + 1);
+                    await loadLevel(level + 1, quickSelect);
                     return;
                 }
+
+                if (items.Count == 0)
+                    DependencyService.Get<IToastMessage>()?.ShortAlert(ResourceMobile.NO_MATCH_FOUND, "");
 
                 _levelItems = items;
                 _searchFilter = string.Empty;
                 RaisePropertyChanged(nameof(SearchFilter));
                 applyFilter();
 
-                if (items.Count == 1 && SystemSettings.Instance.QuickSelect)
+                if (items.Count == 1 && quickSelect && SystemSettings.Instance.QuickSelect)
                     await onItemSelected(items[0]);
             }
             catch (Exception ex)
