@@ -1966,6 +1966,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             case QUALARACountry.CNTR_NLD:
                                 if (QUALARAFunctions.QualaraActivation.SubscriptionInfo.Product == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS)
                                     vehicleRegistrationId = _licensePlateNumber;
+                                ShowInformationMark = !string.IsNullOrEmpty(vehicleRegistrationId);
 
                                 break;
                             default:
