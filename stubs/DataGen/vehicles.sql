@@ -107,6 +107,13 @@ INSERT INTO cross_link (id, rec_id, dat_nr) VALUES
     (1, 1001, '55-123-0001'), (2, 1002, '55-123-0002'), (3, 1003, '55-124-0001'), (4, 2001, '96-300-0001');
 INSERT INTO qr_codes (id, rec_id, qr_code) VALUES
     (1, 1001, 'VW_GOLF8_5D'), (2, 1003, 'VW_ID3'), (3, 2002, 'MB_CITARO_C2');
+-- Their copies for the vehicles of the other regions, made as the vehicle copies are.
+INSERT INTO cross_link (id, rec_id, dat_nr)
+    SELECT c.id + 10 * r.id, c.rec_id + 10000 * r.id, c.dat_nr
+    FROM cross_link c, (SELECT 1 AS id UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5) r WHERE c.rec_id < 10000;
+INSERT INTO qr_codes (id, rec_id, qr_code)
+    SELECT q.id + 10 * r.id, q.rec_id + 10000 * r.id, q.qr_code
+    FROM qr_codes q, (SELECT 1 AS id UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5) r WHERE q.rec_id < 10000;
 
 -- Texts of the rescue sheets' legends.
 INSERT INTO trans_text_std (id, str_id, search_order, std_text_enu, std_text_ger) VALUES
