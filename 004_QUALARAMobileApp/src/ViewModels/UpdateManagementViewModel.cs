@@ -38,7 +38,7 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class UpdateManagementViewModel : ViewModelBase
     {
-        private static IQualaraLogger _qualaraLogger;
+        #region private members...
 
         private string _currentDatabase = string.Empty;
         private ObservableCollection<VersionHistory> _databaseVersions = new ObservableCollection<VersionHistory>();
@@ -52,29 +52,175 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _warningHeader = string.Empty;
         private string _warningMessage = string.Empty;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand CheckForUpdatesCommand { get; private set; }
-        public RelayCommand RefreshForUpdatesCommand { get; private set; }
-        public RelayCommand CancelCommand { get; private set; }
-        public RelayCommand ResetCommand { get; private set; }
-        public RelayCommand UpdateInfoCommand { get; private set; }
-        public RelayCommand SelectedIndexChangedCommand { get; private set; }
-        public RelayCommand<UpdateListItem> ShowPreviewCommand { get; private set; }
-        public RelayCommand CancelPopupCommand { get; private set; }
+        #endregion
 
-        public string CurrentDatabase { get => _currentDatabase; set => Set(ref _currentDatabase, value); }
-        public ObservableCollection<VersionHistory> DatabaseVersions { get => _databaseVersions; set => Set(ref _databaseVersions, value); }
-        public VersionHistory SelectedDbVersion { get => _selectedDbVersion; set => Set(ref _selectedDbVersion, value); }
-        public ObservableCollection<UpdateListItem> UpdateList { get => _updateList; set => Set(ref _updateList, value); }
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand CheckForUpdatesCommand { get; private set; } = null;
+        public RelayCommand RefreshForUpdatesCommand { get; private set; } = null;
+        public RelayCommand CancelCommand { get; private set; } = null;
+        public RelayCommand ResetCommand { get; private set; } = null;
+        public RelayCommand UpdateInfoCommand { get; private set; } = null;
+        public RelayCommand SelectedIndexChangedCommand { get; private set; } = null;
+        public RelayCommand<UpdateListItem> ShowPreviewCommand { get; private set; } = null;
+        public RelayCommand CancelPopupCommand { get; private set; } = null;
+
+        public string CurrentDatabase
+        {
+            get { return _currentDatabase; }
+            set
+            {
+                if (value != _currentDatabase)
+                {
+                    _currentDatabase = value;
+                    RaisePropertyChanged("CurrentDatabase");
+                }
+            }
+        }
+
+        public ObservableCollection<VersionHistory> DatabaseVersions
+        {
+            get { return _databaseVersions; }
+            set
+            {
+                if (value != _databaseVersions)
+                {
+                    _databaseVersions = value;
+                    RaisePropertyChanged("DatabaseVersions");
+                }
+            }
+        }
+
+        public VersionHistory SelectedDbVersion
+        {
+            get { return _selectedDbVersion; }
+            set
+            {
+                if (value != _selectedDbVersion)
+                {
+                    _selectedDbVersion = value;
+                    RaisePropertyChanged("SelectedDbVersion");
+                }
+            }
+        }
+
+        public ObservableCollection<UpdateListItem> UpdateList
+        {
+            get { return _updateList; }
+            set
+            {
+                if (value != _updateList)
+                {
+                    _updateList = value;
+                    RaisePropertyChanged("UpdateList");
+                }
+            }
+        }
+
         public string UpdateOverviewHeader => ResourceMobile.INSTALLED_DB_UPDATES;
-        public string Status { get => _status; set => Set(ref _status, value); }
-        public double CleanProgress { get => _cleanProgress; set => Set(ref _cleanProgress, value); }
-        public bool CleanProgressVisible { get => _cleanProgressVisible; set { if (Set(ref _cleanProgressVisible, value)) RaisePropertyChanged(nameof(ShowFiller)); } }
+
+        public string Status
+        {
+            get { return _status; }
+            set
+            {
+                if (value != _status)
+                {
+                    _status = value;
+                    RaisePropertyChanged("Status");
+                }
+            }
+        }
+
+        public double CleanProgress
+        {
+            get { return _cleanProgress; }
+            set
+            {
+                if (value != _cleanProgress)
+                {
+                    _cleanProgress = value;
+                    RaisePropertyChanged("CleanProgress");
+                }
+            }
+        }
+
+        public bool CleanProgressVisible
+        {
+            get { return _cleanProgressVisible; }
+            set
+            {
+                if (value != _cleanProgressVisible)
+                {
+                    _cleanProgressVisible = value;
+                    RaisePropertyChanged("CleanProgressVisible");
+                    RaisePropertyChanged(nameof(ShowFiller));
+                }
+            }
+        }
+
         public bool ShowFiller => !CleanProgressVisible;
-        public bool RefreshingForUpdates { get => _refreshingForUpdates; set => Set(ref _refreshingForUpdates, value); }
-        public bool ShowWarning { get => _showWarning; set => Set(ref _showWarning, value); }
-        public string WarningHeader { get => _warningHeader; set => Set(ref _warningHeader, value); }
-        public string WarningMessage { get => _warningMessage; set => Set(ref _warningMessage, value); }
+
+        public bool RefreshingForUpdates
+        {
+            get { return _refreshingForUpdates; }
+            set
+            {
+                if (value != _refreshingForUpdates)
+                {
+                    _refreshingForUpdates = value;
+                    RaisePropertyChanged("RefreshingForUpdates");
+                }
+            }
+        }
+
+        public bool ShowWarning
+        {
+            get { return _showWarning; }
+            set
+            {
+                if (value != _showWarning)
+                {
+                    _showWarning = value;
+                    RaisePropertyChanged("ShowWarning");
+                }
+            }
+        }
+
+        public string WarningHeader
+        {
+            get { return _warningHeader; }
+            set
+            {
+                if (value != _warningHeader)
+                {
+                    _warningHeader = value;
+                    RaisePropertyChanged("WarningHeader");
+                }
+            }
+        }
+
+        public string WarningMessage
+        {
+            get { return _warningMessage; }
+            set
+            {
+                if (value != _warningMessage)
+                {
+                    _warningMessage = value;
+                    RaisePropertyChanged("WarningMessage");
+                }
+            }
+        }
+
+        #endregion
 
         public UpdateManagementViewModel()
         {
