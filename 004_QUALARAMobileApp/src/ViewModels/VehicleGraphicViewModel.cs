@@ -28,10 +28,11 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class VehicleGraphicViewModel : ViewModelBase
     {
+        #region private members...
+
         private const double DefaultWidth = 1000;
         private const double DefaultHeight = 700;
 
-        private static IQualaraLogger _qualaraLogger;
         private readonly IShareWrapper _shareWrapper;
 
         private double _width;
@@ -50,16 +51,26 @@ namespace QUALARA.Mobile.App.ViewModels
         private string _kbTitle = string.Empty;
         private ObservableCollection<string> _kbOptions = new ObservableCollection<string>();
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand ShareCommand { get; private set; }
-        public RelayCommand FavoriteCommand { get; private set; }
-        public RelayCommand RefreshCommand { get; private set; }
-        public RelayCommand KbOptionsCommand { get; private set; }
-        public RelayCommand HomeCommand { get; private set; }
-        public RelayCommand CancelPopupCommand { get; private set; }
-        public RelayCommand<string> FavouriteItemTappedCommand { get; private set; }
-        public RelayCommand<string> KbItemTappedCommand { get; private set; }
+        #endregion
+
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand ShareCommand { get; private set; } = null;
+        public RelayCommand FavoriteCommand { get; private set; } = null;
+        public RelayCommand RefreshCommand { get; private set; } = null;
+        public RelayCommand KbOptionsCommand { get; private set; } = null;
+        public RelayCommand HomeCommand { get; private set; } = null;
+        public RelayCommand CancelPopupCommand { get; private set; } = null;
+        public RelayCommand<string> FavouriteItemTappedCommand { get; private set; } = null;
+        public RelayCommand<string> KbItemTappedCommand { get; private set; } = null;
 
         public string ShareLabel => Translate("SHARE");
         public string AddToFavouritesLabel => ResourceMobile.CRSVEHICLE_FAVOURITES_ADD_TO_LIST;
@@ -67,17 +78,150 @@ namespace QUALARA.Mobile.App.ViewModels
         public string KBLabel => Translate("KNOWLEDGE_BASE");
         public string HomeLabel => Translate("HOME");
 
-        public string SvgSource { get => _svgSource; set => Set(ref _svgSource, value); }
-        public string SvgBaseUrl { get => _svgBaseUrl; set => Set(ref _svgBaseUrl, value); }
-        public bool ShowGraphic { get => _showGraphic; set => Set(ref _showGraphic, value); }
-        public double GraphicOpacity { get => _graphicOpacity; set => Set(ref _graphicOpacity, value); }
-        public bool IsBusy { get => _isBusy; set => Set(ref _isBusy, value); }
-        public string Status { get => _status; set => Set(ref _status, value); }
-        public bool ShowFavouritesMenu { get => _showFavouritesMenu; set => Set(ref _showFavouritesMenu, value); }
-        public bool ShowKbItemsMenu { get => _showKbItemsMenu; set => Set(ref _showKbItemsMenu, value); }
-        public bool ShowKbOptions { get => _showKbOptions; set => Set(ref _showKbOptions, value); }
-        public string KbTitle { get => _kbTitle; set => Set(ref _kbTitle, value); }
-        public ObservableCollection<string> KbOptions { get => _kbOptions; set => Set(ref _kbOptions, value); }
+        public string SvgSource
+        {
+            get { return _svgSource; }
+            set
+            {
+                if (value != _svgSource)
+                {
+                    _svgSource = value;
+                    RaisePropertyChanged("SvgSource");
+                }
+            }
+        }
+
+        public string SvgBaseUrl
+        {
+            get { return _svgBaseUrl; }
+            set
+            {
+                if (value != _svgBaseUrl)
+                {
+                    _svgBaseUrl = value;
+                    RaisePropertyChanged("SvgBaseUrl");
+                }
+            }
+        }
+
+        public bool ShowGraphic
+        {
+            get { return _showGraphic; }
+            set
+            {
+                if (value != _showGraphic)
+                {
+                    _showGraphic = value;
+                    RaisePropertyChanged("ShowGraphic");
+                }
+            }
+        }
+
+        public double GraphicOpacity
+        {
+            get { return _graphicOpacity; }
+            set
+            {
+                if (value != _graphicOpacity)
+                {
+                    _graphicOpacity = value;
+                    RaisePropertyChanged("GraphicOpacity");
+                }
+            }
+        }
+
+        public bool IsBusy
+        {
+            get { return _isBusy; }
+            set
+            {
+                if (value != _isBusy)
+                {
+                    _isBusy = value;
+                    RaisePropertyChanged("IsBusy");
+                }
+            }
+        }
+
+        public string Status
+        {
+            get { return _status; }
+            set
+            {
+                if (value != _status)
+                {
+                    _status = value;
+                    RaisePropertyChanged("Status");
+                }
+            }
+        }
+
+        public bool ShowFavouritesMenu
+        {
+            get { return _showFavouritesMenu; }
+            set
+            {
+                if (value != _showFavouritesMenu)
+                {
+                    _showFavouritesMenu = value;
+                    RaisePropertyChanged("ShowFavouritesMenu");
+                }
+            }
+        }
+
+        public bool ShowKbItemsMenu
+        {
+            get { return _showKbItemsMenu; }
+            set
+            {
+                if (value != _showKbItemsMenu)
+                {
+                    _showKbItemsMenu = value;
+                    RaisePropertyChanged("ShowKbItemsMenu");
+                }
+            }
+        }
+
+        public bool ShowKbOptions
+        {
+            get { return _showKbOptions; }
+            set
+            {
+                if (value != _showKbOptions)
+                {
+                    _showKbOptions = value;
+                    RaisePropertyChanged("ShowKbOptions");
+                }
+            }
+        }
+
+        public string KbTitle
+        {
+            get { return _kbTitle; }
+            set
+            {
+                if (value != _kbTitle)
+                {
+                    _kbTitle = value;
+                    RaisePropertyChanged("KbTitle");
+                }
+            }
+        }
+
+        public ObservableCollection<string> KbOptions
+        {
+            get { return _kbOptions; }
+            set
+            {
+                if (value != _kbOptions)
+                {
+                    _kbOptions = value;
+                    RaisePropertyChanged("KbOptions");
+                }
+            }
+        }
+
+        #endregion
 
         public VehicleGraphicViewModel(IShareWrapper shareWrapper)
         {
