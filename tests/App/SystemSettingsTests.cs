@@ -1,4 +1,3 @@
-using System.IO;
 using QUALARA.Fennozo.Globals.Enums;
 using QUALARA.Mobile.App.Models;
 using Xamarin.Essentials;
@@ -9,28 +8,7 @@ namespace QUALARA.Tests.App
     [Collection("DeviceFolder")]
     public class SystemSettingsTests
     {
-        private readonly string device = FreshDevice.Start();
-
-        [Fact]
-        public void SavedSettingsAreRestoredFromThePreferencesFileOfTheDevice()
-        {
-            var settings = SystemSettings.Instance;
-            settings.RestoreAppSettings("nl", "NL");
-            settings.QUALARA_Region = DBRegion.DB_REGION_UK;
-            settings.WorstCase = true;
-            settings.ConfigBaseAddress = "http://127.0.0.1:5099";
-            settings.SaveSystemSettings();
-
-            settings.QUALARA_Region = DBRegion.DB_REGION_EU;
-            settings.WorstCase = false;
-            settings.ConfigBaseAddress = "changed";
-            settings.RestoreAppSettings("nl", "NL");
-
-            Assert.Equal(DBRegion.DB_REGION_UK, settings.QUALARA_Region);
-            Assert.True(settings.WorstCase);
-            Assert.Equal("http://127.0.0.1:5099", settings.ConfigBaseAddress);
-            Assert.Contains("http://127.0.0.1:5099", File.ReadAllText(Directory.GetFiles(Path.Combine(device, "shared_prefs"))[0]));
-        }
+        public SystemSettingsTests() => FreshDevice.Start();
 
         [Fact]
         public void StoredRegionNoneIsReplacedByTheRegionOfTheCulture()

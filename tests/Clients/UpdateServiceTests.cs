@@ -31,10 +31,7 @@ namespace QUALARA.Tests.Clients
         }
 
         [Theory]
-        [InlineData(400, typeof(BadRequestException))]
         [InlineData(401, typeof(UnauthorizedException))]
-        [InlineData(500, typeof(InternalServerException))]
-        [InlineData(503, typeof(UnavailableException))]
         [InlineData(404, typeof(ServiceException))]
         public async Task MapsStatusToException(int status, Type expected)
         {

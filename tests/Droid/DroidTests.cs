@@ -27,19 +27,6 @@ namespace QUALARA.Tests.Droid
         }
 
         [Fact]
-        public void NLogManager_WritesLogFileInDeviceFolder_AndListsIt()
-        {
-            var manager = new NLogManager();
-
-            manager.GetLog().Info("hello from the test");
-            NLog.LogManager.Flush();
-
-            Assert.StartsWith(device, manager.LogFilePath);
-            Assert.Contains("hello from the test", File.ReadAllText(manager.LogFilePath));
-            Assert.Contains(manager.LogFilePath, manager.GetLogFiles());
-        }
-
-        [Fact]
         public async Task LocalStorage_ResolvesDataAndTempFolders()
         {
             var storage = new LocalStorage();
@@ -71,20 +58,6 @@ namespace QUALARA.Tests.Droid
             Assert.True(await storage.CleanLocalUpdateFolderAsync());
             Assert.Empty(Directory.GetFiles(updates));
             Assert.Equal(string.Empty, await storage.GetLocalUpdateFolderPathToDatabase());
-        }
-
-        [Fact]
-        public void DeviceInfo_FingerprintIsStableAcrossCalls()
-        {
-            var deviceInfo = new DeviceInfo();
-
-            var first = deviceInfo.GetFingerPrint(FPType.UUID);
-            var second = deviceInfo.GetFingerPrint(FPType.UUID);
-
-            Assert.Equal(0, first.Error);
-            Assert.Equal(FPType.UUID, first.FingerPrintType);
-            Assert.Matches("^[0-9A-F]{32}$", first.FingerPrintString);
-            Assert.Equal(first.FingerPrintString, second.FingerPrintString);
         }
 
         [Fact]

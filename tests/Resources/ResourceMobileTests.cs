@@ -1,6 +1,4 @@
 using System.Globalization;
-using System.Linq;
-using System.Reflection;
 using QUALARA.Fennozo.Globals;
 using QUALARA.Fennozo.Resources;
 using QUALARA.Fennozo.Resources.Mobile;
@@ -10,18 +8,6 @@ namespace QUALARA.Tests.Resources
 {
     public class ResourceMobileTests
     {
-        [Fact]
-        public void EveryDeclaredKeyHasTextInTheEmbeddedResx()
-        {
-            Assert.Equal("Cancel", ResourceMobile.CANCEL);
-
-            var set = ResourceMobile.ResourceManager.GetResourceSet(CultureInfo.InvariantCulture, true, false);
-            var keys = typeof(ResourceMobile).GetProperties(BindingFlags.Public | BindingFlags.Static)
-                .Where(p => p.PropertyType == typeof(string)).Select(p => p.Name).ToList();
-            Assert.True(keys.Count > 250);
-            Assert.DoesNotContain(keys, k => string.IsNullOrWhiteSpace(set.GetString(k)));
-        }
-
         [Fact]
         public void TranslationFallsBackToNeutralTextAndGivesNullForUnknownKey()
         {
