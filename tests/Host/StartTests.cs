@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using QUALARA.Fennozo.Resources.Mobile;
 using QUALARA.Tests.Jobs;
@@ -10,7 +9,8 @@ namespace QUALARA.Tests.Host
     public class StartTests
     {
         /// <summary>
-        /// J0: the phone starts MainActivity on an empty device folder (en-US, so the USA region);
+        /// J0: the phone starts MainActivity on a device folder holding only the settings that point
+        /// the addresses the app checks first at this machine (en-US, so the USA region);
         /// the app asks for activation (sign-in landing page), Continue demo → Standard edition → OK
         /// unpacks the demo package and the main menu shows a tile for each vehicle type the demo
         /// database counts in the region (cars, trucks, buses) and none for the others; the toolbar
@@ -19,8 +19,7 @@ namespace QUALARA.Tests.Host
         [Fact]
         public void MainActivityOnFreshDeviceAsksActivationThenShowsMainMenuWithDemoCounts()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "qualara-start-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            var dir = HostProcess.Device("http://127.0.0.1:9");
             var screens = DemoPhone.Run(dir, "show", "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "show",
                 "tap options.png", "show", "back", "show").Split("\n> ");
             Assert.Contains(ResourceMobile.CONTINUE_DEMO, screens[0]);

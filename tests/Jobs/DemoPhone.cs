@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 using QUALARA.Fennozo.Resources.Mobile;
 using Xunit;
 
@@ -14,15 +15,14 @@ namespace QUALARA.Tests.Jobs
     internal static class DemoPhone
     {
         /// <summary>
-        /// A fresh device folder (Dutch locale, so the EU demo vehicles; no network) on which the app
-        /// was started and the Standard demo edition chosen (Continue demo → 2 → OK); the preferences
-        /// given are then stored, as the preferences page does, for the next start.
+        /// A fresh device folder (Dutch locale, so the EU demo vehicles; no network; the addresses the
+        /// app checks first at this machine) on which the app was started and the Standard demo edition
+        /// chosen (Continue demo → 2 → OK); the preferences given are then stored, as the preferences
+        /// page does, for the next start.
         /// </summary>
         public static string NewDevice(params (string Key, bool Value)[] preferences)
         {
-            var device = Path.Combine(Path.GetTempPath(), "qualara-jobs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(device);
-            File.WriteAllText(Path.Combine(device, "device.json"), "{ \"locale\": \"nl_NL\", \"networkAccess\": \"None\" }");
+            var device = HostProcess.Device("http://127.0.0.1:9", new JObject { ["locale"] = "nl_NL", ["networkAccess"] = "None" });
             var start = Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK");
             Assert.Contains(ResourceMobile.MENU_ITEM_CARS_VANS, Screen(start, "tap OK"));
             Environment.SetEnvironmentVariable("QUALARA_DEVICE_DIR", device);
