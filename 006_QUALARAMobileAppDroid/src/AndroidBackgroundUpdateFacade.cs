@@ -227,9 +227,9 @@ namespace QUALARA.Mobile.App.Droid
         {
             _logger.Info($"Executing {nameof(Download)} with step {step}");
 
-            // The scheduled run proceeds only when no download is under way or one is already
-            // marked scheduled. Any other status means a manual download owns the service, and
-            // this run does nothing.
+            // The scheduled run proceeds only when no download is under way (none yet, or the last
+            // one cancelled). Any other status means a manual download owns the service, and this
+            // run does nothing.
             if (SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.DOWNLOAD_EMPTY || SystemSettings.Instance.DownloadStatus == QUALARADownloadStatus.DOWNLOAD_CANCELED)
             {
                 if (DownloadCollection == null)

@@ -230,7 +230,6 @@ namespace Qualara.NorlaTo.Dal.Repository
                 .ToListAsync(cancellationToken);
         }
 
-        // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a SearchVehicle with record id, names, start year and car flag, which SearchVehicle does not have; GetQualaraVehicleListAsync builds the search entries.
         #if NORLATO_VIEW_EXTENDED
         /// <summary>
         /// Builds the search entries for a region across all vehicle types. The make shown is the

@@ -62,7 +62,6 @@ public sealed partial class NorlaToRepository
         return GetByRecordId(vehicleRecordId, _ => true, cancellation);
     }
 
-    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs VehicleVersionData, VersionData, Attribute, seats, equipment, packages and attribute themes, which neither NorlaToView nor the selection view has; GetByRecordId(long, Language, CancellationToken) returns the vehicle.
     #if NORLATO_VIEW_EXTENDED
     public async Task<QualaraVehicle?> GetVehicleByRecId(long vehicleRecordId,
                                                       Language language,
@@ -262,7 +261,6 @@ public sealed partial class NorlaToRepository
                                   .ToListAsync(cancellationToken);
     }
 
-    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a memory status and a FIN, which neither NorlaToView nor the selection view has; GetVehicleRecordIdsAsync reads the QR code view.
     #if NORLATO_VIEW_EXTENDED
     public async Task<IReadOnlyList<long>> GetVehicleRecordIdsByQrCode(string qrCode,
                                                                        CancellationToken cancellationToken = default)
@@ -375,7 +373,6 @@ public sealed partial class NorlaToRepository
         return await count.Select(view => view.ModelYear.VehicleId).CountAsync(cancellationToken);
     }
 
-    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs the same attribute model as GetVehicleByRecId; GetQualaraVehiclesAsync runs the search.
     #if NORLATO_VIEW_EXTENDED
     public async Task<IReadOnlyList<QualaraVehicle>> GetVehiclesBySearchCriteria(string? arg1,
                                                                               string? arg2,

@@ -49,7 +49,6 @@ public sealed partial class NorlaToRepository
         return results;
     }
 
-    // Out of the build (NORLATO_VIEW_EXTENDED is not defined): needs a VIN and record id on NorlaToView, which neither it nor the selection view has.
     #if NORLATO_VIEW_EXTENDED
     /// <summary>
     /// The LIKE pattern is built in memory because EF cannot translate Regex into SQL. Only the

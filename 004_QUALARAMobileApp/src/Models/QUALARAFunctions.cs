@@ -289,7 +289,7 @@ namespace QUALARA.Mobile.App.Models
             }
         }
 
-#if QUALARA_MAUI_LOADDATA // LoadData is built from QUALARAFunctions.6.cs
+#if QUALARA_MAUI_LOADDATA
         public static async Task<int> LoadData(IProgress<ProgressStatus> progressStatus)
         {
             int iErrorLoad = 0;
@@ -577,8 +577,6 @@ namespace QUALARA.Mobile.App.Models
                         }
                         else
                         {
-                            // This progress message is shown whenever no newer config exists, even
-                            // though nothing is downloaded.
                             progressStatus?.Report(new ProgressStatus(Fennozo.Resources.Mobile.ResourceMobile.NO_NEWER_CONFIG_FILE_AVAILABLE));
                             _qualaraLogger.Info($"No newer config file is available. Current config version = {SystemSettings.Instance.ConfigVersion}");
                         }

@@ -148,7 +148,6 @@ namespace QUALARA.Mobile.App.ViewModels
         public RelayCommand<object> ShowPopupCommand { get; private set; }
         public RelayCommand<object> PopupItemTappedCommand { get; private set; }
 
-        // Error codes local to the class
         /// <summary>
         /// What a popup opened by ShowPopupCommand changes; the command parameter names it.
         /// </summary>
@@ -158,6 +157,7 @@ namespace QUALARA.Mobile.App.ViewModels
             POPUP_CHANGE_QUALARA_PRODUCT
         }
 
+        // Error codes local to the class
         private enum Errors : int
         {
             ACTIVATIONVIEWMODEL_RENEWLICENSE_GENERAL_EXCEPTION_ERROR = 11001,

@@ -1,7 +1,7 @@
 namespace QUALARA.Fennozo.Globals.Enums
 {
     /// <summary>
-    /// Starts at 1, so a default(DBRegion) of 0 is not a named region.
+    /// The regions start at 1; a default(DBRegion) of 0 is NONE.
     /// </summary>
     public enum DBRegion
     {   

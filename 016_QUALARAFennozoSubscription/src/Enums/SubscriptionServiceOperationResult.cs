@@ -40,8 +40,6 @@ namespace QUALARA.Fennozo.Subscription.Enums
         EXTRANET_ACTIVATION_CODE_ERROR = ActivationErrors.ACTIVATION_RENEWASYNC_ONLINE_INVALID_SITE_ACTIVATION,
         REMOVAL_CODE_NOT_VALID = ActivationErrors.ACTIVATION_RESETASYNC_ONLINE_REMOVAL_CODE_NOT_EQUAL,
 
-        // Named by IsRetryError only; nothing in the tree defines or produces them, so they take
-        // numbers of their own outside the 20000 and 31000 ranges.
         ERROR_SUBSCRIPTION_SERVICE_NOT_ENABLED_SUB_EXPIRED = 32001,
         ERROR_SUBSCRIPTION_SERVICE_IS_NOT_ENABLED = 32002,
         ERROR_SUBSCRIPTION_SERVICE_TIMEOUT = 32003

@@ -1,7 +1,7 @@
 namespace QUALARA.Mobile.App.Models.Enums
 {
     /// <summary>
-    /// Values start at 1, so a default of 0 matches no status.
+    /// The statuses start at 1; a default of 0 is STATUS_UNKNOWN.
     /// </summary>
     public enum CRSDBStatus
     {

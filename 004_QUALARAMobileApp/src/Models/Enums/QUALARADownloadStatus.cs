@@ -1,7 +1,7 @@
 namespace QUALARA.Mobile.App.Models.Enums
 {
     /// <summary>
-    /// Values start at 1, so a default of 0 matches no download state.
+    /// The download states start at 1; a default of 0 is IS_UNKNOWN.
     /// </summary>
     public enum QUALARADownloadStatus
     {
