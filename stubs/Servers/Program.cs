@@ -90,9 +90,9 @@ namespace QUALARA.Stubs.Servers
             return Body(JsonConvert.SerializeObject(new { Data = value }), "application/json", status);
         }
 
-        public static IResult Xml<T>(T value)
+        public static IResult Xml<T>(T value, XmlSerializer serializer = null)
         {
-            var serializer = new XmlSerializer(typeof(T));
+            serializer ??= new XmlSerializer(typeof(T));
             using (var stream = new MemoryStream())
             {
                 using (var writer = XmlWriter.Create(stream, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))

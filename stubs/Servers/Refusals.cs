@@ -2,15 +2,15 @@
 // ExtranetSubscriptionService/SubscriptionService.asmx/SubscriptionRequest or the gateway's
 // /QUALARAProxyService/SubscriptionService/SubscriptionRequest) and the app-store sign-in service
 // (011, .../AppStoreService.asmx/Authenticate). Both always refuse, in the XML reply the clients
-// parse (root names and namespaces as in 016 SubscriptionServiceReply and 011 AppStoreReply), so the
-// app shows its own refusal. A request they cannot read gets 400.
+// parse (016 SubscriptionServiceReply and 011 AppStoreReply), so the app shows its own refusal. A
+// request they cannot read gets 400.
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
-using System.Xml.Serialization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using QUALARA.Fennozo.ExtranetService.Api.Models.Reply;
+using QUALARA.Fennozo.Subscription;
 
 namespace QUALARA.Stubs.Servers
 {
@@ -18,18 +18,6 @@ namespace QUALARA.Stubs.Servers
     {
         // 016 SubscriptionServiceErrors.UNKNOWN_LICENSECODE and 011 ERROR_ACCOUNT_NOT_FOUND_INACTIVE.
         private const int UnknownLicenceCode = 1104, AccountNotFound = 2421;
-
-        [XmlRoot(ElementName = "SubscriptionReply", Namespace = "https://wws.vendor.example/webservices/", IsNullable = false), XmlType(AnonymousType = true)]
-        public class SubscriptionReply
-        {
-            public int? error { get; set; }
-        }
-
-        [XmlRoot("AppStoreReply", IsNullable = false, Namespace = "https://service.example/webservices/"), XmlType(AnonymousType = true)]
-        public class AppStoreReply
-        {
-            [XmlElement(ElementName = "error")] public int? Error { get; set; }
-        }
 
         public static void Map(WebApplication app)
         {
@@ -53,7 +41,7 @@ namespace QUALARA.Stubs.Servers
             {
                 return Reply.Body("No subscription request", "text/plain", 400);
             }
-            return Reply.Xml(new SubscriptionReply { error = UnknownLicenceCode });
+            return Reply.Xml(new SubscriptionServiceReply { error = UnknownLicenceCode });
         }
 
         private static XDocument Parse(string xml)

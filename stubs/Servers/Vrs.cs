@@ -3,8 +3,7 @@
 // or through the gateway (/QUALARAProxyService/VehicleRegistrationService/{op}). Plates and VINs are
 // looked up in data/vrs/registrations.json; a match answers with its registration and rec_ids (and, for
 // vrddatarequest, its Data as a JSON object), an unknown registration with NoRegistrationMatch /
-// EmptyDataProviderResult. The reply classes below
-// repeat the XmlRoot names, namespaces and element names of 018's Models/VRSReply.
+// EmptyDataProviderResult. The replies are 018's own Models/VRSReply classes.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -15,6 +14,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using QUALARA.Fennozo.VRS.Models.VRSReply;
 
 namespace QUALARA.Stubs.Servers
 {
@@ -31,11 +31,12 @@ namespace QUALARA.Stubs.Servers
 
     public static class Vrs
     {
-        public const string Ns = "http://schemas.fennozo.com/service";
-
         // 018 BasicStatus / ExtendedStatus values.
         private const int RegistrationMatch = 0x08, NoRegistrationMatch = 0x09;
         private const int ValidResult = 0x00, EmptyQualaraResult = 0x01, EmptyRequestMessage = 0x05, EmptyDataProviderResult = 0x09;
+
+        /// <summary>018's LicensePlateInfo also has the Swiss plate colour, which these replies leave out.</summary>
+        private static readonly XmlSerializer LicensePlateSerializer = WithoutColour();
 
         /// <summary>Plate and VIN requests answered, per id code, for the dispatch-centre results (asked for by licence code).</summary>
         private static readonly ConcurrentQueue<(string IdCode, DateTime At, string Registration, string Reply, int Type)> Log = new();
@@ -67,7 +68,7 @@ namespace QUALARA.Stubs.Servers
             }
 
             var registrations = data.ReadJson<List<Registration>>("vrs/registrations.json") ?? new List<Registration>();
-            var settings = new ReplySettings
+            var settings = new Settings
             {
                 Country = uint.TryParse(Value(doc, "country"), out var country) ? country : 0,
                 DatabaseVersion = Value(doc, "database_version")
@@ -81,15 +82,15 @@ namespace QUALARA.Stubs.Servers
                     var found = registrations.Where(r => Normalise(r.Plate) == Normalise(plate) && Normalise(plate) != string.Empty).ToList();
                     var reply = new LicensePlateReply { Settings = settings, LicensePlateInfo = new LicensePlateInfo { VehicleRegistration = plate } };
                     Fill(reply.LicensePlateInfo, found, plate);
-                    return Logged(Value(doc, "id_code"), plate, reply, 1);
+                    return Logged(Value(doc, "id_code"), plate, reply, 1, LicensePlateSerializer);
                 }
                 case "vincoderequest":
                 {
                     var vin = Value(doc, "vin_code_reg");
                     var found = registrations.Where(r => Normalise(r.Vin) == Normalise(vin) && Normalise(vin) != string.Empty).ToList();
-                    var reply = new VinReply { Settings = settings, VinInfo = new VinInfo { VehicleRegistration = vin } };
-                    Fill(reply.VinInfo, found, vin);
-                    return Logged(Value(doc, "id_code"), vin, reply, 2);
+                    var reply = new VINReply { Settings = settings, VINInfo = new VINInfo { VehicleRegistration = vin } };
+                    Fill(reply.VINInfo, found, vin);
+                    return Logged(Value(doc, "id_code"), vin, reply, 2, new XmlSerializer(typeof(VINReply)));
                 }
                 case "vrddatarequest":
                 {
@@ -108,8 +109,8 @@ namespace QUALARA.Stubs.Servers
                         RequestDate = l.At.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture),
                         VrsResponse = l.Reply,
                         VrsResponseType = l.Type
-                    }).ToList();
-                    return Reply.Xml(new VrsDataReply { Results = results });
+                    });
+                    return Reply.Xml(new VrsDataReply { Results = ToResults(results) });
                 }
                 default:
                     return Reply.Body("Unknown operation " + op, "text/plain", 404);
@@ -125,25 +126,41 @@ namespace QUALARA.Stubs.Servers
                     ? Status(NoRegistrationMatch, "No registration match", EmptyDataProviderResult, string.Empty)
                     : Status(RegistrationMatch, "Registration match", ValidResult, string.Empty);
             info.RegistrationQuantity = (uint)found.Count;
-            info.Results = found.Select(r => new VehicleResult
+            info.Results = ToResults(found.Select(r => new VehicleResult
             {
                 RegistrationDescription = r.Description,
                 RegistrationId = r.RegId,
-                QualaraQuantity = (uint)(r.RecIds?.Length ?? 0),
-                QualaraStatus = new QualaraStatus { StatusCodeExt = (r.RecIds?.Length > 0 ? ValidResult : EmptyQualaraResult).ToString(), StatusCodeDescExt = string.Empty },
-                QualaraResults = (r.RecIds ?? new uint[0]).Select(id => new QualaraResult { RecId = id, Description = r.Description }).ToList(),
-                ResultInfoTable = new List<ResultInfo>(),
+                QUALARAQuantity = (uint)(r.RecIds?.Length ?? 0),
+                QUALARAStatus = new QUALARAStatus { StatusCodeExt = (r.RecIds?.Length > 0 ? ValidResult : EmptyQualaraResult).ToString(), StatusCodeDescExt = string.Empty },
+                QUALARAResults = ToResults((r.RecIds ?? new uint[0]).Select(id => new QUALARAResult { RecId = id, Description = r.Description })),
+                ResultInfoTable = new Results<ResultInfo>(),
                 VehicleProperties = new VehicleProperties { WeightInKg = r.WeightKg }
-            }).ToList();
+            }));
         }
 
         private static RequestStatus Status(int code, string desc, int ext, string descExt) =>
             new RequestStatus { StatusCode = code, StatusDescription = desc, StatusCodeExt = ext, StatusDescriptionExt = descExt };
 
-        private static IResult Logged<T>(string idCode, string registration, T reply, int type)
+        private static Results<T> ToResults<T>(IEnumerable<T> items)
         {
-            var result = Reply.Xml(reply);
-            var serializer = new XmlSerializer(typeof(T));
+            var results = new Results<T>();
+            foreach (var item in items)
+            {
+                results.Add(item);
+            }
+            return results;
+        }
+
+        private static XmlSerializer WithoutColour()
+        {
+            var overrides = new XmlAttributeOverrides();
+            overrides.Add(typeof(LicensePlateInfo), nameof(LicensePlateInfo.CheLpColor), new XmlAttributes { XmlIgnore = true });
+            return new XmlSerializer(typeof(LicensePlateReply), overrides);
+        }
+
+        private static IResult Logged<T>(string idCode, string registration, T reply, int type, XmlSerializer serializer)
+        {
+            var result = Reply.Xml(reply, serializer);
             using (var writer = new System.IO.StringWriter())
             {
                 serializer.Serialize(writer, reply);
@@ -151,115 +168,5 @@ namespace QUALARA.Stubs.Servers
             }
             return result;
         }
-    }
-
-    public class ReplySettings
-    {
-        [XmlElement("country")] public uint Country { get; set; }
-        [XmlElement("database_version")] public string DatabaseVersion { get; set; }
-    }
-
-    public class RequestStatus
-    {
-        [XmlElement("status_code")] public int StatusCode { get; set; }
-        [XmlElement("status_desc")] public string StatusDescription { get; set; }
-        [XmlElement("status_code_ext")] public int StatusCodeExt { get; set; }
-        [XmlElement("status_desc_ext")] public string StatusDescriptionExt { get; set; }
-    }
-
-    public class QualaraStatus
-    {
-        [XmlElement("status_code_ext")] public string StatusCodeExt { get; set; }
-        [XmlElement("status_desc_ext")] public string StatusCodeDescExt { get; set; }
-    }
-
-    public class QualaraResult
-    {
-        [XmlElement("rec_id")] public uint RecId { get; set; }
-        [XmlElement("desc")] public string Description { get; set; }
-        [XmlElement("qualara_file_version")] public string FileVersion { get; set; }
-        [XmlElement("qualara_file_name")] public string FileName { get; set; }
-    }
-
-    public class ResultInfo
-    {
-        [XmlElement("result_info_code")] public string ResultInfoCode { get; set; }
-        [XmlElement("result_info_desc")] public string ResultInfoDescription { get; set; }
-    }
-
-    public class VehicleProperties
-    {
-        [XmlElement("weight_in_kg")] public uint? WeightInKg { get; set; }
-    }
-
-    public class VehicleResult
-    {
-        [XmlElement("reg_description")] public string RegistrationDescription { get; set; }
-        [XmlElement("reg_id")] public string RegistrationId { get; set; }
-        [XmlElement("qualara_qty")] public uint QualaraQuantity { get; set; }
-        [XmlElement("qualara_status")] public QualaraStatus QualaraStatus { get; set; }
-        [XmlArray("qualara_results"), XmlArrayItem("qualara_result")] public List<QualaraResult> QualaraResults { get; set; }
-        [XmlArray("result_info_table"), XmlArrayItem("result_info")] public List<ResultInfo> ResultInfoTable { get; set; }
-        [XmlElement("vehicle_properties")] public VehicleProperties VehicleProperties { get; set; }
-    }
-
-    public abstract class VehicleResultInfo
-    {
-        [XmlElement("req_status")] public RequestStatus RequestStatus { get; set; }
-        [XmlElement("reg_qty")] public uint RegistrationQuantity { get; set; }
-        [XmlIgnore] public abstract string VehicleRegistration { get; set; }
-        [XmlIgnore] public abstract List<VehicleResult> Results { get; set; }
-    }
-
-    public class LicensePlateInfo : VehicleResultInfo
-    {
-        [XmlElement("license_plate_reg")] public override string VehicleRegistration { get; set; }
-        [XmlArray("license_plate_results"), XmlArrayItem("license_plate_result")] public override List<VehicleResult> Results { get; set; }
-    }
-
-    public class VinInfo : VehicleResultInfo
-    {
-        [XmlElement("vin_code_reg")] public override string VehicleRegistration { get; set; }
-        [XmlArray("vin_code_results"), XmlArrayItem("vin_code_result")] public override List<VehicleResult> Results { get; set; }
-    }
-
-    [XmlRoot("lp_reply", IsNullable = false, Namespace = Vrs.Ns), XmlType(AnonymousType = true)]
-    public class LicensePlateReply
-    {
-        [XmlElement("license_plate_info")] public LicensePlateInfo LicensePlateInfo { get; set; }
-        [XmlElement("settings")] public ReplySettings Settings { get; set; }
-    }
-
-    [XmlRoot("vc_reply", IsNullable = false, Namespace = Vrs.Ns), XmlType(AnonymousType = true)]
-    public class VinReply
-    {
-        [XmlElement("vin_code_info")] public VinInfo VinInfo { get; set; }
-        [XmlElement("settings")] public ReplySettings Settings { get; set; }
-    }
-
-    public class VrdDataInfo
-    {
-        [XmlElement("vrd_result")] public string VrdResult { get; set; }
-        [XmlElement("vrd_version")] public string VrdVersion { get; set; }
-    }
-
-    [XmlRoot("vrd_reply", IsNullable = false, Namespace = Vrs.Ns), XmlType(AnonymousType = true)]
-    public class VrdDataReply
-    {
-        [XmlElement("vrd_info")] public VrdDataInfo VrdDataInfo { get; set; }
-        [XmlElement("settings")] public ReplySettings Settings { get; set; }
-    }
-
-    public class VrsData
-    {
-        [XmlElement("request_date")] public string RequestDate { get; set; }
-        [XmlElement("vrs_response")] public string VrsResponse { get; set; }
-        [XmlElement("vrs_response_type")] public int VrsResponseType { get; set; }
-    }
-
-    [XmlRoot("vrs_reply", IsNullable = false, Namespace = Vrs.Ns), XmlType(AnonymousType = true)]
-    public class VrsDataReply
-    {
-        [XmlArray("vrs_results"), XmlArrayItem("vrs_data")] public List<VrsData> Results { get; set; }
     }
 }
