@@ -1679,6 +1679,9 @@ namespace QUALARA.Mobile.App.ViewModels
                     showAvailableOptions();
                     SelectedLanguage = getSettingsLanguage();
                     _qualaraLogger.Info($"SelectedLanguage set");
+                    // Cleared first so the setter only stores the reloaded country and does not
+                    // apply the defaults of a user's country change.
+                    _selectedCountry = null;
                     SelectedCountry = getSettingsCountry();
                     _qualaraLogger.Info($"SelectedCountry set");
                     SelectedDbRegion = getSettingsDbRegion();
@@ -1749,7 +1752,7 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 if (await Application.Current.MainPage.DisplayAlert(ResourceMobile.MSG_UNSAVED_SETTINGS, ResourceMobile.MSG_SAVE_SETTINGS, ResourceMobile.YES, ResourceMobile.NO))
                 {
-                    await SaveSettingsAsync();
+                    await SaveSettingsAsync(true);
                 }
                 else
                 {
@@ -1820,6 +1823,11 @@ namespace QUALARA.Mobile.App.ViewModels
                 SelectedDbRegion = getSettingsDbRegion();
                 SelectedLaunchViewMode = getSettingsLaunchViewMode();
 
+                // The cancelled edits are dropped: leaving does not ask to save them, and the next
+                // appearing reloads all values from SystemSettings.
+                Modified = false;
+                Initialized = false;
+
                 _qualaraLogger.Info($"Navigate back from Settings to Main");
 
                 await Application.Current.MainPage.Navigation.PopAsync();
@@ -1831,7 +1839,9 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <summary>
         /// Method to save settings task.
         /// </summary>
-        private async Task SaveSettingsAsync()
+        /// <param name="leaving">True when saving while the page is being left: the settings are
+        /// stored, and the pages are neither swapped nor popped.</param>
+        private async Task SaveSettingsAsync(bool leaving = false)
         {
             _qualaraLogger.Info($"saveSettings called, setting properties.");
             // SaveSettingsAsync needs non-null language, region, launch view and country; a failed
@@ -1886,6 +1896,11 @@ namespace QUALARA.Mobile.App.ViewModels
             TranslationService.GetInstance(ResourceMobile.Culture).UpdateCulture(ResourceMobile.Culture);
 
             Modified = false;
+
+            if (leaving)
+            {
+                return;
+            }
 
             var tmpPage = new SettingsPage();
 
