@@ -204,6 +204,8 @@ namespace Host
                     var cell = table.Root[s][r];
                     cell.Parent = table;
                     if (cell is ViewCell vc && vc.View != null) vc.View.IsPlatformEnabled = true;
+                    // A view cell whose content is hidden takes no height in the table, as on the phone.
+                    if (cell is ViewCell hidden && hidden.View?.IsVisible == false) continue;
                     Cell(cell, () => { if (cell.IsEnabled) model.RowSelected(si, ri); });
                 }
             }
