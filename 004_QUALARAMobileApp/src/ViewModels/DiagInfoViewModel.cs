@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Threading.Tasks;
 using QUALARA.Mobile.App.Essentials.Interfaces;
 using QUALARA.Mobile.App.Models;
@@ -25,7 +26,10 @@ namespace QUALARA.Mobile.App.ViewModels
         public string RefreshLabel => Fennozo.Resources.Mobile.ResourceMobile.REFRESH;
         public string CopyLabel => Translate("COPY");
         public string TransferLabel => Translate("TRANSFER");
-        public string LogContent { get => _logContent; set => Set(ref _logContent, value); }
+        public string LogContent { get => _logContent; set { Set(ref _logContent, value); RaisePropertyChanged(nameof(LogHtml)); } }
+
+        /// <summary>The log for the web view: HTML-encoded in a pre block, so its lines and any tag-like text stay as written.</summary>
+        public string LogHtml => "<pre>" + WebUtility.HtmlEncode(LogContent) + "</pre>";
 
         public DiagInfoViewModel(IClipboardWrapper clipboard, IShareWrapper share)
         {
