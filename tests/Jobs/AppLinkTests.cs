@@ -31,5 +31,30 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("<AppMode>APPMODE_QUALARA_DEMO</AppMode>", File.ReadAllText(licence));
             Assert.Contains("<LicenseCode>99999954</LicenseCode>", File.ReadAllText(licence));
         }
+
+        /// <summary>
+        /// In each of the nine demo editions (plate and VIN entries switched on), the main menu has
+        /// the licence plate tile exactly when a plate link opens the plate page, and the VIN tile
+        /// exactly when a VIN link opens the VIN page.
+        /// </summary>
+        [Fact]
+        public void EachEditionsTilesAgreeWithTheLinksItAccepts()
+        {
+            var mismatches = new System.Collections.Generic.List<string>();
+            for (int edition = 1; edition <= 9; edition++)
+            {
+                var device = HostProcess.Device(_servers.Address, prefs: new Newtonsoft.Json.Linq.JObject { ["lp_enabled"] = true, ["vin_enabled"] = true });
+                var run = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, edition.ToString(), "tap OK",
+                    "link fennozo.qualara://startview?page=numberplate", "link fennozo.qualara://startview?page=vincode");
+                var menu = DemoPhone.Screen(run, "tap OK");
+                foreach (var (tile, page) in new[] { (ResourceMobile.MENU_ITEM_LICENSE_SELECTION, "numberplate"), (ResourceMobile.MENU_ITEM_VINCODE_SELECTION, "vincode") })
+                {
+                    bool shown = menu.Contains(". " + tile + "\n"), opened = DemoPhone.Screen(run, "link fennozo.qualara://startview?page=" + page).Contains("== < " + tile + " ==");
+                    if (shown != opened)
+                        mismatches.Add($"edition {edition}: {tile} tile {shown}, link {opened}");
+                }
+            }
+            Assert.Empty(mismatches);
+        }
     }
 }

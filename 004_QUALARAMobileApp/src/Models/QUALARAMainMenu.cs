@@ -66,7 +66,7 @@ namespace QUALARA.Mobile.App.Models
 
             // The edition lists decide which lookup entries can exist. The setting flags can only
             // hide an allowed entry, never add one for an edition that is not listed.
-            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_BASIC || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_RSA || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.LPEnabled)
                 {
@@ -79,7 +79,7 @@ namespace QUALARA.Mobile.App.Models
                 }
             }
 
-            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.VINEnabled)
                 {
@@ -94,7 +94,7 @@ namespace QUALARA.Mobile.App.Models
 
             // ES_EDITION and ALFA_EDITION are not in this list, so they never get the DC results
             // entry.
-            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_STD_FULL || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
+            if (qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_VIN_LITE || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS || qualara_edition == QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS_LITE)
             {
                 if (SystemSettings.Instance.DcResultsEnabled)
                 {
