@@ -25,6 +25,21 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("2. Petrol", chosen);
         }
 
+        /// <summary>In the Standard Lite edition a search still lists the truck, but choosing it is refused and the selection does not open.</summary>
+        [Fact]
+        public void LiteEditionRefusesTheTruckASearchLists()
+        {
+            var device = Path.Combine(Path.GetTempPath(), "qualara-jobs-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(device);
+            File.WriteAllText(Path.Combine(device, "device.json"), "{ \"locale\": \"nl_NL\", \"networkAccess\": \"None\" }");
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "1", "tap OK", "tap " + ResourceMobile.MENU_ITEM_SEARCH, "type 1 actros", "1");
+
+            Assert.Contains("1. Mercedes-Benz - Actros | " + ResourceMobile.MENU_ITEM_TRUCKS, DemoPhone.Screen(run, "type 1 actros"));
+            var chosen = DemoPhone.Screen(run, "1");
+            Assert.Contains(ResourceMobile.VEHICLE_UNAVAILABLE_IN_CURRENT_LICENSE, chosen);
+            Assert.DoesNotContain("== < " + ResourceMobile.MENU_ITEM_TRUCKS, chosen);
+        }
+
         /// <summary>J5: an unknown QUALARA id lists no vehicle; an id of the database lists its vehicle, which opens the rescue sheet.</summary>
         [Fact]
         public void QualaraIdListsItsVehicleAndOpensTheSheet()

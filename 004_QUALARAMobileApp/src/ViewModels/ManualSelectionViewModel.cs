@@ -8,6 +8,7 @@ using QUALARA.Mobile.App.Data.Enums;
 using QUALARA.Mobile.App.Data.Interfaces;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
+using QUALARA.Mobile.App.Services;
 using QUALARA.Mobile.App.Views;
 using QUALARA.Fennozo.Globals;
 using QUALARA.Fennozo.Globals.Enums;
@@ -203,6 +204,12 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private async Task loadLevel(SelectionLevel level)
         {
+            if (QUALARAFunctions.IsVehicleTypeLockedInLiteEdition(QUALARAVehicle.Instance.VehicleType))
+            {
+                await new DialogService().DisplayAlert(ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, ResourceMobile.VEHICLE_UNAVAILABLE_IN_CURRENT_LICENSE);
+                return;
+            }
+
             IsBusy = true;
             try
             {

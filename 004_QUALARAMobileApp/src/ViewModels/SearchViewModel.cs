@@ -8,9 +8,11 @@ using QUALARA.Mobile.App.Data.Enums;
 using QUALARA.Mobile.App.Data.Interfaces;
 using QUALARA.Mobile.App.Interfaces;
 using QUALARA.Mobile.App.Models;
+using QUALARA.Mobile.App.Services;
 using QUALARA.Mobile.App.Views;
 using QUALARA.Fennozo.Globals;
 using QUALARA.Fennozo.Globals.Enums;
+using QUALARA.Fennozo.Resources.Mobile;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Xamarin.Forms;
@@ -105,6 +107,12 @@ namespace QUALARA.Mobile.App.ViewModels
 
         private async Task onVehicleSelected(SearchVehicle searchVehicle)
         {
+            if (QUALARAFunctions.IsVehicleTypeLockedInLiteEdition((VehicleType)searchVehicle.VehicleType))
+            {
+                await new DialogService().DisplayAlert(ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, ResourceMobile.VEHICLE_UNAVAILABLE_IN_CURRENT_LICENSE);
+                return;
+            }
+
             var vehicle = QUALARAVehicle.Instance;
             vehicle.ResetQUALARAVehicle();
             vehicle.VehicleType = (VehicleType)searchVehicle.VehicleType;
