@@ -12,8 +12,9 @@ namespace QUALARA.Tests.Jobs
         public LicenceManagementTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J12: the demo edition is chosen on My Qualara; renew and reset go to the licence server,
-        /// which refuses: the app shows its own refusal alerts and stays in its demo edition.
+        /// J12: the demo edition is chosen on My Qualara; back on My Qualara the demo device is offered
+        /// the app modes and the licence agreement, but no renew or reset (those belong to a licence's
+        /// subscription info), and the app stays in its demo edition.
         /// </summary>
         [Fact]
         public void DemoEditionThenRenewAndResetAreRefusedByTheLicenceServer()
@@ -21,10 +22,12 @@ namespace QUALARA.Tests.Jobs
             var device = HostProcess.Device(_servers.Address);
 
             var shown = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "2", "tap OK", "tap options.png",
-                "tap My Qualara", "tap RENEW", "tap OK", "tap RESET", "tap " + ResourceMobile.TRY_AGAIN, "back", "back");
+                "tap My Qualara", "back", "back");
 
-            Assert.Contains(ResourceMobile.STORE_MESSAGE_PROBLEM_REFRESH, shown);
-            Assert.Contains(ResourceMobile.SIGN_OFF_ERROR, shown);
+            var myQualara = DemoPhone.Screen(shown, "tap My Qualara");
+            Assert.Contains("[" + ResourceMobile.LICENSE_AGREEMENT + "]", myQualara);
+            Assert.DoesNotContain("[RENEW]", myQualara);
+            Assert.DoesNotContain("[RESET]", myQualara);
             Assert.EndsWith("== Qualara - " + ResourceMobile.DEMO_CAMEL_CASE + " ==", shown.Substring(0, shown.LastIndexOf("\ntoolbar")).TrimEnd());
         }
     }

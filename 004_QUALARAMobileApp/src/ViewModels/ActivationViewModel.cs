@@ -677,10 +677,14 @@ namespace QUALARA.Mobile.App.ViewModels
             Title = ResourceMobile.MY + " " + ResourceMobile.QUALARA_CAMELCASE;
 
             // While activation is required, the page opens straight into demo edition selection.
-            // The return skips the network subscription and validation below, which is why the
-            // license agreement page is not built on this path.
+            // The return skips the network subscription and validation below; the license
+            // agreement page is still built, since its button shows in demo edition selection.
             if (QUALARAFunctions.RequireActivation)
             {
+                if (Device.RuntimePlatform == Device.Android)
+                    createLicenseAgreementPage();
+                else
+                    await createDocumentViewerPage();
                 onAppModeTapped(QUALARAAppModes.ElementAt(0));
                 return;
             }
