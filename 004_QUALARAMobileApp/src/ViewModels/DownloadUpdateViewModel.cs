@@ -88,7 +88,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 if (result == UpdateResult.UpdateSuccessful)
                     MessagingCenter.Send<object>(this, "UpdateDB");
                 var service = DependencyService.Get<ICheckUpdateBackgroundService>();
-                if (service != null)
+                if (service != null && await QUALARAFunctions.AllowStartCheckUpdateBackgroundService())
                     await service.Start();
             }
             catch (Exception ex)
