@@ -1,4 +1,5 @@
 using System.IO;
+using Newtonsoft.Json.Linq;
 using QUALARA.Fennozo.Resources.Mobile;
 using SkiaSharp;
 using Xunit;
@@ -34,6 +35,19 @@ namespace QUALARA.Tests.Jobs
             var level = DemoPhone.Screen(run, "tap Hybrid");
             Assert.Contains("1. Hybrid", level);
             Assert.DoesNotContain("[web page:", level);
+        }
+
+        /// <summary>In the Standard Lite edition a search still lists the truck, but choosing it is refused and the selection does not open.</summary>
+        [Fact]
+        public void LiteEditionRefusesTheTruckASearchLists()
+        {
+            var device = HostProcess.Device("http://127.0.0.1:9", new JObject { ["locale"] = "nl_NL", ["networkAccess"] = "None" });
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "1", "tap OK", "tap " + ResourceMobile.MENU_ITEM_SEARCH, "type 1 actros", "1");
+
+            Assert.Contains("1. Mercedes-Benz - Actros | " + ResourceMobile.MENU_ITEM_TRUCKS, DemoPhone.Screen(run, "type 1 actros"));
+            var chosen = DemoPhone.Screen(run, "1");
+            Assert.Contains(ResourceMobile.VEHICLE_UNAVAILABLE_IN_CURRENT_LICENSE, chosen);
+            Assert.DoesNotContain("== < " + ResourceMobile.MENU_ITEM_TRUCKS, chosen);
         }
 
         /// <summary>J5: an unknown QUALARA id lists no vehicle; an id of the database lists its vehicle, which opens the rescue sheet.</summary>
