@@ -9,7 +9,7 @@ namespace QUALARA.Tests.Host
     public class StartTests
     {
         /// <summary>
-        /// J0: the phone starts MainActivity on a device folder holding only the settings that point
+        /// Start: the phone starts MainActivity on a device folder holding only the settings that point
         /// the addresses the app checks first at this machine (en-US, so the USA region);
         /// the app asks for activation (sign-in landing page), Continue demo → Standard edition → OK
         /// unpacks the demo package and the main menu shows a tile for each vehicle type the demo

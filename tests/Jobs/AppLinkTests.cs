@@ -13,7 +13,7 @@ namespace QUALARA.Tests.Jobs
         public AppLinkTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J16: in the RDW demo edition, a startview link opens the licence plate page; a
+        /// App links: in the RDW demo edition, a startview link opens the licence plate page; a
         /// subscription link asking to activate a code is sent to the licence server, which refuses
         /// it (1104, unknown licence code), and the app keeps its demo licence.
         /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 namespace QUALARA.Tests.Jobs
 {
     /// <summary>
-    /// J18 background update check: the scheduled job, while the app is not in use, checks the update service,
+    /// Background update check: the scheduled job, while the app is not in use, checks the update service,
     /// downloads and installs the newer database, and its result reaches the app through the broadcast receiver.
     /// </summary>
     [Collection("DeviceFolder")]

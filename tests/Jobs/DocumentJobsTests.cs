@@ -10,7 +10,7 @@ using Xunit;
 
 namespace QUALARA.Tests.Jobs
 {
-    /// <summary>J11 documents: the privacy statement is found on the documents server and opens in the PDF viewer page.</summary>
+    /// <summary>Documents: the privacy statement is found on the documents server and opens in the PDF viewer page.</summary>
     [Collection("DeviceFolder")]
     public class DocumentJobsTests
     {

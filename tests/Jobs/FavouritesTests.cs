@@ -7,7 +7,7 @@ namespace QUALARA.Tests.Jobs
     public class FavouritesTests
     {
         /// <summary>
-        /// J10: the sheet's favourites menu adds the vehicle once (a second add keeps one), the main
+        /// Favourites: the sheet's favourites menu adds the vehicle once (a second add keeps one), the main
         /// menu then offers the list, a row opens the sheet again, and deleting the checked row empties
         /// the list and takes the tile away.
         /// </summary>

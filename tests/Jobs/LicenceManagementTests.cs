@@ -12,12 +12,12 @@ namespace QUALARA.Tests.Jobs
         public LicenceManagementTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J12: the demo edition is chosen on My Qualara; back on My Qualara the demo device is offered
+        /// Licence management: the demo edition is chosen on My Qualara; back on My Qualara the demo device is offered
         /// the app modes and the licence agreement, but no renew or reset (those belong to a licence's
         /// subscription info), and the app stays in its demo edition.
         /// </summary>
         [Fact]
-        public void DemoEditionThenRenewAndResetAreRefusedByTheLicenceServer()
+        public void DemoEditionOffersTheLicenceAgreementAndNoRenewOrReset()
         {
             var device = HostProcess.Device(_servers.Address);
 

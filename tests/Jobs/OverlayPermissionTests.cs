@@ -13,7 +13,7 @@ namespace QUALARA.Tests.Jobs
         public OverlayPermissionTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J17: with auto-start on and drawing over other apps denied, the start asks for the
+        /// Overlay permission prompt: with auto-start on and drawing over other apps denied, the start asks for the
         /// permission; "turn off this check" returns to the menu and the next start asks no more.
         /// </summary>
         [Fact]

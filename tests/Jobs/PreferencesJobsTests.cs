@@ -11,7 +11,7 @@ using Xunit;
 
 namespace QUALARA.Tests.Jobs
 {
-    /// <summary>J15 preferences: a value changed on a preferences sub-page is saved and read back after a restart.</summary>
+    /// <summary>Preferences: a value changed on a preferences sub-page is saved and read back after a restart.</summary>
     [Collection("DeviceFolder")]
     public class PreferencesJobsTests
     {

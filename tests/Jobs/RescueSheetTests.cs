@@ -15,7 +15,7 @@ namespace QUALARA.Tests.Jobs
         public RescueSheetTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J9: the chosen vehicle's sheet (its .mpf from the demo package, drawn by 020) is an SVG in
+        /// Rescue sheet: the chosen vehicle's sheet (its .mpf from the demo package, drawn by 020) is an SVG in
         /// the web view; sharing passes that SVG as a file; the knowledge base (014, through the
         /// gateway set in the preferences: the replacement servers) lists the vehicle's documents and
         /// one opens in the document web page.

@@ -11,7 +11,7 @@ namespace QUALARA.Tests.Jobs
     [Collection("DeviceFolder")]
     public class SelectionTests
     {
-        /// <summary>J4: the words typed list the matching make and model; choosing it goes on in the manual selection after the model.</summary>
+        /// <summary>Free-text search: the words typed list the matching make and model; choosing it goes on in the manual selection after the model.</summary>
         [Fact]
         public void SearchListsTheMatchingModelAndContinuesTheSelectionAfterIt()
         {
@@ -26,7 +26,7 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("2. Petrol", chosen);
         }
 
-        /// <summary>J4: with quick select on, the crumb of a level with a single entry leads back to that level, not on past it.</summary>
+        /// <summary>Manual selection: with quick select on, the crumb of a level with a single entry leads back to that level, not on past it.</summary>
         [Fact]
         public void CrumbOfASingleEntryLevelStaysOnItsLevel()
         {
@@ -50,7 +50,7 @@ namespace QUALARA.Tests.Jobs
             Assert.DoesNotContain("== < " + ResourceMobile.MENU_ITEM_TRUCKS, chosen);
         }
 
-        /// <summary>J5: an unknown QUALARA id lists no vehicle; an id of the database lists its vehicle, which opens the rescue sheet.</summary>
+        /// <summary>QUALARA id lookup: an unknown QUALARA id lists no vehicle; an id of the database lists its vehicle, which opens the rescue sheet.</summary>
         [Fact]
         public void QualaraIdListsItsVehicleAndOpensTheSheet()
         {
@@ -62,7 +62,7 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("<title>Volkswagen - Golf - VIII - Petrol - Hatchback", DemoPhone.WebPage(DemoPhone.Screen(run, "1")));
         }
 
-        /// <summary>J6: nine digits are written in the OEM form 12-345-6789 and list the vehicle of that OEM number.</summary>
+        /// <summary>OEM id lookup: nine digits are written in the OEM form 12-345-6789 and list the vehicle of that OEM number.</summary>
         [Fact]
         public void OemIdInDigitsIsFormattedAndListsItsVehicle()
         {
@@ -75,7 +75,7 @@ namespace QUALARA.Tests.Jobs
             Assert.Contains("<title>Volkswagen - Golf - VIII - Diesel - Estate", DemoPhone.WebPage(DemoPhone.Screen(run, "1")));
         }
 
-        /// <summary>J7: the scanner reads the QR code in the camera's picture and lists the vehicle that code stands for.</summary>
+        /// <summary>QR code scan: the scanner reads the QR code in the camera's picture and lists the vehicle that code stands for.</summary>
         [Fact]
         public void ScannedQrCodeListsItsVehicle()
         {

@@ -12,7 +12,7 @@ namespace QUALARA.Tests.Jobs
         public StoreSignInTests(ServersFixture servers) => _servers = servers;
 
         /// <summary>
-        /// J13: on the landing page, Help opens the help page; Sign in sends the account to the
+        /// Store sign-in: on the landing page, Help opens the help page; Sign in sends the account to the
         /// app-store sign-in service, which refuses: the app says it found no account and stays on
         /// the sign-in page.
         /// </summary>

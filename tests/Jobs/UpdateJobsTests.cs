@@ -15,7 +15,7 @@ using Xunit;
 
 namespace QUALARA.Tests.Jobs
 {
-    /// <summary>J14 database updates: a device with database 2401 checks for updates and gets 2402 from the update server.</summary>
+    /// <summary>Database updates: a device with database 2401 checks for updates and gets 2402 from the update server.</summary>
     [Collection("DeviceFolder")]
     public class UpdateJobsTests
     {

@@ -28,7 +28,7 @@ using ZXing;
 namespace QUALARA.Tests.Jobs
 {
     /// <summary>
-    /// J1, J2, J8: plate, VIN and dispatch-centre lookups through the app's view models against the
+    /// Licence plate, VIN and dispatch-centre lookups through the app's view models against the
     /// replacement servers, on a stand-in phone in the code's own demo edition. Camera OCR is gated
     /// by the subscription's app mode, so it is tried from behind that check (OCRRequest).
     /// </summary>
@@ -101,7 +101,7 @@ namespace QUALARA.Tests.Jobs
         }
 
         [Fact(Timeout = 120000)]
-        public Task J1_LicencePlate_FindsVehicleShowsRegistrationDataAndNoResultText_OcrReadsPlate() => OnUiThread(async () =>
+        public Task LicencePlateLookup_FindsVehicleShowsRegistrationDataAndNoResultText_OcrReadsPlate() => OnUiThread(async () =>
         {
             await DemoEdition(QUALARAProduct.QUALARA_PRODUCTID_RDW_PLUS);
             var vm = Plates(QUALARACountry.CNTR_CHE);
@@ -129,7 +129,7 @@ namespace QUALARA.Tests.Jobs
         });
 
         [Fact(Timeout = 120000)]
-        public Task J2_Vin_TypedVinListsItsVehicles_OcrReadsVin() => OnUiThread(async () =>
+        public Task VinLookup_TypedVinListsItsVehicles_OcrReadsVin() => OnUiThread(async () =>
         {
             await DemoEdition(QUALARAProduct.QUALARA_PRODUCTID_STD_FULL);
             var vm = new VINCodeSelectionViewModel(DependencyService.Resolve<ILocator>().GetInstance<IPermissionWrapper>());
@@ -146,7 +146,7 @@ namespace QUALARA.Tests.Jobs
         });
 
         [Fact(Timeout = 120000)]
-        public Task J8_DispatchCentre_ListsThePlateLookupsOfTheLicenceAndOpensOne() => OnUiThread(async () =>
+        public Task DispatchCentreResults_ListsThePlateLookupsOfTheLicenceAndOpensOne() => OnUiThread(async () =>
         {
             await DemoEdition(QUALARAProduct.QUALARA_PRODUCTID_STD_FULL);
             // Behind the licence check: a plate looked up by an activated device of this licence,
