@@ -15,21 +15,42 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class DiagInfoViewModel : DocumentViewerViewModel
     {
+        #region private members...
+
         private readonly IClipboardWrapper _clipboard;
         private readonly IShareWrapper _share;
         private string _logContent = string.Empty;
 
-        public RelayCommand RefreshCommand { get; private set; }
-        public RelayCommand CopyCommand { get; private set; }
-        public RelayCommand TransferCommand { get; private set; }
+        #endregion
+
+        #region public members...
+
+        public RelayCommand RefreshCommand { get; private set; } = null;
+        public RelayCommand CopyCommand { get; private set; } = null;
+        public RelayCommand TransferCommand { get; private set; } = null;
 
         public string RefreshLabel => Fennozo.Resources.Mobile.ResourceMobile.REFRESH;
         public string CopyLabel => Translate("COPY");
         public string TransferLabel => Translate("TRANSFER");
-        public string LogContent { get => _logContent; set { Set(ref _logContent, value); RaisePropertyChanged(nameof(LogHtml)); } }
+
+        public string LogContent
+        {
+            get { return _logContent; }
+            set
+            {
+                if (value != _logContent)
+                {
+                    _logContent = value;
+                    RaisePropertyChanged("LogContent");
+                }
+                RaisePropertyChanged(nameof(LogHtml));
+            }
+        }
 
         /// <summary>The log for the web view: HTML-encoded in a pre block, so its lines and any tag-like text stay as written.</summary>
         public string LogHtml => "<pre>" + WebUtility.HtmlEncode(LogContent) + "</pre>";
+
+        #endregion
 
         public DiagInfoViewModel(IClipboardWrapper clipboard, IShareWrapper share)
         {

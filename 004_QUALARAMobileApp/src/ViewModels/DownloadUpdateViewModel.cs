@@ -21,8 +21,32 @@ namespace QUALARA.Mobile.App.ViewModels
     {
         private string _nameAndProgress;
         private double _fileProgress;
-        public string NameAndProgress { get => _nameAndProgress; set => Set(ref _nameAndProgress, value); }
-        public double FileProgress { get => _fileProgress; set => Set(ref _fileProgress, value); }
+
+        public string NameAndProgress
+        {
+            get { return _nameAndProgress; }
+            set
+            {
+                if (value != _nameAndProgress)
+                {
+                    _nameAndProgress = value;
+                    RaisePropertyChanged("NameAndProgress");
+                }
+            }
+        }
+
+        public double FileProgress
+        {
+            get { return _fileProgress; }
+            set
+            {
+                if (value != _fileProgress)
+                {
+                    _fileProgress = value;
+                    RaisePropertyChanged("FileProgress");
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -32,7 +56,7 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class DownloadUpdateViewModel : ViewModelBase
     {
-        private static IQualaraLogger _qualaraLogger;
+        #region private members...
 
         private string _status = string.Empty;
         private string _connectionStatus = string.Empty;
@@ -42,22 +66,108 @@ namespace QUALARA.Mobile.App.ViewModels
         private ObservableCollection<DownloadItem> _downloadList = new ObservableCollection<DownloadItem>();
         private readonly Dictionary<string, DownloadItem> _downloadItems = new Dictionary<string, DownloadItem>();
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand DownloadCommand { get; private set; }
-        public RelayCommand CancelCommand { get; private set; }
-        public RelayCommand SettingsCommand { get; private set; }
-        public RelayCommand<DownloadItem> ShowDownloadDetailsCommand { get; private set; }
+        #endregion
 
-        public string Status { get => _status; set => Set(ref _status, value); }
-        public string ConnectionStatus { get => _connectionStatus; set => Set(ref _connectionStatus, value); }
-        public bool IsBusy { get => _isBusy; set { if (Set(ref _isBusy, value)) RaisePropertyChanged(nameof(SettingsEnabled)); } }
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand DownloadCommand { get; private set; } = null;
+        public RelayCommand CancelCommand { get; private set; } = null;
+        public RelayCommand SettingsCommand { get; private set; } = null;
+        public RelayCommand<DownloadItem> ShowDownloadDetailsCommand { get; private set; } = null;
+
+        public string Status
+        {
+            get { return _status; }
+            set
+            {
+                if (value != _status)
+                {
+                    _status = value;
+                    RaisePropertyChanged("Status");
+                }
+            }
+        }
+
+        public string ConnectionStatus
+        {
+            get { return _connectionStatus; }
+            set
+            {
+                if (value != _connectionStatus)
+                {
+                    _connectionStatus = value;
+                    RaisePropertyChanged("ConnectionStatus");
+                }
+            }
+        }
+
+        public bool IsBusy
+        {
+            get { return _isBusy; }
+            set
+            {
+                if (value != _isBusy)
+                {
+                    _isBusy = value;
+                    RaisePropertyChanged("IsBusy");
+                    RaisePropertyChanged(nameof(SettingsEnabled));
+                }
+            }
+        }
+
         public bool SettingsEnabled => !IsBusy;
         public bool IsNotInitialDownload => QUALARAFunctions.AppInitialized;
-        public double OverallProgress { get => _overallProgress; set => Set(ref _overallProgress, value); }
-        public bool OverallProgressVisible { get => _overallProgressVisible; set => Set(ref _overallProgressVisible, value); }
-        public ObservableCollection<DownloadItem> DownloadList { get => _downloadList; set => Set(ref _downloadList, value); }
+
+        public double OverallProgress
+        {
+            get { return _overallProgress; }
+            set
+            {
+                if (value != _overallProgress)
+                {
+                    _overallProgress = value;
+                    RaisePropertyChanged("OverallProgress");
+                }
+            }
+        }
+
+        public bool OverallProgressVisible
+        {
+            get { return _overallProgressVisible; }
+            set
+            {
+                if (value != _overallProgressVisible)
+                {
+                    _overallProgressVisible = value;
+                    RaisePropertyChanged("OverallProgressVisible");
+                }
+            }
+        }
+
+        public ObservableCollection<DownloadItem> DownloadList
+        {
+            get { return _downloadList; }
+            set
+            {
+                if (value != _downloadList)
+                {
+                    _downloadList = value;
+                    RaisePropertyChanged("DownloadList");
+                }
+            }
+        }
+
         public bool ShowList => DownloadList.Count > 0;
+
+        #endregion
 
         public DownloadUpdateViewModel()
         {
