@@ -38,7 +38,7 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class ManualSelectionViewModel : ViewModelBase
     {
-        private static IQualaraLogger _qualaraLogger;
+        #region private members...
 
         private SelectionLevel _level = SelectionLevel.SELECTIONLEVEL_DEFAULT;
         private List<ManualSelectionItem> _levelItems = new List<ManualSelectionItem>();
@@ -51,17 +51,88 @@ namespace QUALARA.Mobile.App.ViewModels
         private bool _isBusy;
         private bool _showSelectionList = true;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand HomeCommand { get; private set; }
-        public RelayCommand ResetSearchFilterCommand { get; private set; }
-        public RelayCommand<object> BreadCrumbCommand { get; private set; }
+        #endregion
 
-        public string Title { get => _title; set => Set(ref _title, value); }
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand HomeCommand { get; private set; } = null;
+        public RelayCommand ResetSearchFilterCommand { get; private set; } = null;
+        public RelayCommand<object> BreadCrumbCommand { get; private set; } = null;
+
+        public string Title
+        {
+            get { return _title; }
+            set
+            {
+                if (value != _title)
+                {
+                    _title = value;
+                    RaisePropertyChanged("Title");
+                }
+            }
+        }
+
         public string HomeLabel => Translate("HOME");
-        public string QualaraEdition { get => _qualaraEdition; set => Set(ref _qualaraEdition, value); }
-        public string DatabaseDescription { get => _databaseDescription; set => Set(ref _databaseDescription, value); }
-        public bool IsBusy { get => _isBusy; set => Set(ref _isBusy, value); }
-        public bool ShowSelectionList { get => _showSelectionList; set => Set(ref _showSelectionList, value); }
+
+        public string QualaraEdition
+        {
+            get { return _qualaraEdition; }
+            set
+            {
+                if (value != _qualaraEdition)
+                {
+                    _qualaraEdition = value;
+                    RaisePropertyChanged("QualaraEdition");
+                }
+            }
+        }
+
+        public string DatabaseDescription
+        {
+            get { return _databaseDescription; }
+            set
+            {
+                if (value != _databaseDescription)
+                {
+                    _databaseDescription = value;
+                    RaisePropertyChanged("DatabaseDescription");
+                }
+            }
+        }
+
+        public bool IsBusy
+        {
+            get { return _isBusy; }
+            set
+            {
+                if (value != _isBusy)
+                {
+                    _isBusy = value;
+                    RaisePropertyChanged("IsBusy");
+                }
+            }
+        }
+
+        public bool ShowSelectionList
+        {
+            get { return _showSelectionList; }
+            set
+            {
+                if (value != _showSelectionList)
+                {
+                    _showSelectionList = value;
+                    RaisePropertyChanged("ShowSelectionList");
+                }
+            }
+        }
+
         public bool SearchFilterIsVisible => SystemSettings.Instance.ManualSelectionSearchFieldEnabled;
         public string SearchFilterPlaceholder => ResourceMobile.SEARCH + "...";
 
@@ -72,17 +143,28 @@ namespace QUALARA.Mobile.App.ViewModels
 
         public ObservableCollection<ManualSelectionItem> FilteredVehicleList
         {
-            get => _filteredVehicleList;
-            set => Set(ref _filteredVehicleList, value);
+            get { return _filteredVehicleList; }
+            set
+            {
+                if (value != _filteredVehicleList)
+                {
+                    _filteredVehicleList = value;
+                    RaisePropertyChanged("FilteredVehicleList");
+                }
+            }
         }
 
         public string SearchFilter
         {
-            get => _searchFilter;
+            get { return _searchFilter; }
             set
             {
-                if (Set(ref _searchFilter, value ?? string.Empty))
+                if ((value ?? string.Empty) != _searchFilter)
+                {
+                    _searchFilter = value ?? string.Empty;
+                    RaisePropertyChanged("SearchFilter");
                     applyFilter();
+                }
             }
         }
 
@@ -91,13 +173,20 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         public ManualSelectionItem SelectedListViewItem
         {
-            get => _selectedListViewItem;
+            get { return _selectedListViewItem; }
             set
             {
-                if (Set(ref _selectedListViewItem, value) && value != null && !IsBusy)
-                    _ = onItemSelected(value);
+                if (value != _selectedListViewItem)
+                {
+                    _selectedListViewItem = value;
+                    RaisePropertyChanged("SelectedListViewItem");
+                    if (value != null && !IsBusy)
+                        _ = onItemSelected(value);
+                }
             }
         }
+
+        #endregion
 
         public ManualSelectionViewModel()
         {

@@ -25,45 +25,89 @@ namespace QUALARA.Mobile.App.ViewModels
     /// </summary>
     public class SearchViewModel : ViewModelBase
     {
+        #region private members...
+
         private const int MaxResults = 100;
 
-        private static IQualaraLogger _qualaraLogger;
         private List<SearchVehicle> _allVehicles = new List<SearchVehicle>();
         private ObservableCollection<SearchVehicle> _filteredVehicleList = new ObservableCollection<SearchVehicle>();
         private SearchVehicle _selectedSearchVehicle;
         private string _searchFilter = string.Empty;
         private bool _isShowingSearchResultsLimitMessage;
 
-        public RelayCommand AppearingCommand { get; private set; }
-        public RelayCommand DisappearingCommand { get; private set; }
-        public RelayCommand HomeCommand { get; private set; }
-        public RelayCommand ResetSearchFilterCommand { get; private set; }
+        #endregion
+
+        #region Logger members...
+
+        private static IQualaraLogger _qualaraLogger;
+
+        #endregion
+
+        #region public members...
+
+        public RelayCommand AppearingCommand { get; private set; } = null;
+        public RelayCommand DisappearingCommand { get; private set; } = null;
+        public RelayCommand HomeCommand { get; private set; } = null;
+        public RelayCommand ResetSearchFilterCommand { get; private set; } = null;
 
         public string HomeLabel => (string)new TranslateExtension { Text = "HOME" }.ProvideValue(null);
 
-        public ObservableCollection<SearchVehicle> FilteredVehicleList { get => _filteredVehicleList; set => Set(ref _filteredVehicleList, value); }
+        public ObservableCollection<SearchVehicle> FilteredVehicleList
+        {
+            get { return _filteredVehicleList; }
+            set
+            {
+                if (value != _filteredVehicleList)
+                {
+                    _filteredVehicleList = value;
+                    RaisePropertyChanged("FilteredVehicleList");
+                }
+            }
+        }
 
-        public bool IsShowingSearchResultsLimitMessage { get => _isShowingSearchResultsLimitMessage; set => Set(ref _isShowingSearchResultsLimitMessage, value); }
+        public bool IsShowingSearchResultsLimitMessage
+        {
+            get { return _isShowingSearchResultsLimitMessage; }
+            set
+            {
+                if (value != _isShowingSearchResultsLimitMessage)
+                {
+                    _isShowingSearchResultsLimitMessage = value;
+                    RaisePropertyChanged("IsShowingSearchResultsLimitMessage");
+                }
+            }
+        }
 
         public string SearchFilter
         {
-            get => _searchFilter;
+            get { return _searchFilter; }
             set
             {
-                if (Set(ref _searchFilter, value ?? string.Empty))
+                if ((value ?? string.Empty) != _searchFilter)
+                {
+                    _searchFilter = value ?? string.Empty;
+                    RaisePropertyChanged("SearchFilter");
                     applyFilter();
+                }
             }
         }
 
         public SearchVehicle SelectedSearchVehicle
         {
-            get => _selectedSearchVehicle;
+            get { return _selectedSearchVehicle; }
             set
             {
-                if (Set(ref _selectedSearchVehicle, value) && value != null)
-                    _ = onVehicleSelected(value);
+                if (value != _selectedSearchVehicle)
+                {
+                    _selectedSearchVehicle = value;
+                    RaisePropertyChanged("SelectedSearchVehicle");
+                    if (value != null)
+                        _ = onVehicleSelected(value);
+                }
             }
         }
+
+        #endregion
 
         public SearchViewModel()
         {
