@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 using QUALARA.Fennozo.Resources.Mobile;
 using QUALARA.Tests.Servers;
 using Xunit;
@@ -49,21 +50,18 @@ namespace QUALARA.Tests.Jobs
         }
 
         /// <summary>
-        /// The Actros by its plate (registration data) and then from the Trucks tile (none) shares its
+        /// In the RDW edition, the Actros by its plate (registration data) and then from the Trucks tile (none) shares its
         /// graphic file: the second sheet is drawn again, without the plate, and has the menu buttons' captions.
         /// </summary>
         [Fact]
         public void SheetIsDrawnAgainForTheSameGraphicWithoutRegistrationData()
         {
-            var device = DemoPhone.NewDevice(("use_gateway", true));
-            File.WriteAllText(Path.Combine(device, "device.json"), "{ \"locale\": \"nl_NL\" }");
             var server = new Uri(_servers.Address);
-            Xamarin.Essentials.Preferences.Set("gateway_base_address", "http://" + server.Host);
-            Xamarin.Essentials.Preferences.Set("gateway_port", server.Port);
-            Xamarin.Essentials.Preferences.Set("connectivity_check_address", _servers.Address + "/");
-            Xamarin.Essentials.Preferences.Set("app_configuration_address", _servers.Address + "/");
+            var device = HostProcess.Device(_servers.Address, new JObject { ["locale"] = "nl_NL" },
+                new JObject { ["use_gateway"] = true, ["gateway_base_address"] = "http://" + server.Host, ["gateway_port"] = server.Port });
 
-            var run = DemoPhone.Run(device, "tap " + ResourceMobile.MENU_ITEM_LICENSE_SELECTION, "type 5 TR-42-MB", "1", "tap Home", "tap " + ResourceMobile.MENU_ITEM_TRUCKS);
+            var run = DemoPhone.Run(device, "tap " + ResourceMobile.CONTINUE_DEMO, "5", "tap OK",
+                "tap " + ResourceMobile.MENU_ITEM_LICENSE_SELECTION, "type 5 TR-42-MB", "1", "tap Home", "tap " + ResourceMobile.MENU_ITEM_TRUCKS);
 
             var byPlate = DemoPhone.WebPage(DemoPhone.Screen(run, "1"));
             var fromTile = DemoPhone.WebPage(DemoPhone.Screen(run, "tap " + ResourceMobile.MENU_ITEM_TRUCKS));
