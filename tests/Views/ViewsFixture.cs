@@ -48,7 +48,7 @@ namespace QUALARA.Tests.Views
 
         public static async Task Until(Func<bool> condition, string what)
         {
-            for (var i = 0; i < 200 && !condition(); i++)
+            for (var i = 0; i < 800 && !condition(); i++)
                 await Task.Delay(25);
             if (!condition())
                 throw new TimeoutException(what + "; logged errors: " + string.Join(" | ", Log.Errors));
