@@ -65,9 +65,19 @@ namespace QUALARA.Tests.Jobs
             AssertReopenedWithTheStoredValues(device, run);
         }
 
+        /// <summary>Cancel in the Standard Lite edition keeps the edition's worst case on.</summary>
+        [Fact]
+        public void LiteEdition_ChangeThenCancel_KeepsTheWorstCaseOn()
+        {
+            var run = DemoPhone.Run(StandardDemoDevice(), Demo, "1", "tap OK", "tap options.png", "tap Preferences", "type 2 Germany", "tap Cancel",
+                "tap Preferences", "back");
+
+            Assert.Matches(ResourceMobile.ResourceManager.GetString("WORST_CASE") + @" \| \[\d+: switch\] on", DemoPhone.Screen(run, "tap Preferences"));
+        }
+
         private static readonly string Demo = "tap " + ResourceMobile.CONTINUE_DEMO;
 
-        /// <summary>A new device (Dutch locale, the app's addresses on this machine) with QUALARA ID and OEM ID stored on; the run chooses the Standard demo edition first.</summary>
+        /// <summary>A new device (Dutch locale, the app's addresses on this machine) with QUALARA ID and OEM ID stored on; each run chooses a demo edition first.</summary>
         private static string StandardDemoDevice() =>
             HostProcess.Device("http://127.0.0.1:9", new JObject { ["locale"] = "nl_NL", ["networkAccess"] = "None" },
                 new JObject { ["qualara_id_enabled"] = true, ["oem_id_enabled"] = true });

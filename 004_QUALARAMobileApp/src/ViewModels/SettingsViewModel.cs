@@ -1817,6 +1817,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 // Restoring first lets the lookups below reselect the stored values, which also
                 // resets the applied launch view through its setter.
                 SystemSettings.Instance.RestoreAppSettings(string.Empty, string.Empty);
+                QUALARAFunctions.SetQualaraEditionSpecificSettings();
 
                 SelectedLanguage = getSettingsLanguage();
                 SelectedCountry = getSettingsCountry();
