@@ -36,7 +36,7 @@ namespace com.fennozo.DrasaZo.Http
 
             if (port > 0 && !isDefaultPort(baseAddress, port))
             {
-                HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
             else
             {
@@ -67,7 +67,7 @@ namespace com.fennozo.DrasaZo.Http
 
             if (port > 0 && !isDefaultPort(baseAddress, port))
             {
-                HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
             else
             {
@@ -112,7 +112,7 @@ namespace com.fennozo.DrasaZo.Http
                     }
                     else
                     {
-                        uri = new Uri($"{baseAddress}:{port}");
+                        uri = new UriBuilder(baseAddress) { Port = urtPort }.Uri;
                     }
                 }
                 catch (Exception)
