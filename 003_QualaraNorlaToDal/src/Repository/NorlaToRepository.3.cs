@@ -73,32 +73,37 @@ public sealed partial class NorlaToRepository
         var attTextMap = await GetAllAttTexts(language, cancellationToken);
         var stdTextMap = await GetAllStdTexts(language, cancellationToken);
 
-        // AsEnumerable makes ToAttributeDto run in memory. Each of these sequences is deferred and
-        // queries the database again every time it is enumerated.
+        // AsEnumerable makes ToAttributeDto run in memory. The five attribute groups are loaded into
+        // lists once, so the objects that Resolve changes are the ones returned.
         var fullSpecAtts = selectionView.Where(view => view.ModelYear.RecordId == vehicleRecordId)
                                         .Select(view => view.ModelYear.FullSpecAtts)
                                         .AsEnumerable()
-                                        .Select(conversion.ToAttributeDto);
+                                        .Select(conversion.ToAttributeDto)
+                                        .ToList();
 
         var carlineAtts = selectionView.Where(view => view.ModelYear.RecordId == vehicleRecordId)
                                        .Select(view => view.ModelYear.CarlineAtts)
                                        .AsEnumerable()
-                                       .Select(conversion.ToAttributeDto);
+                                       .Select(conversion.ToAttributeDto)
+                                       .ToList();
 
         var variantInteriorAtts = selectionView.Where(view => view.ModelYear.RecordId == vehicleRecordId)
                                                .Select(view => view.ModelYear.VariantInteriorAtts)
                                                .AsEnumerable()
-                                               .Select(conversion.ToAttributeDto);
+                                               .Select(conversion.ToAttributeDto)
+                                               .ToList();
 
         var variantExteriorAtts = selectionView.Where(view => view.ModelYear.RecordId == vehicleRecordId)
                                                .Select(view => view.ModelYear.VariantExteriorAtts)
                                                .AsEnumerable()
-                                               .Select(conversion.ToAttributeDto);
+                                               .Select(conversion.ToAttributeDto)
+                                               .ToList();
 
         var graphicAtts = selectionView.Where(view => view.ModelYear.RecordId == vehicleRecordId)
                                        .Select(view => view.ModelYear.GraphicAtts)
                                        .AsEnumerable()
-                                       .Select(conversion.ToAttributeDto);
+                                       .Select(conversion.ToAttributeDto)
+                                       .ToList();
 
         // A name is looked up only when its AttId or StdId is non-empty; otherwise that name is
         // left as the conversion set it. A lookup that finds no text gives a fixed placeholder
