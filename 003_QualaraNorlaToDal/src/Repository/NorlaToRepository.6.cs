@@ -73,7 +73,7 @@ public sealed partial class NorlaToRepository
         //019 30121011600014
         var vin = qrCode.Length switch
         {
-            18 => qrCode,
+            18 => qrCode[1..18],
             29 => qrCode[1..18],
             31 => qrCode[3..20],
             _ => throw new ArgumentException($"Invalid length of QRCode string: {qrCode.Length}")
