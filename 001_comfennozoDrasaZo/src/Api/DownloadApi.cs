@@ -266,11 +266,11 @@ namespace com.fennozo.DrasaZo.Api
                 // Set file size as starting point in case of a previously unfinished download
                 from = downloadFileInfo.Length;
                 // Check file on server and get its size
+                _httpClient.SetRange(0, 0);
                 to = await getContentLength(url, cancellationToken).ConfigureAwait(false);
 
-                // to.Value throws when the server sends no length, so the else branch below is
-                // unreachable for a null length.
-                if (from == to.Value)
+                // Without a server length, the file is downloaded again from the start.
+                if (to.HasValue && from == to.Value)
                 {
                     // A local file already matching the server size counts as complete and nothing
                     // is downloaded.
@@ -287,10 +287,10 @@ namespace com.fennozo.DrasaZo.Api
                     _httpClient.SetRange(0, 0);
                 }
 
-                fileMode = FileMode.Open;
+                fileMode = to.HasValue ? FileMode.Open : FileMode.Create;
                 // Convert.ToInt32 overflows for partial files over 2 GiB; the UpdateFile overload
                 // uses a long instead.
-                positionInFile = Convert.ToInt32(downloadFileInfo.Length);
+                positionInFile = to.HasValue ? Convert.ToInt32(downloadFileInfo.Length) : 0;
             }
             else
             {
@@ -429,15 +429,15 @@ namespace com.fennozo.DrasaZo.Api
                     {
                         var contentLength = response.Content.Headers.ContentLength;
 
-                        // With no length or a zero length, nothing is written, although the file
+                        // With a zero length, nothing is written, although the file
                         // is still opened or created.
-                        if (contentLength.HasValue && contentLength > 0)
+                        if (contentLength != 0)
                         {
                             bytesDownloaded = positionInFile;
                             // Content-Length covers only the requested range, so the partial size
                             // is added back. For example, 40 local bytes plus a 60-byte response
                             // gives 40/100 = 0.4 at the start.
-                            double prog = bytesDownloaded / (double)(contentLength + positionInFile);
+                            double prog = contentLength.HasValue ? bytesDownloaded / (double)(contentLength + positionInFile) : 0;
 
                             do
                             {
@@ -453,7 +453,7 @@ namespace com.fennozo.DrasaZo.Api
                                     .ConfigureAwait(false);
 
                                 bytesDownloaded += bytesRead;
-                                prog = bytesDownloaded / (double)(contentLength + positionInFile);
+                                prog = contentLength.HasValue ? bytesDownloaded / (double)(contentLength + positionInFile) : (bytesRead > 0 ? 0 : 1);
                                 progress.Report(prog);
                             }
                             while (bytesRead > 0);
@@ -697,9 +697,9 @@ namespace com.fennozo.DrasaZo.Api
             if (string.IsNullOrWhiteSpace(appConfigPath)) throw new ArgumentNullException(nameof(appConfigPath));
             if (string.IsNullOrWhiteSpace(systemVersion)) throw new ArgumentNullException(nameof(systemVersion));
 
-            // System.Version needs at least two parts, so a one-character version such as "9"
+            // System.Version needs at least two parts, so a version without a dot such as "9"
             // becomes "9.0".
-            if (systemVersion.Length == 1)
+            if (!systemVersion.Contains('.'))
             {
                 systemVersion += ".0";
             }
