@@ -46,7 +46,7 @@ namespace QUALARA.Mobile.App.Apis.Download.Http
             }
             else
             {
-                this.HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                this.HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
         }
 
@@ -78,7 +78,7 @@ namespace QUALARA.Mobile.App.Apis.Download.Http
             }
             else
             {
-                this.HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                this.HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
         }
 
@@ -115,7 +115,7 @@ namespace QUALARA.Mobile.App.Apis.Download.Http
                     }
                     else
                     {
-                        address = new Uri($"{baseAddress}:{port}");
+                        address = new UriBuilder(baseAddress) { Port = safePort }.Uri;
                     }
                 }
                 catch
