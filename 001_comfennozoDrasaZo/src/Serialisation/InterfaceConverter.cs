@@ -26,6 +26,10 @@ namespace com.fennozo.DrasaZo.Serialisation
             return target;
         }
 
+        // Writing uses default serialization; the converter would otherwise be chosen again for
+        // the value and recurse without end.
+        public override bool CanWrite => false;
+
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
             serializer.Serialize(writer, value);

@@ -41,6 +41,14 @@ namespace QUALARA.Mobile.App.Apis.Download.Serialisation
 		}
 
         /// <summary>
+        /// Gets a value indicating whether this converter writes JSON; writing uses default serialization.
+        /// </summary>
+        public override bool CanWrite
+        {
+            get { return false; }
+        }
+
+        /// <summary>
         /// WriteJson the specified writer, value and serializer.
         /// </summary>
         /// <returns>The json.</returns>
