@@ -60,7 +60,15 @@ namespace QUALARA.Fennozo.OCRService.Api.Api
             ErrorResponse errorResponse = null;
             if (responseMessage.Content.Headers.ContentType?.MediaType?.Contains("json") == true)
             {
-                errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                // A JSON body without the Data envelope gives no parsed message.
+                try
+                {
+                    errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                }
+                catch (NullReferenceException)
+                {
+                    errorResponse = null;
+                }
             }
 
             var requestUrl = responseMessage.RequestMessage.RequestUri.ToString();

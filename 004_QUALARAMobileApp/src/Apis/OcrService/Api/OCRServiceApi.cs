@@ -69,11 +69,18 @@ namespace QUALARA.Mobile.App.Apis.OcrService.Api
             string errorMessage = string.Empty;
             int status = (int)responseMessage.StatusCode;
             ErrorResponse errorResponse = null;
-            // The error body is read through the Data envelope, so a JSON error without Data
-            // throws here instead of producing the mapped exception.
+            // The error body is read through the Data envelope; a JSON error without Data falls
+            // back to the default message for its status.
             if (responseMessage.Content.Headers.ContentType?.MediaType?.Contains("json") == true)
             {
-                errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                try
+                {
+                    errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                }
+                catch (Exception)
+                {
+                    errorResponse = null;
+                }
             }
 
             string requestUrl = responseMessage.RequestMessage.RequestUri.ToString();
