@@ -80,9 +80,16 @@ namespace QUALARA.Fennozo.ConfigService.Api.Api
             // Serialize response message to the content type.
             if (responseMessage.Content.Headers.ContentType?.MediaType?.Contains("json") == true)
             {
-                // The body is parsed only when the content type names JSON, and then it must use
-                // the same Data envelope as successful responses.
-                errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                // The body is parsed only when the content type names JSON, and then through the
+                // same Data envelope as successful responses; a body without Data gives no message.
+                try
+                {
+                    errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                }
+                catch (NullReferenceException)
+                {
+                    errorResponse = null;
+                }
             }
 
             requestUrl = responseMessage.RequestMessage.RequestUri.ToString();

@@ -77,7 +77,15 @@ namespace QUALARA.Mobile.App.Apis.ConfigService.Api
             {
                 // ReadAsync unwraps the Data member, so the server's error object is expected
                 // inside that envelope too.
-                errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                // A JSON body without the Data envelope gives no parsed message.
+                try
+                {
+                    errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                }
+                catch (NullReferenceException)
+                {
+                    errorResponse = null;
+                }
             }
             requestUrl = responseMessage.RequestMessage.RequestUri.ToString();
             // Read after the JSON parse; both reads rely on the content being readable a second

@@ -47,10 +47,17 @@ namespace QUALARA.Mobile.App.Apis.UpdateService.Api
             ErrorResponse? errorResponse = null;
 
             // A JSON error body is parsed through the same Data envelope as a success. A body
-            // without Data throws here instead of producing the service exception.
+            // without Data leaves errorResponse null so the service exception is still produced.
             if (responseMessage.Content.Headers.ContentType?.MediaType?.Contains("json") == true)
             {
-                errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                try
+                {
+                    errorResponse = await responseMessage.Content.ReadAsync<ErrorResponse>().ConfigureAwait(false);
+                }
+                catch (NullReferenceException)
+                {
+                    errorResponse = null;
+                }
             }
 
             requestUrl = responseMessage.RequestMessage.RequestUri.ToString();
