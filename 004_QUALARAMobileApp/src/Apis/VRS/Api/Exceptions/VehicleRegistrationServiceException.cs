@@ -32,7 +32,7 @@ public class VehicleRegistrationServiceException : Exception
         // MissingMethodException at run time rather than failing to compile.
         var result = (T)Activator.CreateInstance(typeof(T), new object[] { message, detailedException });
         // Setters are internal, so code outside this assembly cannot change these after creation.
-        result.HttpStatusCode = httpStatusCode;
+        result.HttpStatusCode = httpStatusCode ?? result.HttpStatusCode;
         result.RequestUrl = requestUrl;
         result.ResponseContent = responseContent;
         return result;
