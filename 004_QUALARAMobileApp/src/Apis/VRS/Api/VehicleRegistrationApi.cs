@@ -111,8 +111,8 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
         }
 
         /// <summary>
-        /// Unlike PostAsync, this relies on the Content-Length header. A chunked reply with no
-        /// length is treated as empty even when it carries data.
+        /// Like PostAsync, this reads the body and treats an empty or whitespace body as an empty
+        /// reply, whether or not a Content-Length header is present.
         /// </summary>
         private async Task<T> GetAsync<T>(string operation) where T : class
         {
@@ -123,13 +123,13 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
                     throw await createExceptionAsync(response).ConfigureAwait(false);
                 }
 
-                if (response.Content.Headers.ContentLength == null || response.Content.Headers.ContentLength == 0)
+                var stringResponse = await response.Content.ReadAsStringAsync();
+                if (string.IsNullOrWhiteSpace(stringResponse))
                 {
                     throw new InvalidOperationException("Recieved empty reply");
                 }
 
                 var serializer = new XmlSerializer(typeof(T));
-                var stringResponse = await response.Content.ReadAsStringAsync();
                 using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(stringResponse)))
                 {
                     var reply = serializer.Deserialize(stream) as T;
