@@ -20,9 +20,9 @@ namespace QUALARA.Mobile.App.Converters
                     var propertyValue = Helpers.BindingUtils.GetPropertyValue(binding.Source, binding.Path);
                     var totalWidth = 0.0;
 
-                    // This only matches a reference Tuple of two strings. Any other value leaves
-                    // the extra width at 0.
-                    if (propertyValue is Tuple<string?, string?> tuple)
+                    // This only matches a ValueTuple of two strings, as the inverted converter
+                    // does. Any other value leaves the extra width at 0.
+                    if (propertyValue is ValueTuple<string?, string?> tuple)
                     {
                         var (firstAcm, secondAcm) = tuple;
 
