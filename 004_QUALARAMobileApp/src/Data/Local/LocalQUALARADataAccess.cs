@@ -1135,9 +1135,9 @@ public class LocalQUALARADataAccess : ILocalQUALARADataAccess, ICRSDataAccess
 			                     """;
 			var queryResult = db.Query<bool>(query, "QualaraVehicleSelectionView");
 
-			// The result counts only when exactly one row comes back and its value reads as true.
+			// The result counts only when exactly one row comes back.
 			// The LIMIT 1 keeps this from failing on duplicates.
-			return (default, queryResult?.Count == 1 && queryResult.First());
+			return (default, queryResult?.Count == 1);
 
 		}
 		catch (Exception e)
