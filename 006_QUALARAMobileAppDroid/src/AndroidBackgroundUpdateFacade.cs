@@ -43,10 +43,8 @@ namespace QUALARA.Mobile.App.Droid
             var swVersion = deviceHelper.GetSoftwareVersion();
             var sysVersion = deviceHelper.GetDeviceInfo().SystemVersion;
 
-            // The base filter is built without passing checkDbCorruption, so the base always
-            // receives its default value. Only the OS, the OS version and the software version are
-            // then overridden for Android.
-            var config = await base.CreateUpdateConfigFilterAsync();
+            // Only the OS, the OS version and the software version are overridden for Android.
+            var config = await base.CreateUpdateConfigFilterAsync(checkDbCorruption);
 
             config.OS = "Android";
             config.OSVersionNumber = sysVersion;
@@ -254,9 +252,8 @@ namespace QUALARA.Mobile.App.Droid
 
                 _logger.Info($"{nameof(Download)}:: Mapping {nameof(AvailableUpdateResult.DatabaseSelectionFile)}");
 
-                // MapToDatabaseSelectionFile handles a null file, but the Name argument is read
-                // before that check. A null DatabaseSelectionFile therefore throws here.
-                var databaseSelectionFile = MapToDatabaseSelectionFile(updateResult.DatabaseSelectionFile, updateResult.DatabaseSelectionFile.Name);
+                // A null selection file maps to null and is skipped in the merge below.
+                var databaseSelectionFile = MapToDatabaseSelectionFile(updateResult.DatabaseSelectionFile, updateResult.DatabaseSelectionFile?.Name);
 
                 _logger.Info($"{nameof(Download)}:: Mapping {nameof(AvailableUpdateResult.DatabaseInfoFiles)}");
 
@@ -316,10 +313,8 @@ namespace QUALARA.Mobile.App.Droid
                         break;
                 }
 
-                // All() is true for an empty collection. This means a run with no files, or one
-                // emptied by StopUpdate, still installs and reports Successful. A null collection
-                // yields false through the ?? operator.
-                if (DownloadCollection?.All(file => file.DownloadStatus == FileDownloadStatus.COMPLETED) ?? false)
+                // A collection emptied by StopUpdate, or a null one, installs nothing.
+                if (DownloadCollection is { Count: > 0 } && DownloadCollection.All(file => file.DownloadStatus == FileDownloadStatus.COMPLETED))
                 {
                     // Installing comes before deleting the temp copies, because the install reads
                     // from those same paths.
@@ -327,7 +322,7 @@ namespace QUALARA.Mobile.App.Droid
 
                     CleanUpCompletedDownloads(filesToCleanUp);
 
-                    SendNotification(Fennozo.Facade.Properties.Resources.DATABASE_UPDATED, string.Format(Fennozo.Facade.Properties.Resources.DOWNLOADED_INSTALLED_LATEST_DB, Instance.AvailableUpdateResult.DatabaseSelectionFile.Name));
+                    SendNotification(Fennozo.Facade.Properties.Resources.DATABASE_UPDATED, string.Format(Fennozo.Facade.Properties.Resources.DOWNLOADED_INSTALLED_LATEST_DB, Instance.AvailableUpdateResult.DatabaseSelectionFile?.Name));
 
                     Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.UpdateSuccessful;
                     OnUpdateFinished(Instance.UpdateResultInfo);

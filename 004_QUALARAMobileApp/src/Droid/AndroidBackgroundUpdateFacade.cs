@@ -53,7 +53,7 @@ namespace QUALARA.Mobile.App.Droid
             string sysVersion = deviceInfo.GetDeviceInfo().SystemVersion;
 
             //call base to populate the configFilter object, since we will only add specific implementation filtering
-            ConfigFilter configFilter = await base.CreateUpdateConfigFilterAsync();
+            ConfigFilter configFilter = await base.CreateUpdateConfigFilterAsync(checkDbCorruption);
 
             //Set the platform and system version for the configfilter
             configFilter.OS = "Android"; // we know its android
@@ -262,9 +262,8 @@ namespace QUALARA.Mobile.App.Droid
 
                 //Add DatabaseSelection
                 _logger.LogInformation("Download:: Mapping DatabaseSelectionFile");
-                // Dereferences DatabaseSelectionFile.Name before the mapper's null check, so a
-                // null selection file throws here.
-                var selectionDbFile = MapToDatabaseSelectionFile(availableUpdateResult.DatabaseSelectionFile, availableUpdateResult.DatabaseSelectionFile.Name);
+                // A null selection file maps to null and is skipped in the merge below.
+                var selectionDbFile = MapToDatabaseSelectionFile(availableUpdateResult.DatabaseSelectionFile, availableUpdateResult.DatabaseSelectionFile?.Name!);
 
                 //Add InfoFiles
                 _logger.LogInformation("Download:: Mapping Database info files");
@@ -321,7 +320,7 @@ namespace QUALARA.Mobile.App.Droid
                 }
 
                 // Move all files to the datafolder when the download process has finished
-                if (DownloadCollection?.All(file => file.DownloadStatus == FileDownloadStatus.WAITING_TO_MOVE) ?? false)
+                if (DownloadCollection is { Count: > 0 } && DownloadCollection.All(file => file.DownloadStatus == FileDownloadStatus.WAITING_TO_MOVE))
                 {
                     InstallUpdateInDataDirectory(completedDownloads);
 
@@ -329,7 +328,7 @@ namespace QUALARA.Mobile.App.Droid
 
                     // Uses the label DOWNLOADED_INSTALLED_LATEST_DB; this title opens the update
                     // management page from the notification.
-                    SendNotification(Labels.DATABASE_UPDATED, string.Format(Labels.DOWNLOADED_INSTALLED_LATEST_DB, Instance.AvailableUpdateResult.DatabaseSelectionFile.Name));
+                    SendNotification(Labels.DATABASE_UPDATED, string.Format(Labels.DOWNLOADED_INSTALLED_LATEST_DB, Instance.AvailableUpdateResult.DatabaseSelectionFile?.Name));
 
                     // Final success
                     Instance.UpdateResultInfo.UpdateResultStatus = UpdateResult.UpdateSuccessful;
