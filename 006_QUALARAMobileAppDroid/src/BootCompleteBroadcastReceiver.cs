@@ -20,6 +20,17 @@ namespace QUALARA.Mobile.App.Droid
             if (intent.Action.Equals("android.intent.action.BOOT_COMPLETED")
                 || intent.Action.Equals("android.intent.action.LOCKED_BOOT_COMPLETED"))
             {
+                // While the user is still locked the preferences cannot be read; the regular boot
+                // action arrives after unlock and handles the start then.
+                if (intent.Action.Equals("android.intent.action.LOCKED_BOOT_COMPLETED"))
+                {
+                    var userManager = context.GetSystemService(Context.UserService) as Android.OS.UserManager;
+                    if (userManager != null && !userManager.IsUserUnlocked)
+                    {
+                        return;
+                    }
+                }
+
                 // Reads the app's default preferences file, named after the package. The option
                 // counts as off when it is missing.
                 string preferencesName = context.PackageName + "_preferences";

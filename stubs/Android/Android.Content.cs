@@ -21,6 +21,7 @@ namespace Android.Content
         public const string TelephonyService = "phone";
         public const string DownloadService = "download";
         public const string JobSchedulerService = "jobscheduler";
+        public const string UserService = "user";
 
         private static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
 
@@ -64,6 +65,7 @@ namespace Android.Content
                         case TelephonyService: service = new Android.Telephony.TelephonyManager(); break;
                         case DownloadService: service = new DownloadManager(); break;
                         case JobSchedulerService: service = new Android.App.Job.JobScheduler(); break;
+                        case UserService: service = new Android.OS.UserManager(); break;
                         default: return null;
                     }
                     services[name] = service;

@@ -102,6 +102,12 @@ namespace Android.OS
         ReadWrite = 805306368
     }
 
+    /// <summary>The device's user: the stand-in runs after the user has unlocked it.</summary>
+    public class UserManager : Java.Lang.Object
+    {
+        public bool IsUserUnlocked => true;
+    }
+
     public class ParcelFileDescriptor : Java.Lang.Object
     {
         public string Path { get; private set; }
