@@ -37,8 +37,9 @@ namespace QUALARA.Mobile.App.Droid
             if (_service != null)
             {
                 // The facade work is halted before the task thread is cancelled.
-                _service.Update.Stop();
-                cancelResult = _service.Update.Cancel(true);
+                var update = _service.Update;
+                update?.Stop();
+                cancelResult = update?.Cancel(true) ?? false;
                 _logger.Info("Background update process is cancelled: {0:G}", cancelResult);
                 // Settings are reset here only when cancellation succeeded. The task's own finally
                 // block also clears the in-progress flag.
