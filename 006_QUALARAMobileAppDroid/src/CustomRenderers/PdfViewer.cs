@@ -44,7 +44,7 @@ namespace QUALARA.Mobile.App.Droid.CustomRenderers
             // Cleanup runs only on explicit disposal, before the base releases the native view.
             if (disposing)
             {
-                ((GooglePdfViewer)Element).Cleanup();
+                ((GooglePdfViewer)Element)?.Cleanup();
             }
 
             base.Dispose(disposing);

@@ -55,7 +55,7 @@ namespace QUALARA.Mobile.App.Droid.CustomRenderers
             {
                 var toCleanUp = Element as GooglePdfViewer;
 
-                toCleanUp.Cleanup();
+                toCleanUp?.Cleanup();
             }
 
             base.Dispose(disposing);
