@@ -65,6 +65,8 @@ namespace QUALARA.Mobile.App.Droid
                                 string base64 = Convert.ToBase64String(stream.ToArray());
                                 pdfPages.Add(base64);
                             }
+                            bitmap.Recycle();
+                            bitmap.Dispose();
                         }
                     }
                     pdfRendererer.Close();
