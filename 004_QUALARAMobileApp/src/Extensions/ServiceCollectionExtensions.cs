@@ -33,6 +33,7 @@ public static class ServiceCollectionExtensions
                     }
 
                     navigationService.PageClosed -= OnPageClosed;
+                    navigationService.AllPagesClosed -= OnAllPagesClosed;
                 }
             }
 
