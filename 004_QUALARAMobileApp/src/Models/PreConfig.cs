@@ -91,7 +91,8 @@ namespace QUALARA.Mobile.App.Models
             bool forceOnlinePreConfig = false)
         {
             // Stays 0 unless an online configuration was forced and no config service could be
-            // built; exceptions below report 10077 through progress but still return this value.
+            // built or applying it failed; without forcing, exceptions below report 10077 through
+            // progress but still return this value.
             int error = 0;
 
             // Only in full mode with a full license
@@ -185,10 +186,14 @@ namespace QUALARA.Mobile.App.Models
                         }
                         catch (Exception ex)
                         {
-                            // The exception is logged and reported, but the method still returns
-                            // the value of error, not this code.
+                            // The exception is logged and reported; the method returns this code
+                            // only when an online configuration was forced.
                             int errorCode = 10077;
                             _logger.LogException(ex, errorCode);
+                            if (forceOnlinePreConfig)
+                            {
+                                error = errorCode;
+                            }
 
                             // error => abort
                             progressStatus?.Report(new ProgressStatus(

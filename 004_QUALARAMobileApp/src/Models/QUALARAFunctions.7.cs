@@ -22,7 +22,7 @@ namespace QUALARA.Mobile.App.Models
         /// Checks for and applies updated pre-configuration, but only for an activated online site
         /// licence; in every other case it returns 0 without doing anything. Returns 0 on success,
         /// or 10096 when an online pre-config was forced but no config service could be built. The
-        /// exception path reports an error code without returning it.
+        /// exception path returns 10077 only when an online pre-config was forced.
         /// </summary>
         public static async Task<int> ConfigureApp(
             IProgress<ProgressStatus> progressStatus = null,
@@ -117,8 +117,13 @@ namespace QUALARA.Mobile.App.Models
                             LogException(ex);
                             // Pre-config might be a mess. Need restart to have QUALARA to reload pre-config.
                             int code = 10077;
+                            if (forceOnlinePreConfig)
+                            {
+                                result = code;
+                            }
                             // The user is asked to restart because a partly applied pre-config is
-                            // only reloaded on start. The result stays 0.
+                            // only reloaded on start. The result stays 0 unless an online
+                            // pre-config was forced.
                             progressStatus?.Report(new ProgressStatus($"{ResourceMobile.CONFIG_UPDATE_ERROR}: {code}{Environment.NewLine}{ResourceMobile.RESTART_QUALARA}", true));
                         }
                     }
