@@ -360,7 +360,7 @@ namespace QUALARA.Mobile.App.Models
                 }
             };
 
-            CheckAndUpdatePreConfig(progressStatus);
+            await CheckAndUpdatePreConfig(progressStatus);
 
             // Auto-start mode with silent processing allowed returns before the licence check and
             // before any data load.
@@ -495,9 +495,9 @@ namespace QUALARA.Mobile.App.Models
         }
 
         /// <summary>
-        /// The startup path and the activation-store handler both call this without awaiting it, so
-        /// callers keep going before the cloud sync and the preset steps finish, and its return
-        /// code is dropped there.
+        /// The startup path awaits this. The activation-store handler calls it without awaiting it,
+        /// so that handler keeps going before the cloud sync and the preset steps finish, and its
+        /// return code is dropped there.
         /// </summary>
         private static async Task<int> CheckAndUpdatePreConfig(IProgress<ProgressStatus> progressStatus = null, bool forceOnlinePreConfig = false)
         {
@@ -734,6 +734,9 @@ namespace QUALARA.Mobile.App.Models
         {
             // Async Method Part
             var tcs = new TaskCompletionSource<string>();
+            // Set by the first button press, so a second tap before the modal closes neither pops
+            // again nor completes the task twice.
+            var closing = false;
 
             var output = new Label { Text = title, FontAttributes = FontAttributes.Bold };
             var lblInput = new Label { Text = label };
@@ -753,6 +756,11 @@ namespace QUALARA.Mobile.App.Models
             // The modal is popped before the result is set, so code that continues after the await
             // runs on the page underneath.
             click1Async.Clicked += async (s, e) => {
+                if (closing)
+                {
+                    return;
+                }
+                closing = true;
                 // Get input data and return output
                 var ret = txtInput.Text;
                 await navigation.PopModalAsync();
@@ -767,6 +775,11 @@ namespace QUALARA.Mobile.App.Models
                 BackgroundColor = Color.FromRgb(.8, .8, .8),
             };
             click2Async.Clicked += async (s, e) => {
+                if (closing)
+                {
+                    return;
+                }
+                closing = true;
                 await navigation.PopModalAsync();
                 tcs.SetCanceled();
             };
