@@ -926,7 +926,6 @@ namespace QUALARA.Mobile.App.Models
         {
             try
             {
-                ExtranetUpdateTimestamp = System.DateTime.Now;
                 extTime = ExtranetUpdateTimestamp;
                 extDbVesion = Preferences.Get("extranet_db_version", string.Empty);
                 extSwVersion = Preferences.Get("extranet_sw_version", string.Empty);
