@@ -78,6 +78,11 @@ public class Extract
                 // Only entry.Name is used, so folder structure inside the archive is flattened;
                 // entries with the same name in different folders overwrite each other, and folder
                 // entries have an empty Name.
+                if (string.IsNullOrEmpty(entry.Name))
+                {
+                    continue;
+                }
+
                 string path = Path.Combine(destination, entry.Name);
 
                 // Extract current entry to path location.
