@@ -677,6 +677,7 @@ namespace QUALARA.Fennozo.Facade
 
                         if (isNewDBAvailable != null && isNewDBAvailable.Value)
                         {
+                            updateResult = UpdateResult.UpdateFailed;
                             // there is an update available
                             selectionlist = DownloadUrlDataPath + "/" + SelectionFile;
                             updateList = DownloadUrlDataPath + "/" + UpdateListFile;
@@ -696,9 +697,12 @@ namespace QUALARA.Fennozo.Facade
 
                                     //gather files to download
                                     string[]? gatheredFilesToDownload = await GatherUpdateFiles(_dbPath, filePath, this.DataFolderLocation);
-                                    if (await DoesUpdateFitOnDevice(gatheredFilesToDownload)
-                                        && gatheredFilesToDownload != null && gatheredFilesToDownload.Length >= 1
-                                        && await DownloadAsync(_tempFolderLocation, gatheredFilesToDownload))
+                                    // An empty list means no vehicle files changed, so the new
+                                    // database is installed without a further download.
+                                    if (gatheredFilesToDownload != null &&
+                                        (gatheredFilesToDownload.Length == 0 ||
+                                         (await DoesUpdateFitOnDevice(gatheredFilesToDownload) &&
+                                          await DownloadAsync(_tempFolderLocation, gatheredFilesToDownload))))
                                     {
                                         // Install updates
                                         InstallUpdate(this.DataFolderLocation);
@@ -925,7 +929,7 @@ namespace QUALARA.Fennozo.Facade
         /// <returns></returns>
         protected virtual async Task<bool> DownloadAsync(string downloadFolder, string[] urls)
         {
-            _cancellationTokenSource = new CancellationTokenSource();
+            _cancellationTokenSource ??= new CancellationTokenSource();
             var progress = new Progress<double>();
             DrasaZoClient? downloadClient = null;
             string tempFolder = downloadFolder;
@@ -1261,6 +1265,8 @@ namespace QUALARA.Fennozo.Facade
                 {
                     _logger.LogError(ex.InnerException.Message);
                 }
+
+                throw;
             }
 
             return allFilesToDownload;
@@ -1406,6 +1412,7 @@ namespace QUALARA.Fennozo.Facade
                                 {
                                     _logger.LogError(ex.InnerException.Message);
                                 }
+                                throw;
                             }
                         }
                     }
@@ -1432,6 +1439,7 @@ namespace QUALARA.Fennozo.Facade
                             {
                                 _logger.LogError(ex.InnerException.Message);
                             }
+                            throw;
                         }
                     }
                 }
@@ -1443,6 +1451,7 @@ namespace QUALARA.Fennozo.Facade
                 {
                     _logger.LogError(ex.InnerException.Message);
                 }
+                throw;
             }
             finally
             {
@@ -1540,8 +1549,8 @@ namespace QUALARA.Fennozo.Facade
 
             var currentExecutionDate = _currentExecutionTime.Date;
 
-            var scheduledUpdateStartDateTime = currentExecutionDate + scheduledUpdateStartTime;
-            var scheduledUpdateEndDateTime = scheduledUpdateEndTime > scheduledUpdateStartTime ? currentExecutionDate + scheduledUpdateEndTime : currentExecutionDate.AddDays(1) + scheduledUpdateEndTime;
+            var scheduledUpdateStartDateTime = scheduledUpdateEndTime <= scheduledUpdateStartTime && _currentExecutionTime.TimeOfDay <= scheduledUpdateEndTime ? currentExecutionDate.AddDays(-1) + scheduledUpdateStartTime : currentExecutionDate + scheduledUpdateStartTime;
+            var scheduledUpdateEndDateTime = scheduledUpdateEndTime > scheduledUpdateStartTime ? scheduledUpdateStartDateTime.Date + scheduledUpdateEndTime : scheduledUpdateStartDateTime.Date.AddDays(1) + scheduledUpdateEndTime;
             return _currentExecutionTime >= scheduledUpdateStartDateTime && _currentExecutionTime <= scheduledUpdateEndDateTime;
         }
 
