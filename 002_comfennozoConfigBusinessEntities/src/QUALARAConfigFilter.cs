@@ -34,12 +34,9 @@ namespace com.fennozo.ConfigBusinessEntities
                     return;
                 }
 
-                //If the length of the input is one add a ".0" (e.g. "1" will be 1.0)
-                if (value.Length == 1)
+                //If the input has no minor part add a ".0" (e.g. "1" will be 1.0)
+                if (value.IndexOf('.') < 0)
                 {
-                    // Only a one-character input is expanded, so "1" becomes "1.0", while "10" is
-                    // kept unchanged and makes new Version throw when CurrentConfigVersion is
-                    // read.
                     _currentVersion = (value + ".0");
                     return;
                 }
@@ -113,8 +110,6 @@ namespace com.fennozo.ConfigBusinessEntities
             foreach (var propertyInfo in properties)
             {
                 var propertyName = propertyInfo.Name;
-                // GetValue runs each getter before the JsonIgnore check below.
-                var valueAsObject = propertyInfo.GetValue(this);
                 object[] attrs = propertyInfo.GetCustomAttributes(false);
 
 
@@ -130,6 +125,7 @@ namespace com.fennozo.ConfigBusinessEntities
                     }
                 }
 
+                var valueAsObject = propertyInfo.GetValue(this);
                 // Null properties are left out entirely rather than printed as empty.
                 if (valueAsObject != null)
                 {

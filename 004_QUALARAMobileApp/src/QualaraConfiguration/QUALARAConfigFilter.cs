@@ -31,9 +31,9 @@ namespace QUALARA.Mobile.App.QualaraConfiguration
                     return;
                 }
 
-                // A single character such as "5" becomes "5.0", because Version needs at least a
+                // A version with no minor part such as "5" becomes "5.0", because Version needs at least a
                 // major and a minor part.
-                if (value.Length == 1)
+                if (value.IndexOf('.') < 0)
                 {
                     _currentVersion = value + ".0";
                     return;
@@ -110,7 +110,6 @@ namespace QUALARA.Mobile.App.QualaraConfiguration
             foreach (var prop in t.GetProperties())
             {
                 var name = prop.Name;
-                var value = prop.GetValue(this);
                 var customAttributes = prop.GetCustomAttributes(inherit: false);
 
                 if (customAttributes != null && customAttributes.Length != 0)
@@ -123,6 +122,7 @@ namespace QUALARA.Mobile.App.QualaraConfiguration
                     }
                 }
 
+                var value = prop.GetValue(this);
                 if (value != null)
                 {
                     sb.AppendLine($"{name}: {value.ToString()}");
