@@ -319,10 +319,9 @@ namespace QUALARA.Mobile.App.Models
                         }
                         _qualaraLogger.Info("ProcessStartUpUri called using uri: " + SystemSettings.Instance.StartUpUri);
 
-                        // new Uri throws UriFormatException on a relative or malformed string.
-                        // This is outside the try of state 2, so such a value leaves this method
-                        // as an exception rather than being logged here.
-                        startUpUri = new Uri(SystemSettings.Instance.StartUpUri);
+                        // A value that is not a valid absolute URI leaves startUpUri null, which
+                        // state 2 treats as no URI; the stored value is cleared either way.
+                        Uri.TryCreate(SystemSettings.Instance.StartUpUri, UriKind.Absolute, out startUpUri);
 
                         // The stored URI is cleared once it has been read, so a later call does
                         // not handle the same link a second time.

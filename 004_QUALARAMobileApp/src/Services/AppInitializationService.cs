@@ -263,10 +263,10 @@ namespace QUALARA.Mobile.App.Services
                         else
                         {
                             _logger.LogInformation("ProcessStartUpUri called using uri: " + _systemSettings.StartUpUri);
-                            // Uri parsing happens outside the try in state 2, so a malformed
-                            // stored URI throws out of this method; StartUpUri is cleared only
-                            // after a successful parse, so a bad value stays in settings.
-                            startUpUri = new Uri(_systemSettings.StartUpUri);
+                            // A stored value that is not a valid absolute URI leaves startUpUri
+                            // null, which state 2 treats as no link; StartUpUri is cleared either
+                            // way.
+                            Uri.TryCreate(_systemSettings.StartUpUri, UriKind.Absolute, out startUpUri);
                             // Clearing the setting makes the link one-shot: a later call without a
                             // new launch file finds nothing and returns false.
                             _systemSettings.StartUpUri = null;
