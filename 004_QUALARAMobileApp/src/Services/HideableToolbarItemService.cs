@@ -58,7 +58,13 @@ public class HideableToolbarItemService : IHideableToolbarItemService, IDisposab
         {
             // The change is queued on the UI dispatcher because PropertyChanged may be raised off
             // the UI thread.
-            Application.Current.Dispatcher.Dispatch(() => toolbarItems.Add(toolbarItem));
+            Application.Current.Dispatcher.Dispatch(() =>
+            {
+                if (false == toolbarItems.Contains(toolbarItem))
+                {
+                    toolbarItems.Add(toolbarItem);
+                }
+            });
         }
         else if (false == conditionMatched && toolbarItems.Contains(toolbarItem))
         {
