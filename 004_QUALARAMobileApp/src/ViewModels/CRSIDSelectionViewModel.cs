@@ -288,7 +288,7 @@ namespace QUALARA.Mobile.App.ViewModels
 				QUALARAVehicle qualaraVehicle = tappedItem.ItemObject as QUALARAVehicle;
 
 				// The choice is copied field by field into the shared QUALARAVehicle.Instance, which
-				// the diagram page works from. VehicleLanguageCode is not among the copied fields.
+				// the diagram page works from, including VehicleLanguageCode.
 				QUALARAVehicle.Instance.VehicleRegion = qualaraVehicle.VehicleRegion;
 				QUALARAVehicle.Instance.VehicleType = qualaraVehicle.VehicleType;
 				QUALARAVehicle.Instance.VehicleGraphic = qualaraVehicle.VehicleGraphic;
@@ -300,6 +300,7 @@ namespace QUALARA.Mobile.App.ViewModels
 				QUALARAVehicle.Instance.VehicleBodyStyleInfo = qualaraVehicle.VehicleBodyStyleInfo;
 				QUALARAVehicle.Instance.VehicleRooftopType = qualaraVehicle.VehicleRooftopType;
 				QUALARAVehicle.Instance.VehicleModelYear = qualaraVehicle.VehicleModelYear;
+				QUALARAVehicle.Instance.VehicleLanguageCode = qualaraVehicle.VehicleLanguageCode;
 
 				await Application.Current.MainPage.Navigation
 					.PushAsync(new VehicleGraphicPage());

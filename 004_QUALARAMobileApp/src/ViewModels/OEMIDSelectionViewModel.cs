@@ -268,6 +268,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     QUALARAVehicle.Instance.VehicleBodyStyleInfo = obj.VehicleBodyStyleInfo;
                     QUALARAVehicle.Instance.VehicleRooftopType = obj.VehicleRooftopType;
                     QUALARAVehicle.Instance.VehicleModelYear = obj.VehicleModelYear;
+                    QUALARAVehicle.Instance.VehicleLanguageCode = obj.VehicleLanguageCode;
 
                     await Application.Current.MainPage.Navigation.PushAsync(new VehicleGraphicPage());
                 }
