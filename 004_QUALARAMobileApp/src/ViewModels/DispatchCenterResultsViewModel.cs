@@ -346,10 +346,9 @@ namespace QUALARA.Mobile.App.ViewModels
             {
                 await Utils.BeginInvokeOnMainThreadAsync(refreshForUpdates);
             }
-
-            // The refresh above may already have started the loop, since refreshForUpdates starts
-            // it when none is running. This check keeps a second loop from being started.
-            if (!_periodicCheck)
+            // A refresh made here starts the loop itself when allowed; only while another refresh
+            // is still running is the loop started here, and not while dispatch results are off.
+            else if (!_periodicCheck && SystemSettings.Instance.DcResultsEnabled)
             {
                 await CheckForNewRegistrations();
             }
@@ -388,7 +387,8 @@ namespace QUALARA.Mobile.App.ViewModels
         /// <summary>
         /// Fetches the grouped results and updates the list. Without internet, the user sees a
         /// blocking warning unless the call comes from the silent periodic check. After any
-        /// outcome, the polling loop is started if it is not running.
+        /// outcome, the polling loop is started if it is not running, unless dispatch results are
+        /// switched off or the user cancelled auto-fetch during this refresh.
         /// </summary>
         private async Task refreshForUpdates()
         {
@@ -435,11 +435,16 @@ namespace QUALARA.Mobile.App.ViewModels
             RefreshingForUpdates = false;
 
             // A fresh token is used because the old one may have been cancelled by onCancel or by
-            // a settings change.
+            // a settings change. The loop is not started again after a user cancel or while
+            // dispatch results are switched off.
             if (!_periodicCheck)
             {
+                bool userCancelled = _cts == null;
                 _cts = new CancellationTokenSource();
-                await CheckForNewRegistrations();
+                if (!userCancelled && SystemSettings.Instance.DcResultsEnabled)
+                {
+                    await CheckForNewRegistrations();
+                }
             }
         }
 
