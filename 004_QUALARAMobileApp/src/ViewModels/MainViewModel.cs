@@ -681,6 +681,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 _appCenterAnalytics.LogEvent("HasPhonePermission: QUALARA App is missing required phone permissions");
                 _qualaraLogger.Info("HasPhonePermission: QUALARA App is missing required phone permissions");
                 Status = Fennozo.Resources.Mobile.ResourceMobile.QUALARA_APP_MISSING_REQ_PERMISSIONS;
+                _isPhonePermissionCheckBusy = false;
                 return false;
             }
 
