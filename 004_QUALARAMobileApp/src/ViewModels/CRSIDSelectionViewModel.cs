@@ -78,6 +78,7 @@ namespace QUALARA.Mobile.App.ViewModels
 				{
 					_isBusy = value;
 					RaisePropertyChanged(nameof(IsBusy));
+					SubmitCommand.RaiseCanExecuteChanged();
 				}
 			}
 		}
@@ -260,8 +261,7 @@ namespace QUALARA.Mobile.App.ViewModels
 					_qualaraLogger.Error(ex, ex.Message);
 				}
 			}
-			// Submitting is also blocked while a search runs, though nothing here re-raises
-			// CanExecuteChanged when IsBusy changes.
+			// Submitting is also blocked while a search runs.
 			return retValue && !IsBusy;
 		}
 

@@ -78,6 +78,7 @@ namespace QUALARA.Mobile.App.ViewModels
                 {
                     _isBusy = value;
                     RaisePropertyChanged("IsBusy");
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
