@@ -53,6 +53,12 @@ namespace QUALARA.Mobile.App.ViewModels
         private bool _isNavigatingToAndroidSettings;
 
         /// <summary>
+        /// Set while a settings sub-page is pushed on top of this page; onDisappearingAsync reads
+        /// it.
+        /// </summary>
+        private bool _isNavigatingToSubPage;
+
+        /// <summary>
         /// The status displayed in the footer of the page.
         /// </summary>
         private string _footerStatus;
@@ -1206,6 +1212,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     // page at once; the push is not awaited.
                     if (_useQualaraGatewaySwitchValue && string.IsNullOrWhiteSpace(SystemSettings.Instance.QualaraGatewayBaseAddress))
                     {
+                        _isNavigatingToSubPage = true;
                         Application.Current.MainPage.Navigation.PushAsync(new QualaraGatewayPage()).ConfigureAwait(false);
                     }
                 }
@@ -1671,6 +1678,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private void onAppearing()
         {
+            _isNavigatingToSubPage = false;
             try
             {
                 if (!Initialized)
@@ -1747,8 +1755,9 @@ namespace QUALARA.Mobile.App.ViewModels
         private async Task onDisappearingAsync()
         {
             // The save-or-discard prompt is skipped while the overlay permission screen is open,
-            // since the page disappears then without the user leaving the settings.
-            if (Modified && !_isNavigatingToAndroidSettings)
+            // or a settings sub-page is pushed, since the page disappears then without the user
+            // leaving the settings.
+            if (Modified && !_isNavigatingToAndroidSettings && !_isNavigatingToSubPage)
             {
                 if (await Application.Current.MainPage.DisplayAlert(ResourceMobile.MSG_UNSAVED_SETTINGS, ResourceMobile.MSG_SAVE_SETTINGS, ResourceMobile.YES, ResourceMobile.NO))
                 {
@@ -1921,6 +1930,7 @@ namespace QUALARA.Mobile.App.ViewModels
             // only for Belgium, in SelectedCountry and onAppearing.
             var page = determineCustomSettingsPage(_selectedCountry.Country);
 
+            _isNavigatingToSubPage = true;
             await Application.Current.MainPage.Navigation.PushAsync(page).ConfigureAwait(false);
         }
 
@@ -1929,6 +1939,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private async Task openQualaraGatewaySettings()
         {
+            _isNavigatingToSubPage = true;
             await Application.Current.MainPage.Navigation.PushAsync(new QualaraGatewayPage()).ConfigureAwait(false);
         }
 
@@ -1937,6 +1948,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private async Task openProxyServerSettings()
         {
+            _isNavigatingToSubPage = true;
             await Application.Current.MainPage.Navigation.PushAsync(new ProxyServerPage()).ConfigureAwait(false);
         }
 
@@ -1945,6 +1957,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// </summary>
         private async Task openUpdateServerSettings()
         {
+            _isNavigatingToSubPage = true;
             await Application.Current.MainPage.Navigation.PushAsync(new UpdateServerPage()).ConfigureAwait(false);
         }
 
@@ -1957,10 +1970,12 @@ namespace QUALARA.Mobile.App.ViewModels
             // command does nothing.
             if (_selectedCountry?.Country == QUALARACountry.CNTR_BEL)
             {
+                _isNavigatingToSubPage = true;
                 await Application.Current.MainPage.Navigation.PushAsync(new VrsServerBelgiumPage()).ConfigureAwait(false);
             }
             else if (_selectedCountry?.Country == QUALARACountry.CNTR_GER)
             {
+                _isNavigatingToSubPage = true;
                 await Application.Current.MainPage.Navigation.PushAsync(new VrsServerGermanyPage()).ConfigureAwait(false);
             }
         }
@@ -2233,7 +2248,8 @@ namespace QUALARA.Mobile.App.ViewModels
         private void CheckOverlayPermissions()
         {
             // StartNew with an async lambda returns the outer task only, so nothing waits for the
-            // check and an exception inside it is not observed here.
+            // check and an exception inside it is not observed here. The request blocks its thread
+            // until the settings screen returns, so it must not run on the main thread.
             Task.Factory.StartNew(async () =>
             {
                 if (!await _permissionWrapper.CheckForPermissionsAsync(DeviceTypes.AndroidOverlay))
@@ -2241,8 +2257,8 @@ namespace QUALARA.Mobile.App.ViewModels
                     if (!await AskForOverlayPermissionAsync())
                     {
                         // A refusal switches the option back off through the setter, which marks
-                        // the page modified again; this runs on the thread the lambda resumes on.
-                        IsAutoStartApplicationOnStartUpEnabled = false;
+                        // the page modified again; the setter runs on the main thread.
+                        Device.BeginInvokeOnMainThread(() => IsAutoStartApplicationOnStartUpEnabled = false);
                     }
                 }
             });
@@ -2285,6 +2301,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     .SetFilePath(filepath)
                     .Build();
 
+                _isNavigatingToSubPage = true;
                 await Application.Current.MainPage.Navigation
                     .PushAsync(page)
                     .ConfigureAwait(false);
