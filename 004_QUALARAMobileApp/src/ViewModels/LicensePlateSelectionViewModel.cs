@@ -1006,6 +1006,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         {
                             LogException(exception);
                             error = (int)Errors.LICENSEPLATESELECTIONVIEWMODEL_GRD_CREATEVRDREQUESTINFO_ERROR;
+                            IsBusy = false;
                         }
 
                         break;
@@ -1532,6 +1533,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         {
                             LogException(exception);
                             error = (int)Errors.LICENSEPLATESELECTIONVIEWMODEL_SUBMITLICENSEPLATE_CREATELICENSEPLATEREQUESTINFO_ERROR;
+                            IsBusy = false;
                         }
 
                         break;

@@ -597,6 +597,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             {
                                 LogException(e);
                                 error = (int)Errors.VINCODESELECTIONVIEWMODEL_GRD_CREATEVRDREQUESTINFO_ERROR;
+                                IsBusy = false;
                             }
                         }
                         break;
@@ -858,6 +859,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             catch (Exception e)
                             {
                                 error = (int)Errors.VINCODESELECTIONVIEWMODEL_SUBMITVINCODE_CREATEVINREQUESTINFO_ERROR;
+                                IsBusy = false;
                                 _qualaraLogger.Error(e, e.Message);
                             }
                         }
