@@ -244,10 +244,9 @@ namespace QUALARA.Mobile.App.ViewModels
 					var qualaraVehicle = new QUALARAVehicle();
 					Vehicle tmpQualaraVehicle = await QUALARAFunctions.GetQualaraVehicleInfo(fav.RecID, lng_abbr);
 
-					// Stops at the first vehicle that cannot be found, so later favourites are not
-					// shown either.
+					// Skips a vehicle that cannot be found, so later favourites are still shown.
 					if (tmpQualaraVehicle == null)
-						break;
+						continue;
 
 					qualaraVehicle.VehicleRegion = tmpQualaraVehicle.VehicleRegion;
 					qualaraVehicle.VehicleType = tmpQualaraVehicle.VehicleType;
