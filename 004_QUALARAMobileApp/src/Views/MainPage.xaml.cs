@@ -47,7 +47,7 @@ namespace QUALARA.Mobile.App.Views
 
 			if (Device.Idiom != TargetIdiom.Phone)
 			{
-				int columns = (int)(width / 250);
+				int columns = System.Math.Max(1, (int)(width / 250));
 				MenuTileCollectionView.ItemsLayout = new GridItemsLayout(columns, ItemsLayoutOrientation.Vertical)
 				{
 					HorizontalItemSpacing = 9,
