@@ -41,7 +41,7 @@ namespace QUALARA.Mobile.App.Views
 
             // Every item must be a GroupedVRSSelectionItems, or Cast throws when Any enumerates
             // it.
-            if (listView.ItemsSource.Cast<Models.GroupedVRSSelectionItems>().Any())
+            if (listView.ItemsSource != null && listView.ItemsSource.Cast<Models.GroupedVRSSelectionItems>().Any())
             {
                 listView.IsVisible = true;
             }

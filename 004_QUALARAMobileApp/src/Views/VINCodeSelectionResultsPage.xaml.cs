@@ -48,7 +48,7 @@ namespace QUALARA.Mobile.App.Views
         
             // Every item must be a GroupedVRSSelectionItems or Cast throws; Any stops at the first
             // group.
-            if ( listView.ItemsSource.Cast<GroupedVRSSelectionItems>().Any()) {
+            if ( listView.ItemsSource != null && listView.ItemsSource.Cast<GroupedVRSSelectionItems>().Any()) {
                 listView.IsVisible = true;
             } else {
                 listView.IsVisible = false;
