@@ -29,7 +29,7 @@ namespace QUALARA.Mobile.App.Droid.CustomRenderers
             // that view.
             if (e.OldElement != null)
             {
-                ((GooglePdfViewer)Element).Cleanup();
+                ((GooglePdfViewer)e.OldElement).Cleanup();
             }
 
             // Every new element gets its own client, so the retry count starts from zero.
