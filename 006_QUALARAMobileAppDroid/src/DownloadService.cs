@@ -382,10 +382,11 @@ namespace QUALARA.Mobile.App.Droid
             }
 
             _logger.Info("Connecting to " + path);
-            // ResponseHeadersRead lets the body stream to disk without being held in memory. The
-            // status code is only logged, so the body of an error response is saved too.
+            // ResponseHeadersRead lets the body stream to disk without being held in memory. An
+            // error status throws before anything is written.
             var response = await _client.GetAsync(path, HttpCompletionOption.ResponseHeadersRead, token);
             _logger.Info("Connected to server: " + response.StatusCode);
+            response.EnsureSuccessStatusCode();
             if (isInitialDownload && (downloadFile.Size ?? 0) == 0)
             {
                 _logger.Info("Get download size from repsonse content headers.");
