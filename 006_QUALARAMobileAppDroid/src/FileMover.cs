@@ -42,6 +42,15 @@ namespace QUALARA.Mobile.App.Droid
                     throw new ArgumentNullException("destination");
                 }
 
+                using (var sourceCheck = new Java.IO.File(source))
+                {
+                    if (!sourceCheck.Exists())
+                    {
+                        _logger.Error("source does not exist: " + source);
+                        throw new System.IO.FileNotFoundException("source does not exist", source);
+                    }
+                }
+
                 using (var destFile = new Java.IO.File(destination))
                 {
                     try
@@ -86,8 +95,8 @@ namespace QUALARA.Mobile.App.Droid
 
                 _logger.Info("Moving file from " + source + " to " + destination);
 
-                // Java File.Length returns 0 for a missing source. Progress then divides by zero,
-                // and the copy fails when the input stream opens.
+                // Java File.Length returns 0 if the source vanished after the check above; progress
+                // then divides by zero.
                 long fileSize = new Java.IO.File(source).Length();
 
                 using (FileOutputStream destStream = new FileOutputStream(destination))
