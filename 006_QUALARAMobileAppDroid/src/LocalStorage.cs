@@ -247,7 +247,7 @@ namespace QUALARA.Mobile.App.Droid
 
             if (file.IsDirectory)
             {
-                var files = file.List();
+                var files = file.List() ?? new string[0];
 
                 // Once a folder named "crsupdates" is found, its subfolders are not searched any
                 // further, even when it holds no matching file.
