@@ -64,6 +64,9 @@ namespace QUALARA.Mobile.App.Droid
                                         pdfPages.Add(base64);
                                     }
                                 }
+
+                                x.Recycle();
+                                x.Dispose();
                             }
                         }
 

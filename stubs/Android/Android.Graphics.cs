@@ -62,6 +62,9 @@ namespace Android.Graphics
 
         public void EraseColor(Color c) => color = c;
 
+        /// <summary>Frees the pixels: the stand-in's bitmap is only a size and a colour, so nothing is held.</summary>
+        public void Recycle() { }
+
         /// <summary>Writes the bitmap as an 8-bit RGBA PNG; only PNG is known here.</summary>
         public async Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream)
         {
