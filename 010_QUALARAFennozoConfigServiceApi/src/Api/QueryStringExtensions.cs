@@ -20,9 +20,9 @@ namespace QUALARA.Fennozo.ConfigService.Api.Api
             // The whole builder is searched for "?", so the first parameter gets "?" and later
             // ones "&".
             original.Append(original.ToString().Contains("?") ? "&" : "?");
-            // Neither the name nor the value is URL-encoded, and the value is written with its
-            // default ToString formatting.
-            original.Append(string.Format("{0}={1}", name, value));
+            // The name is not URL-encoded; the value is written with its default ToString
+            // formatting and then URL-encoded.
+            original.Append(string.Format("{0}={1}", name, System.Uri.EscapeDataString(System.Convert.ToString(value))));
             return original.ToString();
         }
     }

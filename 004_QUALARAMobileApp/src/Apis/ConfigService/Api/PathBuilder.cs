@@ -41,7 +41,7 @@ namespace QUALARA.Mobile.App.Apis.ConfigService.Api
                     // false, are still sent.
                     if (value != null && (!(value is int) || (int)value != default))
                     {
-                        // Values are written with ToString and are not URL-encoded.
+                        // Values are written with ToString and URL-encoded by AddQueryParam.
                         stringBuilder.AddQueryParam(name.ToString(), value);
                     }
                 }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 
 namespace QUALARA.Mobile.App.Apis.ConfigService.Api
@@ -11,7 +12,7 @@ namespace QUALARA.Mobile.App.Apis.ConfigService.Api
         public static string AddQueryParam(this StringBuilder original, string name, object value)
         {
             original.Append(original.ToString().Contains("?") ? "&" : "?");
-            original.Append($"{name}={value}");
+            original.Append($"{name}={Uri.EscapeDataString($"{value}")}");
             return original.ToString();
         }
     }
