@@ -122,7 +122,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
             }
             else
             {
-                this.HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                this.HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
         }
 
@@ -165,7 +165,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
                     }
                     else
                     {
-                        uri = new Uri($"{baseAddress}:{port.Value}");
+                        uri = new UriBuilder(baseAddress) { Port = nPort }.Uri;
                     }
                 }
                 catch
@@ -218,7 +218,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
             }
             else
             {
-                this.HttpClient.BaseAddress = new Uri($"{baseAddress}:{port}");
+                this.HttpClient.BaseAddress = new UriBuilder(baseAddress) { Port = port }.Uri;
             }
         }
 
@@ -258,7 +258,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
                     }
                     else
                     {
-                        uri = new Uri($"{baseAddress}:{port.Value}");
+                        uri = new UriBuilder(baseAddress) { Port = nPort }.Uri;
                     }
                 }
                 catch

@@ -33,7 +33,7 @@ namespace QUALARA.Fennozo.VRS.Http
 
             if (port.HasValue)
             {
-                baseUri = new Uri($"{baseAddress}:{port.Value}");
+                baseUri = new UriBuilder(baseAddress) { Port = (int)port.Value }.Uri;
             }
             else
             {
@@ -82,7 +82,7 @@ namespace QUALARA.Fennozo.VRS.Http
 
             if (port.HasValue)
             {
-                baseUri = new Uri($"{baseAddress}:{port.Value}");
+                baseUri = new UriBuilder(baseAddress) { Port = (int)port.Value }.Uri;
             }
             else
             {

@@ -31,7 +31,7 @@ internal abstract class DefaultHttpClient : IHttpClient, IDisposable
         // an invalid or wrong URI.
         if (port != null)
         {
-            destination = new Uri($"{baseAddress}:{port.Value}");
+            destination = new UriBuilder(baseAddress) { Port = (int)port.Value }.Uri;
         }
         else
         {
@@ -75,7 +75,7 @@ internal abstract class DefaultHttpClient : IHttpClient, IDisposable
 
         if (port != null)
         {
-            destination = new Uri($"{baseAddress}:{port.Value}");
+            destination = new UriBuilder(baseAddress) { Port = (int)port.Value }.Uri;
         }
         else
         {
