@@ -458,7 +458,7 @@ namespace QUALARA.Fennozo.Facade
 
                 Instance.CheckUpdateConfigResult = await serviceClient.QualaraUpdate.GetLatestAvailableQUALARAUpdateConfigAsync(Instance.UpdateConfigFilter, cancellationTokenSource.Token);
 
-                _appCenterLogger.LogEvent("BackgroundUpdateFacade: DataRelease: " + Instance.CheckUpdateConfigResult.DataConfig.DataRelease + " AppRelease: " + Instance.CheckUpdateConfigResult.DataConfig.DataRelease);
+                _appCenterLogger.LogEvent("BackgroundUpdateFacade: DataRelease: " + Instance.CheckUpdateConfigResult?.DataConfig?.DataRelease + " AppRelease: " + Instance.CheckUpdateConfigResult?.DataConfig?.DataRelease);
 
                 if (Instance.CheckUpdateConfigResult != null)
                 {
