@@ -924,8 +924,8 @@ namespace QUALARA.Fennozo.Facade
         /// <summary>
         /// True when CurrentExecutionTime lies in the window, with both ends included. An end at or
         /// before the start is taken as the next day. For example, 22:00 to 06:00 on day D covers D
-        /// 22:00 to D+1 06:00. The window always starts on the date of CurrentExecutionTime, so
-        /// 02:00 on D+1 falls outside a window that starts at 22:00 on D+1.
+        /// 22:00 to D+1 06:00. A time up to the end belongs to the window of the day before, so
+        /// 02:00 on D+1 falls inside the window that opened at 22:00 on D.
         /// </summary>
         public virtual bool DoesCurrentTimeFitInToScheduleWindow(TimeSpan scheduledUpdateStartTime, TimeSpan scheduledUpdateEndTime)
         {
@@ -946,6 +946,13 @@ namespace QUALARA.Fennozo.Facade
             {
                 // Equal start and end also land here, which gives a full 24-hour window.
                 end = today.AddDays(1) + scheduledUpdateEndTime; // end is next day
+
+                // Up to the end time the window is the one that opened the day before.
+                if (this.CurrentExecutionTime.TimeOfDay <= scheduledUpdateEndTime)
+                {
+                    start = start.AddDays(-1);
+                    end = end.AddDays(-1);
+                }
             }
 
             if (this.CurrentExecutionTime >= start && this.CurrentExecutionTime <= end)

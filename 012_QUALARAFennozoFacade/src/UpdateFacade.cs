@@ -33,6 +33,7 @@ namespace QUALARA.Fennozo.Facade
         protected abstract ulong? GetAvailableFreeSpace();
 
         private volatile bool _isInstallingUpdate;
+        private volatile bool _isRunActive;
         private readonly string _dbPath;
         private readonly string _configPath;
         private readonly string _updateServerAddress;
@@ -234,6 +235,8 @@ namespace QUALARA.Fennozo.Facade
             var vehicleFilesDbPath = string.Empty;
             UpdateResult updateResult = UpdateResult.Undefined;
             _updateResultInfo = new UpdateResultInfo();
+            _cancellationTokenSource = new CancellationTokenSource();
+            _isRunActive = true;
 
             try
             {
@@ -260,6 +263,7 @@ namespace QUALARA.Fennozo.Facade
                         // reported as NoUpdateAvailable, not as a failure.
                         if (isNewDataAvailable.HasValue && isNewDataAvailable.Value)
                         {
+                            updateResult = UpdateResult.UpdateFailed;
                             selectionDownload = this.DownloadUrlDataPath + @"/" + SelectionFile;
                             updateListDownload = this.DownloadUrlDataPath + @"/" + UpdateListFile;
 
@@ -288,12 +292,12 @@ namespace QUALARA.Fennozo.Facade
                                         _dbPath,
                                         vehicleFilesDbPath, _dataFolderLocation);
 
-                                    // The space check runs before the null and length tests; it
-                                    // returns false itself for null or empty lists, so that order
-                                    // does not throw.
-                                    if (await DoesUpdateFitOnDevice(gatheredFilesToDownload) &&
-                                        gatheredFilesToDownload != null && gatheredFilesToDownload.Length >= 1 &&
-                                        await DownloadAsync(_tempFolderLocation, gatheredFilesToDownload))
+                                    // An empty list means no vehicle files changed, so the new
+                                    // database is installed without a further download.
+                                    if (gatheredFilesToDownload != null &&
+                                        (gatheredFilesToDownload.Length == 0 ||
+                                         (await DoesUpdateFitOnDevice(gatheredFilesToDownload) &&
+                                          await DownloadAsync(_tempFolderLocation, gatheredFilesToDownload))))
                                     {
                                         // Installation writes into the data folder, which also
                                         // holds the current database read by the version check.
@@ -355,6 +359,12 @@ namespace QUALARA.Fennozo.Facade
                 {
                     // OnUpdateFinished is always called exactly once per run, after cleanup, with
                     // the final status and end time.
+                    if (_cancellationTokenSource.IsCancellationRequested)
+                    {
+                        updateResult = UpdateResult.UpdateCancelledByUser;
+                    }
+
+                    _isRunActive = false;
                     _updateResultInfo.EndTime = DateTime.Now;
                     _updateResultInfo.UpdateResultStatus = updateResult;
                     OnUpdateFinished(_updateResultInfo);
@@ -366,7 +376,10 @@ namespace QUALARA.Fennozo.Facade
 
         public virtual async Task<bool> IsNewDBAvailableAsync()
         {
-            _cancellationTokenSource = new CancellationTokenSource();
+            if (!_isRunActive)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+            }
 
             var currentDbVersion = string.Empty;
             var withTransactions = true;
@@ -501,9 +514,15 @@ namespace QUALARA.Fennozo.Facade
 
             if (_cancellationTokenSource != null)
             {
-                // This cancels only the token of the current phase; Cleanup then runs at once,
-                // even while a download may still be writing.
+                // This cancels the token shared by all phases of a running update, or the token
+                // of the last phase otherwise.
                 _cancellationTokenSource.Cancel();
+            }
+
+            // A running update cleans up and reports the cancellation itself when it ends.
+            if (_isRunActive)
+            {
+                return;
             }
 
             Cleanup();
@@ -532,7 +551,10 @@ namespace QUALARA.Fennozo.Facade
 
         protected virtual async Task<bool> DownloadAsync(string downloadFolder, string[] urls)
         {
-            _cancellationTokenSource = new CancellationTokenSource();
+            if (!_isRunActive)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+            }
             DrasaZoClient downloadClient = null;
             var tempFolder = downloadFolder;
             var areFilesDownloaded = false;
@@ -876,6 +898,8 @@ namespace QUALARA.Fennozo.Facade
                 {
                     this._logger.Error(e.InnerException.Message);
                 }
+
+                throw;
             }
             return allFilesToDownload;
         }
@@ -1007,6 +1031,8 @@ namespace QUALARA.Fennozo.Facade
                                 {
                                     _logger.Error(e.InnerException.Message);
                                 }
+
+                                throw;
                             }
                         }
                     }
@@ -1031,6 +1057,8 @@ namespace QUALARA.Fennozo.Facade
                             {
                                 _logger.Error(e.InnerException.Message);
                             }
+
+                            throw;
                         }
                     }
                 }
@@ -1042,6 +1070,8 @@ namespace QUALARA.Fennozo.Facade
                 {
                     _logger.Error(e.InnerException.Message);
                 }
+
+                throw;
             }
             finally
             {
@@ -1108,12 +1138,15 @@ namespace QUALARA.Fennozo.Facade
         {
             _logger.Info("Check if update fits on device");
 
-            // Each phase replaces the token source, so StopUpdate only cancels the phase that is
-            // currently running.
-            _cancellationTokenSource = new CancellationTokenSource();
+            // Outside a run each phase makes its own token source; during a run all phases share
+            // the run's source, so StopUpdate cancels the whole run.
+            if (!_isRunActive)
+            {
+                _cancellationTokenSource = new CancellationTokenSource();
+            }
 
-            // Null or empty URL lists report "does not fit", which also makes the caller skip the
-            // download of gathered files when nothing was gathered.
+            // Null or empty URL lists report "does not fit"; RunUpdateAsync does not call this for
+            // an empty gathered list.
             if (urls == null || (urls != null && urls.Length == 0))
             {
                 return false;
@@ -1213,11 +1246,17 @@ namespace QUALARA.Fennozo.Facade
             else
             {
                 endDateTime = currentDate.AddDays(1) + scheduledUpdateEndTime;
+
+                if (_currentExecutionTime.TimeOfDay <= scheduledUpdateEndTime)
+                {
+                    startDateTime = startDateTime.AddDays(-1);
+                    endDateTime = endDateTime.AddDays(-1);
+                }
             }
 
             // Both bounds are inclusive. A time after midnight but before the end of a window that
-            // opened yesterday is compared against today's start, so it does not match; 01:00 with
-            // a 22:00–02:00 window returns false.
+            // opened yesterday is compared against yesterday's start, so it matches; 01:00 with
+            // a 22:00–02:00 window returns true.
             return _currentExecutionTime >= startDateTime && _currentExecutionTime <= endDateTime;
         }
 
