@@ -743,7 +743,7 @@ namespace QUALARA.Fennozo.Globals
 		/// </summary>
 		public const int LCID_BELGIUM = 21;
 		public const int LCID_CANADA = 39;
-		public const int LCID_DENMARK = 36;
+		public const int LCID_DENMARK = 61;
 		public const int LCID_GERMANY = 94;
 		public const int LCID_LIECHTENSTEIN = 145;
 		public const int LCID_NORWAY = 177;
