@@ -15,7 +15,7 @@ namespace QUALARA.Fennozo.KnowledgeBase.Api.Exceptions
         }
 
         /// <summary>
-        /// Null when no status code was given to the factory.
+        /// Null when no status code was given to the factory or set by the subclass.
         /// </summary>
         public int? HttpStatusCode { get; internal set; }
         public string RequestUrl { get; internal set; }
@@ -27,7 +27,7 @@ namespace QUALARA.Fennozo.KnowledgeBase.Api.Exceptions
             // T needs a public constructor taking just the message string; without one, Activator
             // throws MissingMethodException instead of building the error.
             var instance = (T) Activator.CreateInstance(typeof(T), message);
-            instance.HttpStatusCode = httpStatusCode;
+            instance.HttpStatusCode = httpStatusCode ?? instance.HttpStatusCode;
             instance.RequestUrl = requestUrl;
             instance.ResponseContent = responseContent;
             return instance;
