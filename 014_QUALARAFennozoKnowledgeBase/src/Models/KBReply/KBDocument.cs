@@ -16,7 +16,7 @@ namespace QUALARA.Fennozo.KnowledgeBase.Models.KBReply
             // as an unnamed value rather than rejected, and null becomes Unknown (0).
             get { return (UInt32?)FileGroup; }
 
-            set { FileGroup = (KBGroup)value; }
+            set { FileGroup = (KBGroup)value.GetValueOrDefault(); }
         }
 
         [DataMember(Name = "URL")]
