@@ -49,7 +49,7 @@ namespace QUALARA.Fennozo.UpdateService.Api.Api
                         // sent; other types are sent even when zero or empty.
                         if (!(value is int) || (int)value != 0)
                         {
-                            // Values are written with ToString and no URL encoding.
+                            // Values are written with ToString and URL-encoded by AddQueryParam.
                             stringBuilder.AddQueryParam(name, value);
                         }                        
                     }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 
 namespace QUALARA.Fennozo.UpdateService.Api.Api
@@ -21,7 +22,7 @@ namespace QUALARA.Fennozo.UpdateService.Api.Api
             }
 
             // For example name "model", value 5 gives "?model=5" or "&model=5".
-            original.Append($"{name}={value}");
+            original.Append($"{name}={Uri.EscapeDataString($"{value}")}");
 
             return original.ToString();
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 
 namespace QUALARA.Mobile.App.Apis.UpdateService.Api
@@ -5,13 +6,12 @@ namespace QUALARA.Mobile.App.Apis.UpdateService.Api
     internal static class QueryStringExtensions
     {
         /// <summary>
-        /// Values are appended without URL encoding, so spaces or '&amp;' inside a value will
-        /// corrupt the query.
+        /// Values are URL-encoded, so spaces or '&amp;' inside a value stay part of it.
         /// </summary>
         public static string AddQueryParam(this StringBuilder original, string name, object? value)
         {
             original.Append(original.ToString().Contains("?") ? "&" : "?");
-            original.Append($"{name}={value}");
+            original.Append($"{name}={Uri.EscapeDataString($"{value}")}");
             return original.ToString();
         }
     }
