@@ -21,7 +21,12 @@ namespace QUALARA.Fennozo.UpdateService.Api.Extensions
 
             // The server wraps payloads in a Data envelope; the inner object is re-serialised to
             // text and parsed again as T.
+            // A body without Data, such as a plain JSON error, gives the default of T.
             var dataApiResponse = JsonConvert.DeserializeObject<DataApiResponse>(await content.ReadAsStringAsync());
+            if (dataApiResponse?.Data == null)
+            {
+                return default(T);
+            }
             return JsonConvert.DeserializeObject<T>(dataApiResponse.Data.ToString());
         }
     }
