@@ -33,7 +33,7 @@ namespace QUALARA.Fennozo.VRS.Api.Exceptions
             // match ambiguous.
             var exception = (T)Activator.CreateInstance(typeof(T), message, innerException);
             // Set after construction because no constructor takes these values.
-            exception.HttpStatusCode = httpStatusCode;
+            exception.HttpStatusCode = httpStatusCode ?? exception.HttpStatusCode;
             exception.RequestUrl = requestUrl;
             exception.ResponseContent = responseContent;
             return exception;
