@@ -151,18 +151,25 @@ namespace QUALARA.Fennozo.VRS
                 throw new InvalidOperationException("vrsServer is not set.");
             }
 
+            HttpClientHandler handler = _httpClientHandler;
+            if (_bypassSystemProxy)
+            {
+                // A new handler, so a caller's handler that has already sent requests is not changed.
+                handler = new HttpClientHandler { UseProxy = false };
+            }
+
             if (_connectViaQUALARAGateway)
             {
                 httpClient = new GatewayVRSClientHttpBuilder()
                                  .SetGatewayServer(_vrsServer)
-                                 .SetHttpClientHandler(_httpClientHandler)
+                                 .SetHttpClientHandler(handler)
                                  .Build();
             }
             else
             {
                 httpClient = new VRSClientHttpBuilder()
                                  .SetBaseServer(_vrsServer)
-                                 .SetHttpClientHandler(_httpClientHandler)
+                                 .SetHttpClientHandler(handler)
                                  .Build();
             }
 
