@@ -215,10 +215,10 @@ namespace QUALARA.SvgParser
 				return (Errors.CSVGAI_GFOS_OBJECT_NULL);
 			}
 
-			// The title is HTML-encoded because it goes into an XML attribute; the password is
-			// inserted as given. The header leaves fo:root open, and IDS_FO_END_BODY_FLOW closes
+			// The title and the password are HTML-encoded because they go into XML attributes.
+			// The header leaves fo:root open, and IDS_FO_END_BODY_FLOW closes
 			// it.
-			buf.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, IDS_FO_XMLHEADER, pdf_pwd,
+			buf.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, IDS_FO_XMLHEADER, System.Web.HttpUtility.HtmlEncode(pdf_pwd),
 				System.Web.HttpUtility.HtmlEncode(graphics.Get_SVG_Document_Title()));
 
 			// page setup
@@ -1245,7 +1245,7 @@ namespace QUALARA.SvgParser
 
 		/// <summary>
 		/// This opens fo:flow "body", which IDS_FO_END_BODY_FLOW closes. {0} is the background
-		/// colour, {1} the encoded title, and {2} the subtitle, inserted as given.
+		/// colour, {1} the encoded title, and {2} the subtitle, encoded by Get_PDF_Document_SubTitle.
 		/// </summary>
 		private static string IDS_FO_VEHICLE_HEADER
 		{ get
