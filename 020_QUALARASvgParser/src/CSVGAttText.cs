@@ -523,16 +523,6 @@ namespace QUALARA.SvgParser
             outfile.WriteQualaraString(m_att_text_nld);
             outfile.WriteQualaraString(m_att_text_enu);
 
-            if (schema_version < 7)
-            {
-                outfile.WriteQualaraString(m_att_text_ara);
-                outfile.WriteQualaraString(m_att_text_ukr);
-            }
-            else if (schema_version < 8)
-            {
-                outfile.WriteQualaraString(m_att_text_ukr);
-            }
-
             outfile.WriteQualaraString(m_att_text_ger);
             outfile.WriteQualaraString(m_att_text_fra);
             outfile.WriteQualaraString(m_att_text_esp);
@@ -716,8 +706,9 @@ namespace QUALARA.SvgParser
                         m_style.Set_Stroke_Color(136);
                         m_style.Set_Fill_Color(136);
                         m_loc_y = m_loc_y + 1;
-                        translation = m_transform.Get_Translation();
-                        m_transform.Set_Translation(translation.m_x, translation.m_y + 2);
+                        TRANSLATE title_translation = m_transform.Get_Translation();
+                        m_transform.Set_Translation(title_translation.m_x, title_translation.m_y + 2);
+                        translation.m_y = translation.m_y + 2;
                     }
                 }
             }
@@ -769,8 +760,8 @@ namespace QUALARA.SvgParser
             my_locale = m_graphics.Get_QUALARA_Locale();
 
             // In Hebrew and Arabic, each info text is wrapped in a group instead of a text
-            // element: the opening tag is renamed and its class attribute is removed. aw_start is
-            // filled here but is not passed to Add_Lines below.
+            // element: the opening tag is renamed and its class attribute is removed. The class
+            // name taken out with aw_start is passed to Add_Lines below.
             if (my_locale == QUALARALocale.LOC_HEB || my_locale == QUALARALocale.LOC_ARA)
             {
                 if (m_id.StartsWith("grp-AW-info"))
@@ -894,7 +885,7 @@ namespace QUALARA.SvgParser
             // not already end with it.
             if (Get_Att_Text(m_graphics.Get_QUALARA_Locale(), false).Count > 0)
             {
-                res = Add_Lines(ref format_str, Get_Att_Text(m_graphics.Get_QUALARA_Locale(), false));
+                res = Add_Lines(ref format_str, Get_Att_Text(m_graphics.Get_QUALARA_Locale(), false), aw_start.Length > 0 ? m_class : string.Empty);
             }
             else
             {
@@ -933,7 +924,7 @@ namespace QUALARA.SvgParser
                 format_str = format_str + Constants.IDS_SVG_TEXT_END;
             }
 
-            return Constants.NO_ERROR;
+            return res;
         }
 
         /// <summary>
