@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace QUALARA.SvgParser
 {
@@ -175,14 +176,14 @@ namespace QUALARA.SvgParser
 						{
 							// Edit mode is read from the graphics given to the constructor, not
 							// the graphics argument. Its format takes the first comma-separated
-							// parameter; parameters that are empty or only commas leave the split
-							// with no element, and indexing it throws.
+							// parameter; parameters that are empty or only commas give an empty
+							// first parameter.
 							if (m_graphics.Get_Edit_Mode())
 							{
 								format_str += string.Format(CultureInfo.InvariantCulture, Constants.IDS_SVG_SHAPE_EVENTS_WITH_NOTIFY,
 									shape_event_ref_str,
 									shape_event_ref_str,
-									p_event.m_parameters.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)[0],
+									p_event.m_parameters.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? string.Empty,
 									shape_event_func_str,
 									p_event.m_parameters);
 							}
