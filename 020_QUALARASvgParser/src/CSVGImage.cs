@@ -99,7 +99,7 @@ namespace QUALARA.SvgParser
                 return Errors.CSVGIRPB_INCORRECT_INPUT;
             if (m_photo_buf != null && !string.IsNullOrEmpty(m_ref_id) && m_photo_buf.Length > 0)
             {
-                string the_file = from_path + m_ref_id;
+                string the_file = Path.Combine(from_path, m_ref_id);
                 try
                 {
                     string folder = from_path.EndsWith(Path.DirectorySeparatorChar.ToString()) ||
