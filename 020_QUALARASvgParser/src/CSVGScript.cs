@@ -1472,11 +1472,15 @@ namespace QUALARA.SvgParser
             buf.Append(IDS_SVG_JS_SHOW_PICTURE);
 
             // The notify and external-open functions are emitted only for the four advanced sheet
-            // modes listed here.
+            // modes listed here. Other modes get an empty notify function, because setSVG calls it.
             if (m_graphics.Get_QUALARA_Mode() == QUALARAMode.QUALARA_ADV_FULL || m_graphics.Get_QUALARA_Mode() == QUALARAMode.QUALARA_ADV_LITE ||
                 m_graphics.Get_QUALARA_Mode() == QUALARAMode.QUALARA_ADV_BASIC || m_graphics.Get_QUALARA_Mode() == QUALARAMode.QUALARA_ADV_RSA)
             {
                 buf.Append(IDS_SVG_JS_EXT_NOTIFY);
+            }
+            else
+            {
+                buf.Append("function ExternalNotify(msg) { }" + Constants.VEHICLE_NEWLINE + Constants.VEHICLE_NEWLINE);
             }
 
             // ResetViewPort is appended for every mode, because the functions above call it
