@@ -181,9 +181,13 @@ namespace QUALARA.SvgParser
 
                 buf.AppendFormat(CultureInfo.InvariantCulture, Constants.IDS_SVG_STYLE_SHEET_SELECTOR, m_name, format_str);
             }
-            else
+            else if (this.m_owner_type == SVGShape.STYLESHEET)
             {
                 buf.AppendFormat(CultureInfo.InvariantCulture, Constants.IDS_SVG_SHAPE_STYLE, format_str);
+            }
+            else
+            {
+                buf.Append(format_str);
             }
             return iRetCode;
         }
@@ -656,17 +660,17 @@ namespace QUALARA.SvgParser
             {
                 int j = -1;
                 string dash_array_str = string.Empty;
+                bool same_dash = dash_count == parent_dash_count &&
+                                 m_stroke.m_dash_array.SequenceEqual(parent_stroke.m_dash_array);
                 while (++j < dash_count)
                 {
                     double dash_val = m_stroke.m_dash_array[j];
-                    // An entry is written when there is no parent array, when the lengths differ,
-                    // or when it differs from the parent's entry at the same index. If the lengths
-                    // match, equal entries are skipped.
-                    if (parent_dash_count == 0 || j > parent_dash_count || dash_count != parent_dash_count ||
-                         (j < parent_dash_count && dash_count == parent_dash_count && parent_stroke.m_dash_array[j] != dash_val)) {
+                    // The whole array is written when there is no parent array, when the lengths
+                    // differ, or when any entry differs from the parent's entry at the same index.
+                    if (!same_dash) {
 
                         // The separator depends on the index, not on how many entries were
-                        // written. If the first entry is skipped, the list starts with ", ".
+                        // written.
                         if (j > 0)
                         {
                             dash_array_str += ", ";
