@@ -1024,8 +1024,8 @@ namespace QUALARA.SvgParser
     protected int Format_Special_Characters(ref string the_text)
     {
       // Empty or null text becomes a single space, so the SVG text element is never written empty.
-      // Every "&" is rewritten as "#x026;".
-      the_text = (string.IsNullOrEmpty(the_text)) ? " " : the_text.Replace("&", "#x026;");
+      // Every "&" is rewritten as "&#x026;".
+      the_text = (string.IsNullOrEmpty(the_text)) ? " " : the_text.Replace("&", "&#x026;");
       return (Constants.NO_ERROR);
     } // end CSVGText::Format_Special_Characters()
 
