@@ -149,8 +149,9 @@ namespace QUALARA.SvgParser
             hashCode = hashCode * -1521134295 + m_color.GetHashCode();
             hashCode = hashCode * -1521134295 + m_width.GetHashCode();
             hashCode = hashCode * -1521134295 + m_opacity.GetHashCode();
-            // This hashes the list reference, not its contents.
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<double>>.Default.GetHashCode(m_dash_array);
+            // This hashes the dash values, so it agrees with Equals.
+            foreach (var dash in m_dash_array)
+                hashCode = hashCode * -1521134295 + dash.GetHashCode();
             hashCode = hashCode * -1521134295 + m_line_cap.GetHashCode();
             hashCode = hashCode * -1521134295 + m_line_join.GetHashCode();
             hashCode = hashCode * -1521134295 + m_miter_limit.GetHashCode();
