@@ -283,7 +283,7 @@ namespace QUALARA.SvgParser
             map[SVGColors.LIGHTYELLOW] = "lightyellow";
             map[SVGColors.LIME] = "lime";
             map[SVGColors.LIMEGREEN] = "limegreen";
-            map[SVGColors.LINEN] = "linnen";
+            map[SVGColors.LINEN] = "linen";
             map[SVGColors.MAGENTA] = "magenta";
             map[SVGColors.MAROON] = "maroon";
             map[SVGColors.MEDIUMAQUAMARINE] = "mediumaquamarine";
