@@ -344,9 +344,12 @@ namespace QUALARA.SvgParser
                     // truncated file, is turned into the same read-error code.
                     using (BinaryReader infile = new BinaryReader(stream))
                     {
-                        // The return value of this read is not checked here. Success is judged
-                        // only by whether the stream ended exactly at the file size.
-                        m_svg_graphics.Read_MultiPlatform_File(infile, translate);
+                        // An error code from this read is returned as it is. Otherwise success is
+                        // judged by whether the stream ended exactly at the file size.
+                        if ((err = m_svg_graphics.Read_MultiPlatform_File(infile, translate)) != Constants.NO_ERROR)
+                        {
+                            return (err);
+                        }
 
                         // Trailing bytes left after a parse that otherwise succeeded are treated
                         // as a read error.
