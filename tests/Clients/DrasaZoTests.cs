@@ -49,12 +49,18 @@ namespace QUALARA.Tests.Clients
 
         private sealed class NoProgress : IProgress<double> { public void Report(double value) { } }
 
-        [Fact]
-        public async Task ReadsDataConfigAndResumesPartialDownloadWithRange()
+        /// <summary>
+        /// An address typed with a trailing slash reaches the same server; the next resumed download
+        /// of the same client sizes the file with no range left over from the first.
+        /// </summary>
+        [Theory]
+        [InlineData("http://127.0.0.1")]
+        [InlineData("http://127.0.0.1/")]
+        public async Task ReadsDataConfigAndResumesPartialDownloadWithRange(string address)
         {
             var ranges = new List<string>();
             using var server = StartUpdateServer(ranges);
-            using var client = new DrasaZoClientBuilder().SetDownloadServer("http://127.0.0.1", (uint)server.Port).Build();
+            using var client = new DrasaZoClientBuilder().SetDownloadServer(address, (uint)server.Port).Build();
 
             var check = await client.Database.CheckAvailableDatabaseUpdates("4", "android", CancellationToken.None);
             Assert.True(check.UpdateAvailable);
@@ -71,6 +77,11 @@ namespace QUALARA.Tests.Clients
 
                 Assert.Equal(ZipBytes, File.ReadAllBytes(Path.Combine(dir, "norlato_5.zip")));
                 Assert.Contains("bytes=400-1000", ranges);
+
+                var again = Directory.CreateDirectory(Path.Combine(dir, "again")).FullName;
+                File.WriteAllBytes(Path.Combine(again, "norlato_5.zip"), ZipBytes.Take(700).ToArray());
+                await client.Data.DownloadDataAsync(check.DatabaseSelectionFile.Url, again, CancellationToken.None, new NoProgress());
+                Assert.Equal(ZipBytes, File.ReadAllBytes(Path.Combine(again, "norlato_5.zip")));
             }
             finally
             {

@@ -4,6 +4,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using QUALARA.Fennozo.VRS;
+using QUALARA.Fennozo.VRS.Api.Exceptions;
 using QUALARA.Fennozo.VRS.Models.Builders;
 using Xunit;
 
@@ -51,6 +52,20 @@ namespace QUALARA.Tests.Clients
             Assert.Equal(0, reply.LicensePlateInfo.RequestStatus.StatusCode);
             Assert.Equal(123u, reply.LicensePlateInfo.Results.Single().QUALARAResults.Single().RecId);
             Assert.Equal(31u, reply.Settings.Country);
+        }
+
+        [Fact]
+        public async Task RefusedRequestBecomesTheTypedExceptionWithItsStatus()
+        {
+            using var server = new LocalHttpServer(ctx => LocalHttpServer.Write(ctx.Response, 401, "text/plain", Encoding.UTF8.GetBytes("wrong credentials")));
+            var registration = new LicensePlateRegistrationInfoBuilder().SetVehicleRegistration("AB-123-C").Build();
+            var settings = new VehicleRequestSettingsDefaultBuilder().SetCountry(31).SetIdentificationCode("99999954").SetDatabaseVersion("5").Build();
+            var request = new LicensePlateVehicleRequestInfoBuilder().SetVehicleRegistrationInfo(registration).SetVehicleRequestSettings(settings).Build();
+            var client = new FennozoVRSClientBuilder().SetVRSServer("http://127.0.0.1", (uint)server.Port, "user", "wrong").Build();
+
+            var ex = await Assert.ThrowsAsync<VehicleRegistrationServiceAuthorisationException>(() => client.LicensePlate.RequestLicensePlate(request, default));
+            Assert.Equal(401, ex.HttpStatusCode);
+            Assert.Equal("wrong credentials", ex.ResponseContent);
         }
     }
 }

@@ -60,5 +60,19 @@ namespace QUALARA.Tests.Jobs
                 await servers.DisposeAsync();
             }
         }
+
+        /// <summary>An overnight window (22:00 to 02:00) holds the times after midnight that end it.</summary>
+        [Fact]
+        public void OvernightScheduleWindow_HoldsTheTimesUpToItsEnd()
+        {
+            var facade = AndroidBackgroundUpdateFacade.Instance;
+            var (start, end) = (TimeSpan.FromHours(22), TimeSpan.FromHours(2));
+            facade.CurrentExecutionTime = DateTime.Today.AddHours(1);
+            Assert.True(facade.DoesCurrentTimeFitInToScheduleWindow(start, end));
+            facade.CurrentExecutionTime = DateTime.Today.AddHours(23);
+            Assert.True(facade.DoesCurrentTimeFitInToScheduleWindow(start, end));
+            facade.CurrentExecutionTime = DateTime.Today.AddHours(12);
+            Assert.False(facade.DoesCurrentTimeFitInToScheduleWindow(start, end));
+        }
     }
 }

@@ -65,6 +65,17 @@ namespace QUALARA.Tests.Jobs
             AssertReopenedWithTheStoredValues(device, run);
         }
 
+        /// <summary>Opening a sub-page with a change pending asks nothing, and the change is still there on coming back.</summary>
+        [Fact]
+        public void CountryChanged_ThenCustomSettingsOpened_KeepsTheChange()
+        {
+            var run = DemoPhone.Run(StandardDemoDevice(), Demo, "2", "tap OK", "tap options.png", "tap Preferences", "type 2 Belgium",
+                "tap " + ResourceMobile.SETTINGS_CUSTOMSETTINGS_LABEL, "back");
+
+            Assert.DoesNotContain(ResourceMobile.MSG_UNSAVED_SETTINGS, DemoPhone.Screen(run, "tap " + ResourceMobile.SETTINGS_CUSTOMSETTINGS_LABEL));
+            Assert.Matches(@"\[2: [^\]]+\] Belgium", DemoPhone.Screen(run, "back"));
+        }
+
         /// <summary>Cancel in the Standard Lite edition keeps the edition's worst case on.</summary>
         [Fact]
         public void LiteEdition_ChangeThenCancel_KeepsTheWorstCaseOn()

@@ -46,6 +46,7 @@ namespace QUALARA.Tests.SvgParser
             Assert.Contains(root.Descendants(ns + "text"), t => t.Value.Trim() == "Demo Car 2020");
             string script = (string)root.Element(ns + "script");
             Assert.Contains("function initSVGvars", script);
+            Assert.Contains("function ExternalNotify", script);  // the panels' setSVG calls it in every mode
             // the menu the script drives is there under the ids it looks up
             Assert.Contains(root.Descendants(), e => (string)e.Attribute("id") == "fire_button");
             Assert.Contains(root.Descendants(), e => (string)e.Attribute("id") == "txt-btn-legend");
@@ -66,6 +67,21 @@ namespace QUALARA.Tests.SvgParser
 
             Assert.DoesNotContain("<script", svg);
             Assert.Contains("Partial", svg);
+        }
+
+        [Fact]
+        public void Text_with_an_ampersand_shows_the_ampersand()
+        {
+            string dir = NewDir();
+            string mpf = Path.Combine(dir, "sheet.mpf");
+            MpfWriter.Write(mpf, "Fire & Rescue");
+
+            SvgEngineApi engine = NewEngine(dir, false);
+            Assert.Equal(0, engine.Read_MP_File(mpf));
+            string svg = null;
+            Assert.Equal(0, engine.Export_SVG_Buffer(ref svg, 800, 600, 800, 600, "", "", ""));
+
+            Assert.Contains(XDocument.Parse(svg).Descendants(), t => t.Name.LocalName == "text" && t.Value.Trim() == "Fire & Rescue");
         }
 
         [Fact]
