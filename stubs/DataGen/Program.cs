@@ -2,7 +2,7 @@
 // replacement update server data.  Usage: DataGen mpf <out.mpf> <title>
 //   DataGen sqlite <out.sqlite> <script.sql>...   (database from SQL text, e.g. vehicles.sql)
 //   DataGen serverdata <stubs/Servers/data> [<folder of vehicles.sql and update.sql>]
-//   DataGen demo <004_QUALARAMobileApp/src/Data/demo.obb> [<folder of vehicles.sql>]
+//   DataGen demo <QUALARA.Mobile.App/src/Data/demo.obb> [<folder of vehicles.sql>]
 using System;
 using System.IO;
 

@@ -1,5 +1,5 @@
 -- Vehicle data of the demo database and of the replacement update server (stubs/Servers).
--- Schema = the tables and columns 005_QUALARAMobileAppData queries (and 003's model of them).
+-- Schema = the tables and columns QUALARA.Mobile.App.Data queries (and 003's model of them).
 -- Database version 2401 of data release 2024.1. DataGen turns this text into a .sqlite file:
 --   dotnet run --project stubs/DataGen -- sqlite OUT.sqlite stubs/DataGen/vehicles.sql
 -- update.sql, applied on top, makes the newer version 2402 the replacement update server offers.
