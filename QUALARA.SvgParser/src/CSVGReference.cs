@@ -155,14 +155,14 @@ namespace QUALARA.SvgParser
             //right to left language modes (HEB, ARA)
             if (qualaraLocale == QUALARALocale.LOC_HEB || qualaraLocale == QUALARALocale.LOC_ARA)
             {
-                //RTL_CLOSE_BUTTON (ISSUE #747 -4)
+                //RTL_CLOSE_BUTTON
                 if (m_ref_id == "sym-BUTTON-CLOSE" && m_id.IndexOf("BORDER") != -1)
                 {
                     // In right-to-left locales the close button on a border is moved 252 units
                     // left, so a button at x = 300 is drawn at x = 48.
                     m_transform.Set_Translation(current_translation.m_x - 252, current_translation.m_y);
                 }
-                //RTL_NEXT_BUTTON (ISSUE #747 -6)
+                //RTL_NEXT_BUTTON
                 else if (m_ref_id == "sym-BUTTON-NEXT")
                 {
                     m_transform.Set_Translation(current_translation.m_x - 202, current_translation.m_y);
@@ -170,13 +170,13 @@ namespace QUALARA.SvgParser
                     // their arrows point the other way for right-to-left reading.
                     m_transform.Set_Rotation(180.0, 249.5, 22.5);
                 }
-                //RTL_PREV_BUTTON (ISSUE #747 -5)
+                //RTL_PREV_BUTTON
                 else if (m_ref_id == "sym-BUTTON-PREV")
                 {
                     m_transform.Set_Translation(current_translation.m_x - 152, current_translation.m_y);
                     m_transform.Set_Rotation(180.0, 224.5, 22.5);
                 }
-                //RTL_LEGEND_BUTTON (ISSUE #747 -8)
+                //RTL_LEGEND_BUTTON
                 else if (m_ref_id == "sym-LEGEND")
                 {
                     // The legend moves 204.5 units right in right-to-left locales, the opposite

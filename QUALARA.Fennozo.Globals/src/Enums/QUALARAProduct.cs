@@ -4,7 +4,7 @@ namespace QUALARA.Fennozo.Globals.Enums
     /// Values are explicit and have gaps; new editions need their own explicit number, and the
     /// numbers must stay stable.
     /// </summary>
-    // The first commit named the editions differently from file to file; each of its names stands
+    // Older code named the editions differently from file to file; each of its names stands
     // for one member (RDW editions look up plates, VIN editions VINs, RDW Plus both; a Lite edition
     // does what its full edition does):
     //   STD_FULL       Standard, QUALARA_EDITION_STD_DEMO
@@ -18,7 +18,7 @@ namespace QUALARA.Fennozo.Globals.Enums
     //   VIN            VINONLY, PRO, Hafnium, QUALARA_VIEW_DEMO
     //   VIN_LITE       VINONLY_LITE_EDITION, HIGHWAY, VIN (settings page), EHS_SOFTWARE_PACKAGE_FOR_PORTABLE_ANALYSIS_LITE
     //   UKNOWN         NONE, PRODUCT_NONE, UNKNOWN, Unknown
-    // STD_BASIC and CRSVIEWER have no first-commit name; PRODUCT_INTEGRATOR and CMS_EMAIL are
+    // STD_BASIC and CRSVIEWER have no older name; PRODUCT_INTEGRATOR and CMS_EMAIL are
     // QUALARASubscriptionConstants, not editions.
     public enum QUALARAProduct
     {

@@ -45,7 +45,7 @@ namespace QUALARA.Mobile.App.Models
 
         public async Task Init(AppMode appMode, bool requireActivation, IProgress<ProgressStatus> progressStatus = null)
         {
-            CheckAndRemoveFilesInTheWrongFolderDueToBug9201();
+            CheckAndRemoveFilesInTheWrongFolder();
             DataPath = await _localStorage.GetSubFolderPathAsync(StorageType.STORAGE_LOCAL, "Data", true);
 
             if (string.IsNullOrWhiteSpace(DataPath))
@@ -115,7 +115,7 @@ namespace QUALARA.Mobile.App.Models
             }
         }
 
-        private void CheckAndRemoveFilesInTheWrongFolderDueToBug9201()
+        private void CheckAndRemoveFilesInTheWrongFolder()
         {
         }
 
