@@ -747,10 +747,10 @@ namespace QUALARA.Fennozo.Facade
                     var sameVehiclesCount = sameVehicles.Count();
                     var differentVehiclesCount = differentVehicles.Count();
 
-                    // With no vehicle in common, or more than 3000 changed vehicles, the full
+                    // With no vehicle in common, or more than MAX_UPDATE_DOWNLOAD changed vehicles, the full
                     // initial data file is fetched instead of single vehicle files.
                     if (sameVehiclesCount == 0 || 
-                        differentVehiclesCount > 3000)
+                        differentVehiclesCount > Constants.MAX_UPDATE_DOWNLOAD)
                     {
                         // This prefixes the server address onto the URL stored in the shared check
                         // result, so a second pass over the same result would prefix it twice.

@@ -337,16 +337,16 @@ namespace QUALARA.Mobile.App.Models
                 // listed below.
                 switch (this.QUALARA_Country)
                 {
-                    case (QUALARACountry)1:
+                    case QUALARACountry.CNTR_NLD:
                     case QUALARACountry.CNTR_BEL:
-                    case (QUALARACountry)3:
+                    case QUALARACountry.CNTR_USA:
                     case QUALARACountry.CNTR_UK:
-                    case (QUALARACountry)12:
-                    case (QUALARACountry)13:
-                    case (QUALARACountry)14:
-                    case (QUALARACountry)21:
-                    case (QUALARACountry)28:
-                    case (QUALARACountry)31:
+                    case QUALARACountry.CNTR_SWE:
+                    case QUALARACountry.CNTR_DEN:
+                    case QUALARACountry.CNTR_NOR:
+                    case QUALARACountry.CNTR_CHE:
+                    case QUALARACountry.CNTR_LIE:
+                    case QUALARACountry.CNTR_FRO:
                         {
                             this.LPEnabled = true;
                             break;
@@ -369,8 +369,8 @@ namespace QUALARA.Mobile.App.Models
                 // countries.
                 switch (this.QUALARA_Country)
                 {
-                    case (QUALARACountry)3:
-                    case (QUALARACountry)22:
+                    case QUALARACountry.CNTR_USA:
+                    case QUALARACountry.CNTR_CAN:
                         {
                             this.VINEnabled = true;
                             break;

@@ -1127,7 +1127,7 @@ namespace QUALARA.Fennozo.Facade
                     int countIntersect = intersect.Count();
                     int countUpdateFilesExceptIntersect = updateFilesExceptIntersect.Count();
 
-                    if (countIntersect == 0 || countUpdateFilesExceptIntersect > 3000)
+                    if (countIntersect == 0 || countUpdateFilesExceptIntersect > Constants.MAX_UPDATE_DOWNLOAD)
                     {
                         // download complete intial database
                         string initialDataFile = _databaseUpdateCheckResult.InitialDataFile.Url;
