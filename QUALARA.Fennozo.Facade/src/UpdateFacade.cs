@@ -820,7 +820,7 @@ namespace QUALARA.Fennozo.Facade
                     {
                         _logger.Info("Checking for missing update info files");
 
-                        string dataFilest = string.Empty;
+                        string vehicleGraphicRelease = string.Empty;
                         string dataFileUpdateDate = string.Empty;
                         var checkFilePath = string.Empty;
                         var filename = string.Empty;
@@ -847,7 +847,7 @@ namespace QUALARA.Fennozo.Facade
                                     
                                     if (currentDiff != null)
                                     {
-                                        dataFilest = currentDiff.VehicleGraphicRelease;
+                                        vehicleGraphicRelease = currentDiff.VehicleGraphicRelease;
                                         checkFilePath = Path.Combine(dataPath, 
                                             @"update_list_" + latestVersion.Label + @".xml");
                                         
@@ -864,7 +864,7 @@ namespace QUALARA.Fennozo.Facade
                                             {
                                                 FileName = filename,
                                                 Name = filename,
-                                                Url = UpdateServerUrlRoot + @"/" + dataFilest + @"/" + 
+                                                Url = UpdateServerUrlRoot + @"/" + vehicleGraphicRelease + @"/" + 
                                                       latestVersion.Label + @"/" +
                                                       filename
                                             };
@@ -906,8 +906,8 @@ namespace QUALARA.Fennozo.Facade
 
         protected virtual async Task<string> GetDbVersionHistory(string dbPath)
         {
-            ResultSet<VersionHistory> currentVersionHisotry = null;
-            VersionHistory versionHisotry = null;
+            ResultSet<VersionHistory> currentVersionHistory = null;
+            VersionHistory versionHistory = null;
             var withTransactions = true;
 
             if (string.IsNullOrWhiteSpace(dbPath))
@@ -926,16 +926,16 @@ namespace QUALARA.Fennozo.Facade
                     new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE) as ILocalQUALARADataAccess;
 
                 accessSingleton.Initialise(dbPath, String.Empty, withTransactions);
-                currentVersionHisotry = await accessSingleton.GetVersionHistory();
+                currentVersionHistory = await accessSingleton.GetVersionHistory();
 
-                if (currentVersionHisotry != null && currentVersionHisotry.Count > 0)
+                if (currentVersionHistory != null && currentVersionHistory.Count > 0)
                 {
-                    versionHisotry =
-                        currentVersionHisotry.OrderByDescending(h => h.Id)
+                    versionHistory =
+                        currentVersionHistory.OrderByDescending(h => h.Id)
                             .Take(1).FirstOrDefault();
-                    if (versionHisotry != null)
+                    if (versionHistory != null)
                     {
-                        return versionHisotry.Label;
+                        return versionHistory.Label;
                     }
                 }
             }

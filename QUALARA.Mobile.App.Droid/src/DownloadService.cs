@@ -475,9 +475,9 @@ namespace QUALARA.Mobile.App.Droid
 
                 foreach (Java.IO.File file in appCaches)
                 {
-                    var isExternalStorageRemoveable = Android.OS.Environment.InvokeIsExternalStorageRemovable(file);
+                    var isExternalStorageRemovable = Android.OS.Environment.InvokeIsExternalStorageRemovable(file);
                     var isExternalEmulatedStore = Android.OS.Environment.InvokeIsExternalStorageEmulated(file);
-                    if (isExternalStorageRemoveable && !isExternalEmulatedStore)
+                    if (isExternalStorageRemovable && !isExternalEmulatedStore)
                     {
                         isSDAvailable = true; //SD-Card exists
                     }
@@ -487,7 +487,7 @@ namespace QUALARA.Mobile.App.Droid
                     // With an SD card present and storage allowed, only removable, non-emulated
                     // folders match; otherwise only the emulated internal one does. isSDAvailable
                     // stays true once set, so folders checked later are judged by the SD rule.
-                    if (isSDAvailable && isStorageAllowed ? (isExternalStorageRemoveable && !isExternalEmulatedStore) : (!isExternalStorageRemoveable && isExternalEmulatedStore))
+                    if (isSDAvailable && isStorageAllowed ? (isExternalStorageRemovable && !isExternalEmulatedStore) : (!isExternalStorageRemovable && isExternalEmulatedStore))
                     {
                         // Returns the first match unless the device reports removable storage and
                         // storage is allowed; in that case the loop goes on and the last match

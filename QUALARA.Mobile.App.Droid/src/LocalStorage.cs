@@ -98,7 +98,7 @@ namespace QUALARA.Mobile.App.Droid
         public async Task<string> GetSubFolderPathAsync(StorageType type, string subFolder, bool createFolder)
         {
             var subFolderPath = string.Empty;
-            Java.IO.File baseDirecory = null;
+            Java.IO.File baseDirectory = null;
             var folderPath = string.Empty;
             var folderExists = false;
 
@@ -116,7 +116,7 @@ namespace QUALARA.Mobile.App.Droid
                             case StorageType.STORAGE_LOCAL:
                             default:
                                 // Unknown storage types fall back to the app-private files folder.
-                                baseDirecory = Android.App.Application.Context.FilesDir;
+                                baseDirectory = Android.App.Application.Context.FilesDir;
                                 break;
                             case StorageType.STORAGE_EXTERNAL:
                                 try
@@ -132,7 +132,7 @@ namespace QUALARA.Mobile.App.Droid
                                         // unmounted card path cannot be written to.
                                         if (removable == true && emulated == false && state.Equals(Android.OS.Environment.MediaMounted))
                                         {
-                                            baseDirecory = dir;
+                                            baseDirectory = dir;
                                             break;
                                         }
                                     }
@@ -145,9 +145,9 @@ namespace QUALARA.Mobile.App.Droid
                                 break;
                         }
 
-                        if (baseDirecory != null)
+                        if (baseDirectory != null)
                         {
-                            folderPath = Path.Combine(baseDirecory.AbsolutePath, subFolder);
+                            folderPath = Path.Combine(baseDirectory.AbsolutePath, subFolder);
                         }
                         else
                         {

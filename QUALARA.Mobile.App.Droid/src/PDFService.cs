@@ -14,8 +14,8 @@ namespace QUALARA.Mobile.App.Droid
         public async Task<IList<string>> ViewAsync(string pdfFile)
         {
             IList<string> pdfPages = new List<string>();
-            PdfRenderer.Page p = null;
-            Bitmap x = null;
+            PdfRenderer.Page page = null;
+            Bitmap bitmap = null;
             byte[] data = null;
 
             // A missing path is rejected here, before any native file or renderer is opened.
@@ -28,27 +28,27 @@ namespace QUALARA.Mobile.App.Droid
             {
                 using (ParcelFileDescriptor parcelFileDescriptor = ParcelFileDescriptor.Open(temp_file, ParcelFileMode.ReadOnly))
                 {
-                    using (PdfRenderer pdfRendererer = new PdfRenderer(parcelFileDescriptor))
+                    using (PdfRenderer pdfRenderer = new PdfRenderer(parcelFileDescriptor))
                     {
-                        if (pdfRendererer.PageCount > 0)
+                        if (pdfRenderer.PageCount > 0)
                         {
-                            for (int i = 0; i < pdfRendererer.PageCount; i++)
+                            for (int i = 0; i < pdfRenderer.PageCount; i++)
                             {
-                                using (p = pdfRendererer.OpenPage(i))
+                                using (page = pdfRenderer.OpenPage(i))
                                 {
                                     int dpi = Convert.ToInt32(Android.App.Application.Context.Resources.DisplayMetrics.Density * 160.0f);
                                     // Page size is in points (1/72 inch), scaled by a whole-number
                                     // factor because dpi / 72 truncates. For example, density
                                     // 2.625 gives dpi 420 and factor 5, and density 1.0 gives 160
                                     // / 72 = 2.
-                                    x = Bitmap.CreateBitmap(Android.App.Application.Context.Resources.DisplayMetrics, (dpi / 72) * p.Width, (dpi / 72) * p.Height, Bitmap.Config.Argb8888);
+                                    bitmap = Bitmap.CreateBitmap(Android.App.Application.Context.Resources.DisplayMetrics, (dpi / 72) * page.Width, (dpi / 72) * page.Height, Bitmap.Config.Argb8888);
                                     // A new ARGB bitmap is transparent, so it is filled white
                                     // first to give the page a white background in the PNG.
-                                    x.EraseColor(Color.White);
-                                    p.Render(x, null, null, PdfRenderMode.ForDisplay);
+                                    bitmap.EraseColor(Color.White);
+                                    page.Render(bitmap, null, null, PdfRenderMode.ForDisplay);
                                     // PdfRenderer allows only one open page at a time, so each
                                     // page must be closed before the next OpenPage.
-                                    p.Close();
+                                    page.Close();
                                 }
 
                                 using (var stream = new MemoryStream())
@@ -56,7 +56,7 @@ namespace QUALARA.Mobile.App.Droid
                                     // If compression fails, that page is skipped, so the list can
                                     // hold fewer strings than PageCount. PNG is lossless and
                                     // ignores the quality value of 50.
-                                    if (await x.CompressAsync(Bitmap.CompressFormat.Png, 50, stream))
+                                    if (await bitmap.CompressAsync(Bitmap.CompressFormat.Png, 50, stream))
                                     {
                                         data = stream.ToArray();
                                         string base64 = Convert.ToBase64String(data); // this is storing the base64 string 
@@ -65,12 +65,12 @@ namespace QUALARA.Mobile.App.Droid
                                     }
                                 }
 
-                                x.Recycle();
-                                x.Dispose();
+                                bitmap.Recycle();
+                                bitmap.Dispose();
                             }
                         }
 
-                        pdfRendererer.Close();
+                        pdfRenderer.Close();
                     }
 
                     parcelFileDescriptor.Close();

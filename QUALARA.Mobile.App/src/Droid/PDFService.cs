@@ -29,21 +29,21 @@ namespace QUALARA.Mobile.App.Droid
                 throw new System.IO.FileNotFoundException("File not found at: " + pdfFile);
             }
             File file = null;
-            PdfRenderer pdfRendererer;
+            PdfRenderer pdfRenderer;
 
             using (file = new File(pdfFile))
             using (ParcelFileDescriptor matrix = ParcelFileDescriptor.Open(file, ParcelFileMode.ReadOnly))
             {
                 using (PdfRenderer renderer = new PdfRenderer(matrix))
                 {
-                    pdfRendererer = renderer;
+                    pdfRenderer = renderer;
 
-                    if (pdfRendererer.PageCount > 0)
+                    if (pdfRenderer.PageCount > 0)
                     {
                         const int PDF_RENDERER_DPI = 160;
-                        for (int i = 0; i < pdfRendererer.PageCount; i++)
+                        for (int i = 0; i < pdfRenderer.PageCount; i++)
                         {
-                            using (currentPdfPage = pdfRendererer.OpenPage(i))
+                            using (currentPdfPage = pdfRenderer.OpenPage(i))
                             {
                                 // Example: density 2.0 gives 320. 320 / 72 is integer division, so
                                 // the scale is 4, and a 595-point-wide page becomes 2380 pixels.
@@ -69,7 +69,7 @@ namespace QUALARA.Mobile.App.Droid
                             bitmap.Dispose();
                         }
                     }
-                    pdfRendererer.Close();
+                    pdfRenderer.Close();
                 }
                 matrix.Close();
             }

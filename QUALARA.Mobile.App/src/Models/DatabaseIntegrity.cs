@@ -150,8 +150,8 @@ namespace QUALARA.Mobile.App.Models
                 .FirstOrDefault()?.Label;
         }
 
-        private static bool IsDatabaseReleaseInVersionHistories(string dbReleaseVerion, IEnumerable<VersionHistory> versionHistories)
-            => versionHistories.Any(version => version.Label == dbReleaseVerion);
+        private static bool IsDatabaseReleaseInVersionHistories(string dbReleaseVersion, IEnumerable<VersionHistory> versionHistories)
+            => versionHistories.Any(version => version.Label == dbReleaseVersion);
 
         private static bool IsMissingGraphic(VehicleGraphic graphic, IEnumerable<string> missingFiles) => missingFiles.Contains(graphic.VehicleGraphicVehicleFileNr + ".mpfz");
 

@@ -375,9 +375,9 @@ public interface ISystemSettings
     /// Gets the extranet version information.
     /// </summary>
     /// <param name="extTime">The ext time.</param>
-    /// <param name="extDbVesion">The ext database vesion.</param>
+    /// <param name="extDbVersion">The ext database vesion.</param>
     /// <param name="extSwVersion">The ext software version.</param>
-    void GetExtranetVersionInfo(ref DateTime extTime, ref string extDbVesion, ref string extSwVersion);
+    void GetExtranetVersionInfo(ref DateTime extTime, ref string extDbVersion, ref string extSwVersion);
 
     /// <summary>
     /// Initializes the application settings.

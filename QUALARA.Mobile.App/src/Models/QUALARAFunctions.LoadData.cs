@@ -548,7 +548,7 @@ namespace QUALARA.Mobile.App.Models
                         // Retries the sync later only when it failed while offline. When the sync
                         // failed with internet available, no handler is added.
                         if (IsConfigurationSyncedWithAzure == false && InternetAvailable != InternetAvailability.AVAILABLE)
-                            InternetAvailabilityChanged += InternetAvailabiltyChangedSyncWithAzureAsync;
+                            InternetAvailabilityChanged += InternetAvailabilityChangedSyncWithAzureAsync;
 
                         break;
                     default:

@@ -407,9 +407,9 @@ namespace QUALARA.Mobile.App.Models
 
 #endif
 
-        private static async void InternetAvailabiltyChangedSyncWithAzureAsync(InternetAvailabilityEvent.InternetAvailabilityChangedArgs args)
+        private static async void InternetAvailabilityChangedSyncWithAzureAsync(InternetAvailabilityEvent.InternetAvailabilityChangedArgs args)
         {
-            _qualaraLogger.Info("InternetAvailabiltyChangedSyncWithAzureAsync:: Internet availability changed, start sync Azure App Configuration");
+            _qualaraLogger.Info("InternetAvailabilityChangedSyncWithAzureAsync:: Internet availability changed, start sync Azure App Configuration");
 
             await TrySyncWithAzure();
 
@@ -417,11 +417,11 @@ namespace QUALARA.Mobile.App.Models
             {
                 //Stop subscribing to the internet availability event 
                 //because the configuration has been succesfully synced with configuration service.
-                _qualaraLogger.Info("InternetAvailabiltyChangedSyncWithAzureAsync:: Succesfully synced with Azure App Configuratio, removing Azure Sync event");
+                _qualaraLogger.Info("InternetAvailabilityChangedSyncWithAzureAsync:: Succesfully synced with Azure App Configuratio, removing Azure Sync event");
                 // The handler removes itself after the first successful sync, so later
                 // connectivity changes no longer trigger a sync. Failed attempts keep it
                 // subscribed.
-                InternetAvailabilityChanged -= InternetAvailabiltyChangedSyncWithAzureAsync;
+                InternetAvailabilityChanged -= InternetAvailabilityChangedSyncWithAzureAsync;
             }
         }
 
@@ -738,7 +738,7 @@ namespace QUALARA.Mobile.App.Models
             // again nor completes the task twice.
             var closing = false;
 
-            var output = new Label { Text = title, FontAttributes = FontAttributes.Bold };
+            var titleLabel = new Label { Text = title, FontAttributes = FontAttributes.Bold };
             var lblInput = new Label { Text = label };
             var txtInput = new Entry
             {
@@ -747,7 +747,7 @@ namespace QUALARA.Mobile.App.Models
 
             };
 
-            var click1Async = new Button
+            var okButton = new Button
             {
                 Text = Fennozo.Resources.Mobile.ResourceMobile.OK,
                 WidthRequest = 150,
@@ -755,7 +755,7 @@ namespace QUALARA.Mobile.App.Models
             };
             // The modal is popped before the result is set, so code that continues after the await
             // runs on the page underneath.
-            click1Async.Clicked += async (s, e) => {
+            okButton.Clicked += async (s, e) => {
                 if (closing)
                 {
                     return;
@@ -768,13 +768,13 @@ namespace QUALARA.Mobile.App.Models
                 tcs.SetResult(ret);
             };
 
-            var click2Async = new Button
+            var cancelButton = new Button
             {
                 Text = Fennozo.Resources.Mobile.ResourceMobile.CANCEL,
                 WidthRequest = 150,
                 BackgroundColor = Color.FromRgb(.8, .8, .8),
             };
-            click2Async.Clicked += async (s, e) => {
+            cancelButton.Clicked += async (s, e) => {
                 if (closing)
                 {
                     return;
@@ -788,8 +788,8 @@ namespace QUALARA.Mobile.App.Models
             {
                 Orientation = StackOrientation.Horizontal,
                 Children = {
-                        click1Async,
-                        click2Async
+                        okButton,
+                        cancelButton
                     }
             };
 
@@ -800,7 +800,7 @@ namespace QUALARA.Mobile.App.Models
                 HorizontalOptions = LayoutOptions.CenterAndExpand,
                 Orientation = StackOrientation.Vertical,
                 Children = {
-                        output,
+                        titleLabel,
                         lblInput,
                         txtInput,
                         hLayBtn

@@ -922,12 +922,12 @@ namespace QUALARA.Mobile.App.Models
         /// The version strings are empty if nothing was saved or after a reset. If an exception
         /// occurs, the ref arguments keep whatever the caller passed in.
         /// </summary>
-        internal void GetExtranetVersionInfo(ref System.DateTime extTime, ref string extDbVesion, ref string extSwVersion)
+        internal void GetExtranetVersionInfo(ref System.DateTime extTime, ref string extDbVersion, ref string extSwVersion)
         {
             try
             {
                 extTime = ExtranetUpdateTimestamp;
-                extDbVesion = Preferences.Get("extranet_db_version", string.Empty);
+                extDbVersion = Preferences.Get("extranet_db_version", string.Empty);
                 extSwVersion = Preferences.Get("extranet_sw_version", string.Empty);
             }
             catch (Exception ex)

@@ -593,13 +593,13 @@ namespace QUALARA.Mobile.App.Services
                                 string languageCode = null;
                                 string vehicleInfo = null;
                                 string fuelType = null;
-                                string vehicleWeigth = null;
+                                string vehicleWeight = null;
                                 ILocalQUALARADataAccess localQUALARADataAccess = (ILocalQUALARADataAccess)new QUALARADataAccessFactory().Create(QUALARADataAccessType.LOCAL_DATABASE);
                                 languageCode = _database.GetCompatibleLanguageAbbreviation(null);
                                 string recIdStr = queryDictionary["id"]?.ToLower();
                                 vehicleInfo = queryDictionary["regnr"];
                                 fuelType = queryDictionary["fuel_type"];
-                                vehicleWeigth = queryDictionary["weight"];
+                                vehicleWeight = queryDictionary["weight"];
                                 // An id that is missing or not a number leaves recId at 0, and
                                 // CheckRecID then decides whether it exists.
                                 uint.TryParse(recIdStr, out recId);
@@ -643,7 +643,7 @@ namespace QUALARA.Mobile.App.Services
                                                 QUALARAVehicle.Instance.VehicleModelYear = vehicle.VehicleModelYear;
                                                 QUALARAVehicle.Instance.VehicleGraphic = vehicle.VehicleGraphic;
                                                 QUALARAVehicle.Instance.VehicleLanguageCode = languageCode;
-                                                QUALARAVehicle.Instance.VehicleRegInfo = new VehicleRegistrationInfo(vehicleInfo, fuelType, vehicleWeigth);
+                                                QUALARAVehicle.Instance.VehicleRegInfo = new VehicleRegistrationInfo(vehicleInfo, fuelType, vehicleWeight);
 
                                                 MainThread.BeginInvokeOnMainThread(async () =>
                                                 {

@@ -23,7 +23,7 @@ public class HideableToolbarItemService : IHideableToolbarItemService, IDisposab
         Func<TProperty> propertyAccessor,
         Func<TProperty, bool> visibilityDelegate)
     {
-        UpdateVisibilty<TProperty>(toolbarItems, toolbarItem, propertyAccessor, visibilityDelegate);
+        UpdateVisibility<TProperty>(toolbarItems, toolbarItem, propertyAccessor, visibilityDelegate);
 
         // Sets the visibility once now, then again each time the named property is raised, so the
         // item matches the current value from the start.
@@ -31,7 +31,7 @@ public class HideableToolbarItemService : IHideableToolbarItemService, IDisposab
         {
             if (e.PropertyName == propertyName)
             {
-                UpdateVisibilty<TProperty>(toolbarItems, toolbarItem, propertyAccessor, visibilityDelegate);
+                UpdateVisibility<TProperty>(toolbarItems, toolbarItem, propertyAccessor, visibilityDelegate);
             }
         };
 
@@ -44,7 +44,7 @@ public class HideableToolbarItemService : IHideableToolbarItemService, IDisposab
         (_viewModel  as INotifyPropertyChanged).PropertyChanged -= _propertyChangedEventHandler;
     }
 
-    private void UpdateVisibilty<TProperty>(
+    private void UpdateVisibility<TProperty>(
         IList<ToolbarItem> toolbarItems,
         ToolbarItem toolbarItem,
         Func<TProperty> propertyAccessor,

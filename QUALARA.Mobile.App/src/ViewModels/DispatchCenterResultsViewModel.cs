@@ -309,13 +309,13 @@ namespace QUALARA.Mobile.App.ViewModels
             }
             else if (dcSelectionItem.ItemObject != null && dcSelectionItem.ItemObject is VehicleResult)
             {
-                string warningMesssage = VRSFunctions.GetVehicleResultWarning(dcSelectionItem.ItemObject as VehicleResult);
+                string warningMessage = VRSFunctions.GetVehicleResultWarning(dcSelectionItem.ItemObject as VehicleResult);
 
                 // The warning is awaited, so the result page opens only after the user closes the
                 // popup.
-                if (!string.IsNullOrWhiteSpace(warningMesssage))
+                if (!string.IsNullOrWhiteSpace(warningMessage))
                 {
-                    await showWarning(QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, warningMesssage, true);
+                    await showWarning(QUALARA.Fennozo.Resources.Mobile.ResourceMobile.MESSAGE_VRS_REQUEST_WARNING, warningMessage, true);
                 }
 
                 await Application.Current.MainPage.Navigation.PushAsync(new VrsResultPage());

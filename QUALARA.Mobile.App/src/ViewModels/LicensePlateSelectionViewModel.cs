@@ -1190,10 +1190,10 @@ namespace QUALARA.Mobile.App.ViewModels
 
             if(regex.IsMatch(regNr))
             {
-                Regex seperatorRegex = new Regex(@"[\s\-_\/\\*]", RegexOptions.IgnoreCase);
+                Regex separatorRegex = new Regex(@"[\s\-_\/\\*]", RegexOptions.IgnoreCase);
                 // The code part cannot contain a separator, so on a match the split yields exactly
                 // two parts.
-                List<string> splitOutput = seperatorRegex.Split(regNr, 3).ToList();
+                List<string> splitOutput = separatorRegex.Split(regNr, 3).ToList();
                 return (splitOutput.First(), splitOutput.Last());
             }
 
@@ -1397,14 +1397,14 @@ namespace QUALARA.Mobile.App.ViewModels
                         break;
                     case QUALARACountry.CNTR_GER:
                         // Alphanumeric targeting only letters with Umlaut such as Ä,Ö,Ü,ä,ö,ü
-                        Regex germanianLicenseValidator = new Regex(@"^[a-zA-Z0-9äÄöÖüÜ]{1,3}[\s\-]+[a-zA-Z0-9äÄöÖüÜ]+[\s]*[\-]?[\s]*[a-zA-Z0-9äÄöÖüÜ]*(?<!\s\-)$",
+                        Regex germanLicenseValidator = new Regex(@"^[a-zA-Z0-9äÄöÖüÜ]{1,3}[\s\-]+[a-zA-Z0-9äÄöÖüÜ]+[\s]*[\-]?[\s]*[a-zA-Z0-9äÄöÖüÜ]*(?<!\s\-)$",
                             RegexOptions.IgnoreCase);
 
                         // German format: 1–3 characters, then at least one space or hyphen, then
                         // characters with an optional second hyphen group. The input may not end
                         // in a space followed by a hyphen. Example: "M-AB 123" and "B AB-1234"
                         // match.
-                        if (germanianLicenseValidator.Matches(_licensePlateNumber).Count >= 1)
+                        if (germanLicenseValidator.Matches(_licensePlateNumber).Count >= 1)
                         {
                             validInput = true;
                         }
@@ -1414,8 +1414,8 @@ namespace QUALARA.Mobile.App.ViewModels
                     case QUALARACountry.CNTR_ITA:
                         // Switzerland and Italy: one or two letters followed only by digits or
                         // dots, e.g. "ZH123456" or "ZH12.345". Spaces make the input fail.
-                        Regex cheLicensevValidator = new Regex(@"^[a-zA-Z]{1,2}[0-9\.]{1,}$", RegexOptions.IgnoreCase);
-                        if (cheLicensevValidator.Matches(_licensePlateNumber).Count >= 1)
+                        Regex cheLicenseValidator = new Regex(@"^[a-zA-Z]{1,2}[0-9\.]{1,}$", RegexOptions.IgnoreCase);
+                        if (cheLicenseValidator.Matches(_licensePlateNumber).Count >= 1)
                         {
                             validInput = true;
                         }
@@ -1424,10 +1424,10 @@ namespace QUALARA.Mobile.App.ViewModels
                         // Austria: a code of 2–6 letters or digits and a district of 1–2 letters
                         // are both required. An empty region fails here even if the length check
                         // passed.
-                        Regex AustriaLicensevValidatorNumberPlate = new Regex(@"^(?<code>[A-Za-z0-9]{2,6})$", RegexOptions.IgnoreCase); 
-                        Regex AustriaLicensevValidatorDistrict = new Regex(@"^(?<districtCode>[A-Za-z]{1,2})$", RegexOptions.IgnoreCase);
-                        if (AustriaLicensevValidatorNumberPlate.Matches(_licensePlateNumber).Count >= 1 &&
-                            AustriaLicensevValidatorDistrict.Matches(_licensePlateRegion).Count >= 1)
+                        Regex austriaLicenseValidatorNumberPlate = new Regex(@"^(?<code>[A-Za-z0-9]{2,6})$", RegexOptions.IgnoreCase); 
+                        Regex austriaLicenseValidatorDistrict = new Regex(@"^(?<districtCode>[A-Za-z]{1,2})$", RegexOptions.IgnoreCase);
+                        if (austriaLicenseValidatorNumberPlate.Matches(_licensePlateNumber).Count >= 1 &&
+                            austriaLicenseValidatorDistrict.Matches(_licensePlateRegion).Count >= 1)
                         {
                             validInput = true;
                         }
@@ -1541,7 +1541,7 @@ namespace QUALARA.Mobile.App.ViewModels
                     case (int)State.SET_REQUEST_SERVER_CREDENTIALS:
                         _qualaraLogger.Info("Setting request server settings for " + SelectedCountry.LicensePlateCountryName);
 
-                        (vrsServer, vrsUserName, vrsPassword, viaQUALARAGateway) = await SetServerCridentials();
+                        (vrsServer, vrsUserName, vrsPassword, viaQUALARAGateway) = await SetServerCredentials();
 
                         break;
 
@@ -1718,7 +1718,7 @@ namespace QUALARA.Mobile.App.ViewModels
         /// country. Belgium and Germany always use their own service directly. Other countries use
         /// the gateway if enabled, else the default service.
         /// </summary>
-        private async Task<(string, string, string, bool)> SetServerCridentials()
+        private async Task<(string, string, string, bool)> SetServerCredentials()
         {
             var vrsServer = string.Empty;
             var vrsUserName = string.Empty;
@@ -2122,10 +2122,10 @@ namespace QUALARA.Mobile.App.ViewModels
                     break;
 
                 case QUALARACountry.CNTR_FIN:
-                    var finlandVihicleTypeCode = _selectedFinlandVehicleTypeCode.FinlandVehicleTypeCode;
+                    var finlandVehicleTypeCode = _selectedFinlandVehicleTypeCode.FinlandVehicleTypeCode;
                     info = new LicensePlateRegistrationInfoBuilderFIN()
                                 .SetVehicleRegistration(_licensePlateNumber)
-                                .SetVehicleType((int)finlandVihicleTypeCode)
+                                .SetVehicleType((int)finlandVehicleTypeCode)
                                 .Build();
                     break;
 

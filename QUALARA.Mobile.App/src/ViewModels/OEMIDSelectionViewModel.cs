@@ -253,23 +253,23 @@ namespace QUALARA.Mobile.App.ViewModels
                 // does nothing.
                 if (tappedItem.ItemObject.GetType() == typeof(QUALARAVehicle))
                 {
-                    QUALARAVehicle obj = tappedItem.ItemObject as QUALARAVehicle;
+                    QUALARAVehicle qualaraVehicle = tappedItem.ItemObject as QUALARAVehicle;
 
                     // The fields are copied onto the shared vehicle instance before navigating,
                     // because the graphic page works from that instance rather than from the
                     // tapped item.
-                    QUALARAVehicle.Instance.VehicleRegion = obj.VehicleRegion;
-                    QUALARAVehicle.Instance.VehicleType = obj.VehicleType;
-                    QUALARAVehicle.Instance.VehicleGraphic = obj.VehicleGraphic;
-                    QUALARAVehicle.Instance.VehicleMake = obj.VehicleMake;
-                    QUALARAVehicle.Instance.VehicleModel = obj.VehicleModel;
-                    QUALARAVehicle.Instance.VehicleModelInfo = obj.VehicleModelInfo;
-                    QUALARAVehicle.Instance.VehicleExtraModelInfo = obj.VehicleExtraModelInfo;
-                    QUALARAVehicle.Instance.VehicleBodyStyle = obj.VehicleBodyStyle;
-                    QUALARAVehicle.Instance.VehicleBodyStyleInfo = obj.VehicleBodyStyleInfo;
-                    QUALARAVehicle.Instance.VehicleRooftopType = obj.VehicleRooftopType;
-                    QUALARAVehicle.Instance.VehicleModelYear = obj.VehicleModelYear;
-                    QUALARAVehicle.Instance.VehicleLanguageCode = obj.VehicleLanguageCode;
+                    QUALARAVehicle.Instance.VehicleRegion = qualaraVehicle.VehicleRegion;
+                    QUALARAVehicle.Instance.VehicleType = qualaraVehicle.VehicleType;
+                    QUALARAVehicle.Instance.VehicleGraphic = qualaraVehicle.VehicleGraphic;
+                    QUALARAVehicle.Instance.VehicleMake = qualaraVehicle.VehicleMake;
+                    QUALARAVehicle.Instance.VehicleModel = qualaraVehicle.VehicleModel;
+                    QUALARAVehicle.Instance.VehicleModelInfo = qualaraVehicle.VehicleModelInfo;
+                    QUALARAVehicle.Instance.VehicleExtraModelInfo = qualaraVehicle.VehicleExtraModelInfo;
+                    QUALARAVehicle.Instance.VehicleBodyStyle = qualaraVehicle.VehicleBodyStyle;
+                    QUALARAVehicle.Instance.VehicleBodyStyleInfo = qualaraVehicle.VehicleBodyStyleInfo;
+                    QUALARAVehicle.Instance.VehicleRooftopType = qualaraVehicle.VehicleRooftopType;
+                    QUALARAVehicle.Instance.VehicleModelYear = qualaraVehicle.VehicleModelYear;
+                    QUALARAVehicle.Instance.VehicleLanguageCode = qualaraVehicle.VehicleLanguageCode;
 
                     await Application.Current.MainPage.Navigation.PushAsync(new VehicleGraphicPage());
                 }

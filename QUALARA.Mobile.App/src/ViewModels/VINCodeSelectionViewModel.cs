@@ -554,7 +554,7 @@ namespace QUALARA.Mobile.App.ViewModels
             VrdDataRequestInfo VrdDataRequestInfo = null;
             string vehicledescription = string.Empty;
             IVrdDataReply VrdDataReply = null;
-            string serverPortAdress = string.Empty;
+            string serverPortAddress = string.Empty;
             string vrsUsername = string.Empty;
             string vrsPassword = string.Empty;
             bool viaQUALARAGateway = false;
@@ -605,13 +605,13 @@ namespace QUALARA.Mobile.App.ViewModels
                         viaQUALARAGateway = SystemSettings.Instance.UseQualaraGateway;
                         if (viaQUALARAGateway)
                         {
-                            serverPortAdress = $"{SystemSettings.Instance.QualaraGatewayBaseAddress}:{SystemSettings.Instance.QualaraGatewayPort}";
+                            serverPortAddress = $"{SystemSettings.Instance.QualaraGatewayBaseAddress}:{SystemSettings.Instance.QualaraGatewayPort}";
                             vrsUsername = SystemSettings.Instance.QualaraGatewayUsername;
                             vrsPassword = SystemSettings.Instance.QualaraGatewayPassword;
                         }
                         else
                         {
-                            serverPortAdress = $"{SystemSettings.Instance.VrsServiceBaseAddress}:{SystemSettings.Instance.VrsServicePort}";
+                            serverPortAddress = $"{SystemSettings.Instance.VrsServiceBaseAddress}:{SystemSettings.Instance.VrsServicePort}";
                             vrsUsername = "vrs-user";
                             vrsPassword = "<VRS_PASSWORD>";
                         }
@@ -620,7 +620,7 @@ namespace QUALARA.Mobile.App.ViewModels
                             VrdDataReply = await new FennozoVRSClientBuilder()
                                                  .ConnectViaQUALARAGateway(viaQUALARAGateway)
                                                  .SetBypassSystemProxy(SystemSettings.Instance.BypassSystemProxy)
-                                                 .SetVRSServer(serverPortAdress, vrsUsername, vrsPassword)
+                                                 .SetVRSServer(serverPortAddress, vrsUsername, vrsPassword)
                                                  .Build()
                                                  .RegistrationData
                                                  .RetrieveRegistrationDataAsync(VrdDataRequestInfo)
@@ -817,7 +817,7 @@ namespace QUALARA.Mobile.App.ViewModels
             FooterExtendedStatus = string.Empty;
             // Results from the previous request are cleared before the new one starts.
             VehicleRegistrationList.Clear();
-            string serverPortAdress = string.Empty;
+            string serverPortAddress = string.Empty;
             string vrsUsername = string.Empty;
             string vrsPassword = string.Empty;
             FennozoVRSClient fennozoVRSClient = null;
@@ -868,14 +868,14 @@ namespace QUALARA.Mobile.App.ViewModels
                         viaQUALARAGateway = SystemSettings.Instance.UseQualaraGateway;
                         if (SystemSettings.Instance.UseQualaraGateway)
                         {
-                            serverPortAdress = $"{SystemSettings.Instance.QualaraGatewayBaseAddress}:{SystemSettings.Instance.QualaraGatewayPort}";
+                            serverPortAddress = $"{SystemSettings.Instance.QualaraGatewayBaseAddress}:{SystemSettings.Instance.QualaraGatewayPort}";
                             vrsUsername = SystemSettings.Instance.QualaraGatewayUsername;
                             vrsPassword = SystemSettings.Instance.QualaraGatewayPassword;
                         }
                         else
                         {
 
-                            serverPortAdress = $"{SystemSettings.Instance.VrsServiceBaseAddress}:{SystemSettings.Instance.VrsServicePort}";
+                            serverPortAddress = $"{SystemSettings.Instance.VrsServiceBaseAddress}:{SystemSettings.Instance.VrsServicePort}";
                             vrsUsername = "vrs-user";
                             vrsPassword = "<VRS_PASSWORD>";
                         }
@@ -883,7 +883,7 @@ namespace QUALARA.Mobile.App.ViewModels
                         // The reply is stored in _vinReply as a side effect. The returned text is
                         // either the extStatusDesc passed in, unchanged, or an error description
                         // when the call threw. On a throw, _vinReply stays null.
-                        extStatusDesc = await SetFennozoVRSClient(fennozoVRSClient, requestInfo, serverPortAdress, vrsUsername, vrsPassword, extStatusDesc, viaQUALARAGateway); 
+                        extStatusDesc = await SetFennozoVRSClient(fennozoVRSClient, requestInfo, serverPortAddress, vrsUsername, vrsPassword, extStatusDesc, viaQUALARAGateway); 
                         break;
                     case 3:
                         if (_vinReply != null)

@@ -28,7 +28,7 @@ namespace QUALARA.Mobile.App.Views
 
 		private void MainPage_Appearing(object sender, System.EventArgs e)
 		{
-			ResetScrollPosistion();
+			ResetScrollPosition();
 		}
 
 		public void ReloadMainMenu()
@@ -56,10 +56,10 @@ namespace QUALARA.Mobile.App.Views
 			}
 
 			QUALARAFunctions.OnPageSizeChanged(width, height);
-			this.ResetScrollPosistion();
+			this.ResetScrollPosition();
 		}
 
-		private void ResetScrollPosistion()
+		private void ResetScrollPosition()
 		{
 			MenuTileCollectionView.ScrollTo(0, -1, ScrollToPosition.Start, false);
 		}

@@ -82,7 +82,7 @@ namespace com.fennozo.DrasaZo.Http
         {
             HttpClientHandler httpHandler = null;
             Uri uri = null;
-            ushort urtPort = 0;
+            ushort safePort = 0;
 
             if (string.IsNullOrWhiteSpace(baseAddress))
             {
@@ -105,14 +105,14 @@ namespace com.fennozo.DrasaZo.Http
                 try
                 {
                     // Throws OverflowException for values above 65535.
-                    urtPort = Convert.ToUInt16(port);
-                    if (port <= 0 || isDefaultPort(baseAddress, urtPort))
+                    safePort = Convert.ToUInt16(port);
+                    if (port <= 0 || isDefaultPort(baseAddress, safePort))
                     {
                         uri = new Uri($"{baseAddress}");
                     }
                     else
                     {
-                        uri = new UriBuilder(baseAddress) { Port = urtPort }.Uri;
+                        uri = new UriBuilder(baseAddress) { Port = safePort }.Uri;
                     }
                 }
                 catch (Exception)

@@ -36,7 +36,7 @@ namespace com.fennozo.DrasaZo.Models
                     // equals exactly 1.
                     if ((this._progress == 1))
                     {
-                        this.RaiseDownloadCompeted(EventArgs.Empty);
+                        this.RaiseDownloadCompleted(EventArgs.Empty);
                     }
                 }
             }
@@ -61,7 +61,7 @@ namespace com.fennozo.DrasaZo.Models
                     // Completion needs exact equality, so 0.9999 never counts as finished.
                     if ((this._progress == 1))
                     {
-                        this.RaiseDownloadCompeted(EventArgs.Empty);
+                        this.RaiseDownloadCompleted(EventArgs.Empty);
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace com.fennozo.DrasaZo.Models
 
         public event EventHandler DownloadCompleted;
 
-        private void RaiseDownloadCompeted(EventArgs e)
+        private void RaiseDownloadCompleted(EventArgs e)
         {
             if (DownloadCompleted != null) { DownloadCompleted(this, e); }
         }

@@ -82,11 +82,11 @@ namespace QUALARA.Mobile.App.Models.Configurations
             {
                 // The ConfigInfo object must be present, otherwise the indexer is applied to null
                 // and throws.
-                var tocken = JObject.Parse(rawJson).SelectToken("ConfigInfo")["UpdateConfigReader"];
+                var token = JObject.Parse(rawJson).SelectToken("ConfigInfo")["UpdateConfigReader"];
 
-                if (tocken != null)
+                if (token != null)
                 {
-                    updateConfigReader = tocken.ToString();
+                    updateConfigReader = token.ToString();
 
                     if (!string.IsNullOrWhiteSpace(updateConfigReader))
                         return (ConfigReaderType)Enum.Parse(typeof(ConfigReaderType), updateConfigReader);
@@ -102,12 +102,12 @@ namespace QUALARA.Mobile.App.Models.Configurations
 
             if (!string.IsNullOrWhiteSpace(rawJson))
             {
-                var tocken = JObject.Parse(rawJson).SelectToken("ConfigInfo")["ConfigVersion"];
+                var token = JObject.Parse(rawJson).SelectToken("ConfigInfo")["ConfigVersion"];
 
-                if (tocken != null)
+                if (token != null)
                 {
                     // Throws if ConfigVersion is not a valid version string, for example "1.2.x".
-                    return new Version(tocken.Value<string>());
+                    return new Version(token.Value<string>());
                 }
             }
 
@@ -122,11 +122,11 @@ namespace QUALARA.Mobile.App.Models.Configurations
             if (!string.IsNullOrWhiteSpace(rawJson))
             {
                 // The LicenceInfo section must be present, otherwise the indexer on null throws.
-                var tocken = JObject.Parse(rawJson).SelectToken("LicenceInfo")["IDCode"];
+                var token = JObject.Parse(rawJson).SelectToken("LicenceInfo")["IDCode"];
 
-                if (tocken != null)
+                if (token != null)
                 {
-                    idCode = tocken.Value<string>();
+                    idCode = token.Value<string>();
 
                     // After trimming, an 8-character code is used as it is, and a 25- or
                     // 29-character code has 8 characters taken at fixed positions; any other

@@ -14,5 +14,5 @@ public interface IVisSupportedCountriesApi
     /// </summary>
     /// <param name="licenseCode">The license code.</param>
     /// <param name="language">The language.</param>
-    Task<VisSupportedCountriesReply> RequestVisSupportedCountris(string licenseCode, QUALARALocale language);
+    Task<VisSupportedCountriesReply> RequestVisSupportedCountries(string licenseCode, QUALARALocale language);
 }

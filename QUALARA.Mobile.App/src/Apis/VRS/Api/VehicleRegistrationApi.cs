@@ -219,7 +219,7 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
             return await vehicleRequestAction<VINReply>(vinVehicleRequestInfo, "vincoderequest").ConfigureAwait(false);
         }
 
-        public async Task<VisSupportedCountriesReply> RequestVisSupportedCountris(string licenseCode, QUALARALocale language)
+        public async Task<VisSupportedCountriesReply> RequestVisSupportedCountries(string licenseCode, QUALARALocale language)
         {
             ArgumentException.ThrowIfNullOrWhiteSpace(licenseCode);
             // Casting an arbitrary integer to the enum compiles, so undefined values are rejected

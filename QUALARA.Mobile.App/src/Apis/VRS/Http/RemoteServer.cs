@@ -109,17 +109,17 @@ internal class RemoteServer : IRemoteServer
         if (match != null && match.Success)
         {
             string remoteServerAddress = match.Groups["address"].Value;
-            string remotoServerPort = match.Groups["port"].Value;
+            string remoteServerPort = match.Groups["port"].Value;
 
             if (!string.IsNullOrWhiteSpace(remoteServerAddress))
             {
                 Address = remoteServerAddress;
             }
 
-            if (!string.IsNullOrWhiteSpace(remotoServerPort))
+            if (!string.IsNullOrWhiteSpace(remoteServerPort))
             {
                 // Throws on digits beyond the uint range; values above 65535 still pass.
-                Port = Convert.ToUInt32(remotoServerPort);
+                Port = Convert.ToUInt32(remoteServerPort);
             }
         }
     }
