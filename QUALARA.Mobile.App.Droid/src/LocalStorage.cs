@@ -59,8 +59,7 @@ namespace QUALARA.Mobile.App.Droid
 
         public string GetCurrentLocalFolderPath()
         {
-            string path = Android.App.Application.Context.FilesDir.AbsolutePath;
-            return path;
+            return Android.App.Application.Context.FilesDir.AbsolutePath;
         }
 
         /// <summary>
@@ -70,23 +69,18 @@ namespace QUALARA.Mobile.App.Droid
         public static string GetDataFolder()
         {
             var localFolder = GetLocalFolder();
-            var dataFolder = Path.Combine(localFolder, "Data");
-
-            return dataFolder;
+            return Path.Combine(localFolder, "Data");
         }
 
         public static string GetTempFolder()
         {
             var localFolder = GetLocalFolder();
-            var tempFolder = Path.Combine(localFolder, "Temp");
-
-            return tempFolder;
+            return Path.Combine(localFolder, "Temp");
         }
 
         internal static string GetLocalFolder()
         {
-            var localFolder = Android.App.Application.Context.FilesDir.AbsolutePath;
-            return localFolder;
+            return Android.App.Application.Context.FilesDir.AbsolutePath;
         }
 
         /// <summary>

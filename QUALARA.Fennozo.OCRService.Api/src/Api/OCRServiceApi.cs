@@ -34,9 +34,7 @@ namespace QUALARA.Fennozo.OCRService.Api.Api
                     throw await CreateException(response);
                 }
 
-                var result = await response.Content.ReadAsync<T>().ConfigureAwait(false);
-
-                return result;
+                return await response.Content.ReadAsync<T>().ConfigureAwait(false);
             }
         }
         private async Task<T> PostAsync<T>(string path, object value, CancellationToken cancellationToken)
@@ -48,9 +46,7 @@ namespace QUALARA.Fennozo.OCRService.Api.Api
                     throw await CreateException(response);
                 }
 
-                var result = await response.Content.ReadAsync<T>().ConfigureAwait(false);
-
-                return result;
+                return await response.Content.ReadAsync<T>().ConfigureAwait(false);
             }
         }
         private async Task<Exception> CreateException(HttpResponseMessage responseMessage)

@@ -429,7 +429,7 @@ namespace QUALARA.Mobile.App.Models
             // throw. Without stored values the window is 00:00 to 06:00.
             if (Preferences.ContainsKey("scheduled_update_start_time"))
             {
-                this.ScheduledUpdateStartTime = TimeSpan.Parse(Convert.ToString(Preferences.Get("scheduled_update_start_time", "00:00")));
+                this.ScheduledUpdateStartTime = TimeSpan.Parse(Preferences.Get("scheduled_update_start_time", "00:00"));
             }
             else
             {
@@ -438,7 +438,7 @@ namespace QUALARA.Mobile.App.Models
 
             if (Preferences.ContainsKey("scheduled_update_end_time"))
             {
-                this.ScheduledUpdateEndTime = TimeSpan.Parse(Convert.ToString(Preferences.Get("scheduled_update_end_time", "06:00")));
+                this.ScheduledUpdateEndTime = TimeSpan.Parse(Preferences.Get("scheduled_update_end_time", "06:00"));
             }
             else
             {
@@ -474,9 +474,9 @@ namespace QUALARA.Mobile.App.Models
             // throws OverflowException outside 0–65535 (for example -1 or 70000), and that
             // exception leaves LoadSettings. SaveSystemSettings only ever writes values within
             // that range.
-            this.DefaultUpdateServerPort = Convert.ToUInt16(Preferences.Get("default_update_port", (int)443));
+            this.DefaultUpdateServerPort = Convert.ToUInt16(Preferences.Get("default_update_port", 443));
             this.UpdateServerAddress = Preferences.Get("update_address", "http://www.vendor.example");
-            this.UpdateServerPort = Convert.ToUInt16(Preferences.Get("update_port", (int)80));
+            this.UpdateServerPort = Convert.ToUInt16(Preferences.Get("update_port", 80));
             this.UpdateServerUsername = Preferences.Get("update_username", "");
             this.UpdateServerPassword = Preferences.Get("update_password", "");
 
@@ -484,19 +484,19 @@ namespace QUALARA.Mobile.App.Models
 
             this.UseQualaraGateway = Preferences.Get("use_gateway", false);
             this.QualaraGatewayBaseAddress = Preferences.Get("gateway_base_address", "https://gateway.partner.example");
-            this.QualaraGatewayPort = Convert.ToUInt16(Preferences.Get("gateway_port", (int)443));
+            this.QualaraGatewayPort = Convert.ToUInt16(Preferences.Get("gateway_port", 443));
             this.QualaraGatewayUsername = Preferences.Get("gateway_username", "gatewayuser");
             this.QualaraGatewayPassword = Preferences.Get("gateway_password", "GATEWAY_PASSWORD");
             this.BypassSystemProxy = Preferences.Get("bypass_system_proxy", false);
 
             this.VrsServiceBaseAddress = Preferences.Get("vrs_base_address", "https://prod.rescueinfo.example");
-            this.VrsServicePort = Convert.ToUInt16(Preferences.Get("vrs_port", (int)443));
+            this.VrsServicePort = Convert.ToUInt16(Preferences.Get("vrs_port", 443));
             this.VrsServiceBaseAddressBelgium = Preferences.Get("vrs_address_belgium", "https://vrs.customer-be.example");
-            this.VrsServicePortBelgium = Convert.ToUInt16(Preferences.Get("vrs_port_belgium", (int)443));
+            this.VrsServicePortBelgium = Convert.ToUInt16(Preferences.Get("vrs_port_belgium", 443));
             this.VrsServiceUsernameBelgium = Preferences.Get("vrs_username_belgium", "vrsuser");
             this.VrsServicePasswordBelgium = Preferences.Get("vrs_password_belgium", "VRS_PASSWORD");
             this.VrsServiceBaseAddressGermany = Preferences.Get("vrs_address_germany", string.Empty);
-            this.VrsServicePortGermany = Convert.ToUInt16(Preferences.Get("vrs_port_germany", (int)443));
+            this.VrsServicePortGermany = Convert.ToUInt16(Preferences.Get("vrs_port_germany", 443));
             this.VrsServiceUsernameGermany = Preferences.Get("vrs_username_germany", string.Empty);
             this.VrsServicePasswordGermany = Preferences.Get("vrs_password_germany", string.Empty);
             this.DocBaseAddress = Preferences.Get("documents_base_address", "https://storage.rescueinfo.example");

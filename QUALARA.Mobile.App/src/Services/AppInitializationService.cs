@@ -707,8 +707,7 @@ namespace QUALARA.Mobile.App.Services
                 // TempPath is set in LoadData; before that Path.Combine gets null and throws, this
                 // returns an empty string, and File.Exists("") is false, so no launch file is
                 // found.
-                string file = Path.Combine(QUALARAFunctions.TempPath, "launch_option_file.json");
-                return file;
+                return Path.Combine(QUALARAFunctions.TempPath, "launch_option_file.json");
             }
             catch (ArgumentNullException ex)
             {

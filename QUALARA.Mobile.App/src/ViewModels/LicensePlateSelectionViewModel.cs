@@ -2088,13 +2088,10 @@ namespace QUALARA.Mobile.App.ViewModels
             var reqsettings = createVehicleRequestSettings();
             var licenseplateInfo = createLicensePlateVehicleRegistrationInfo();
 
-            var requestInfo =
-                new LicensePlateVehicleRequestInfoBuilder()
+            return new LicensePlateVehicleRequestInfoBuilder()
                 .SetVehicleRegistrationInfo(licenseplateInfo)
                 .SetVehicleRequestSettings(reqsettings)
                 .Build();
-
-            return requestInfo;
         }
 
         private RegistrationInfo createLicensePlateVehicleRegistrationInfo()
@@ -2226,12 +2223,10 @@ namespace QUALARA.Mobile.App.ViewModels
                         .SetVrdVersion("1.0")
                         .Build();
 
-            var requestInfo = new VrdDataRequestInfoBuilder()
+            return new VrdDataRequestInfoBuilder()
                         .SetVrdRequestInfo(vrdRequestInfo)
                         .SetVrdRequestSettings(requestSettings)
                         .Build();
-
-            return requestInfo;
         }
 
         private VehicleRequestSettings createVrdRequestSettings()

@@ -88,7 +88,7 @@ public sealed partial class NorlaToRepository
 
         // Several records can share one VIN, or match one pattern, so a list is returned. It is
         // empty when nothing matches.
-        var vehicleRecordIds = await selectionView
+        return await selectionView
                         .Select(view => new
                                         {
                                             view.VehicleRecordId,
@@ -98,8 +98,6 @@ public sealed partial class NorlaToRepository
                         .Where(view => EF.Functions.Like(view.Vin, needle))
                         .Select(view => view.VehicleRecordId)
                         .ToListAsync(cancellationToken);
-
-        return vehicleRecordIds;
     }
 
     #endif
@@ -111,7 +109,7 @@ public sealed partial class NorlaToRepository
     public async Task<QualaraVehicle?> GetByRecordId(long vehicleRecordId, Language language, CancellationToken cancellationToken)
     {
         var localizedDtoConversion = new LocalizedDtoConversion(language);
-        var vehicle = await GetByRecordId(vehicleRecordId,
+        return await GetByRecordId(vehicleRecordId,
                    view => new QualaraVehicle
                    {
                        Make = view.Make,
@@ -128,7 +126,5 @@ public sealed partial class NorlaToRepository
                    },
                    cancellationToken
                    );
-
-        return vehicle;
     }
 }

@@ -178,19 +178,17 @@ public sealed partial class NorlaToRepository
             return null;
         }
 
-        var vehicle = new QualaraVehicle(makeType,
+        return new QualaraVehicle(makeType,
                                      versionData,
-                                     new VersionData(fullSpecAtts.ToList(),
-                                                     carlineAtts.ToList(),
-                                                     variantInteriorAtts.ToList(),
-                                                     variantExteriorAtts.ToList(),
-                                                     graphicAtts.ToList(),
+                                     new VersionData(fullSpecAtts,
+                                                     carlineAtts,
+                                                     variantInteriorAtts,
+                                                     variantExteriorAtts,
+                                                     graphicAtts,
                                                      eqType.FirstOrDefault(),
                                                      packages.ToList(),
                                                      attThemes.ToList()),
                                      graphic.FirstOrDefault());
-
-        return vehicle;
     }
     #endif
 
@@ -473,11 +471,10 @@ public sealed partial class NorlaToRepository
                              Resolve(attribute);
                          }
 
-                         var result = new QualaraVehicle(view.MakeType, view.VersionData,
+                         return new QualaraVehicle(view.MakeType, view.VersionData,
                                                      new VersionData(fullSpecAtts, carlineAtts,
                                                                      variantInteriorAtts, variantExteriorAtts,
                                                                      graphicAtts, eqType, package, attThemes), graphic);
-                         return result;
                      })
                      .ToList();
     }

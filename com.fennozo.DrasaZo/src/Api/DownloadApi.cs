@@ -70,9 +70,7 @@ namespace com.fennozo.DrasaZo.Api
                 throw new InvalidOperationException("Empty response received from server.");
             }
 
-            var returnValue = JsonConvert.DeserializeObject<T>(streamToReadFrom);
-
-            return returnValue;
+            return JsonConvert.DeserializeObject<T>(streamToReadFrom);
         }        
         #endregion
 
@@ -104,9 +102,7 @@ namespace com.fennozo.DrasaZo.Api
                 throw new InvalidOperationException("Empty response received from server.");
             }
 
-            var returnValue = JsonConvert.DeserializeObject<T>(streamToReadFrom);
-
-            return returnValue;
+            return JsonConvert.DeserializeObject<T>(streamToReadFrom);
         }
         #endregion
 
@@ -380,7 +376,7 @@ namespace com.fennozo.DrasaZo.Api
                 // Ready to start appending to the end of the file
                 fileMode = FileMode.Open;
                 // Set the start position for the append
-                positionInFile = Convert.ToInt64(localFileInfo.Length);
+                positionInFile = localFileInfo.Length;
             }
             else
             {
@@ -473,8 +469,7 @@ namespace com.fennozo.DrasaZo.Api
             // The file name is the last URL segment. Two URLs ending in the same name share one
             // local file.
             var fileName = Path.GetFileName(url);
-            var fullOutputPath = Path.Combine(outputDirectory, fileName);
-            return fullOutputPath;
+            return Path.Combine(outputDirectory, fileName);
         }
         #endregion
 
@@ -684,10 +679,8 @@ namespace com.fennozo.DrasaZo.Api
 
             // A null deserialization result is returned as is; CheckAvailableDatabaseUpdates would
             // then fail on dataConfig access.
-            var dataConfig = await this.getAsync<DbDataConfig>($"QUALARAUpdates/{dataConfigPath}/dataConfig.json",
+            return await this.getAsync<DbDataConfig>($"QUALARAUpdates/{dataConfigPath}/dataConfig.json",
                 cancellationToken).ConfigureAwait(false);
-
-            return dataConfig;
         }
 
         public async Task<IAppUpdateCheckResult> CheckAvailableAppUpdateAsync(string appConfigPath, int appConfigType, string systemVersion, CancellationToken cancellationToken)

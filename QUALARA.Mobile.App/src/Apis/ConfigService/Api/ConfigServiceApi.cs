@@ -37,8 +37,7 @@ namespace QUALARA.Mobile.App.Apis.ConfigService.Api
                     // error response.
                     throw await CreateException(response);
                 }
-                var content = await response.Content.ReadAsync<T>().ConfigureAwait(false);
-                return content;
+                return await response.Content.ReadAsync<T>().ConfigureAwait(false);
             }
         }
 

@@ -104,8 +104,7 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
                     var serializer = new XmlSerializer(typeof(T));
                     // The as-cast returns null when the XML root maps to a different type, so
                     // callers can receive null without an exception.
-                    var vehicleReply = serializer.Deserialize(stream) as T;
-                    return vehicleReply;
+                    return serializer.Deserialize(stream) as T;
                 }
             }
         }
@@ -132,9 +131,7 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
                 var serializer = new XmlSerializer(typeof(T));
                 using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(stringResponse)))
                 {
-                    var reply = serializer.Deserialize(stream) as T;
-
-                    return reply;
+                    return serializer.Deserialize(stream) as T;
                 }
             }
 
@@ -228,8 +225,7 @@ namespace QUALARA.Mobile.App.Apis.VRS.Api
             {
                 throw new InvalidEnumArgumentException(nameof(language), Convert.ToInt32(language), typeof(QUALARALocale));
             }
-            VisSupportedCountriesReply datos = await this.VisSupportedCountriesRequestAction(licenseCode, language);
-            return datos;
+            return await this.VisSupportedCountriesRequestAction(licenseCode, language);
         }
     }
 }
