@@ -18,8 +18,8 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
         }
 
         /// <summary>
-        /// This overload sets the proxy, not the server. The base class's SetSystemProxy value is
-        /// not read by Build.
+        /// This overload sets the proxy, not the server. Build uses it before the base class's
+        /// SetSystemProxy value.
         /// </summary>
         internal ExtranetServiceClientHttpBuilder SetBaseServer(IWebProxy proxy)
         {
@@ -31,7 +31,7 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Http
         {
             // Casting the port to ushort here truncates values above 65535, for example 65616
             // becomes 80, before the client sees it.
-            return new DefaultHttpClient(_baseServer.Address, _baseServer.Port.HasValue ? (uint?)(ushort)_baseServer.Port.Value : null, _baseServer.Authentication, _webProxy);
+            return new DefaultHttpClient(_baseServer.Address, _baseServer.Port.HasValue ? (uint?)(ushort)_baseServer.Port.Value : null, _baseServer.Authentication, _webProxy ?? _proxy);
         }
     }
 }
