@@ -143,10 +143,10 @@ namespace QUALARA.SvgParser
 							}
 							else
 							{
-								// Everywhere else a click is written as a context menu event.
+								// Everywhere else a click stays a click.
 								if (p_event.m_type == SVGEvent.ON_CLICK)
 								{
-									shape_event_ref_str = GlobalDeclarations.SVG_EVENT_TYPE[(int) SVGEvent.ON_CONTEXT_MENU].szName;
+									shape_event_ref_str = GlobalDeclarations.SVG_EVENT_TYPE[(int) SVGEvent.ON_CLICK].szName;
 								}
 								else
 								{

@@ -36,13 +36,17 @@ namespace QUALARA.Tests.SvgParser
             Assert.Equal(0, engine.Parse_Language_Specific_Interface_Strings("std", "opt", "Roof", "Roof", "Side", "Side", "Seats", "Seats",
                 "Deactivation", "Deactivation", "Info", "Info", "Fire", "Fire", "Water", "Water", "Legend", "Legend", "Recovery", "Recovery",
                 "Plate", "Fuel", "VIN", "Weight"));
+            // a component that shows its attribute window when tapped
+            engine.Get_SVG_Graphics().MainGroup.Get_Group_Map()["grp-BODY"].Get_Shape_Array()[0].Get_SVG_Events().Get_Event_Array()
+                .Add(new SVG_EVENT { m_type = SVGEvent.ON_CLICK, m_func = SVGEventFunc.SHOW_ATTRIBUTES, m_parameters = "'aw-body', 0, 0" });
             string svg = null;
             Assert.Equal(0, engine.Export_SVG_Buffer(ref svg, 1400, 600, 1400, 600, "", "Demo Car 2020", ""));
 
             XElement root = XDocument.Parse(svg).Root;                 // well formed, as a browser needs
             XNamespace ns = "http://www.w3.org/2000/svg";
             Assert.Equal(ns + "svg", root.Name);
-            Assert.Contains(root.Descendants(ns + "path"), p => ((string)p.Attribute("d")).Contains("a120,45"));   // the ellipse
+            Assert.Contains(root.Descendants(ns + "path"), p => ((string)p.Attribute("d")).Contains("a120,45")   // the ellipse
+                && (string)p.Attribute("onclick") == "ShowAttributes('aw-body', 0, 0)");
             Assert.Contains(root.Descendants(ns + "text"), t => t.Value.Trim() == "Demo Car 2020");
             string script = (string)root.Element(ns + "script");
             Assert.Contains("function initSVGvars", script);
