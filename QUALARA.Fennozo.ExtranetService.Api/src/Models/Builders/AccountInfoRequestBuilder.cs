@@ -117,9 +117,9 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Models.Builders
 
 		public virtual IAccountInfoRequestBuilder SetPassword(string password)
 		{
-			// Text that already decodes as Base-64 is kept as is; anything else is UTF-8 encoded
-			// to Base-64, since the service reports non-Base-64 passwords as errors.
-			_password = isBase64String(password)? password : Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
+			// Always UTF-8 encoded to Base-64, since the service reports non-Base-64 passwords as
+			// errors; a plain password that happens to read as Base-64 is encoded too.
+			_password = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
 			return this;
 		}
 

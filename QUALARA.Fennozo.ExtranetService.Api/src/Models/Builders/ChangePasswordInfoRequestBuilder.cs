@@ -84,9 +84,9 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Models.Builders
 
 		public IChangePasswordInfoRequestBuilder SetConfirmPassword(string password)
 		{
-			// Non-Base-64 input is UTF-8 encoded to Base-64 so all three passwords reach the
-			// service in the same form.
-			_confirmPassword = isBase64String(password) ? password : Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
+			// Every password is UTF-8 encoded to Base-64, even one that already reads as Base-64, so
+			// all three reach the service in the same form.
+			_confirmPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
 			return this;
 		}
 
@@ -99,15 +99,13 @@ namespace QUALARA.Fennozo.ExtranetService.Api.Models.Builders
 
 		public IChangePasswordInfoRequestBuilder SetNewPassword(string password)
 		{
-			_newPassword = isBase64String(password) ? password : Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
+			_newPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
 			return this;
 		}
 
 		public IChangePasswordInfoRequestBuilder SetCurrentPassword(string password)
 		{
-			_currentPassword = isBase64String(password) ?
-				password :
-				Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
+			_currentPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes(password));
 
 			return this;
 		}
