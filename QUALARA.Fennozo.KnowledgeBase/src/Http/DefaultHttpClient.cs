@@ -52,6 +52,9 @@ namespace QUALARA.Fennozo.KnowledgeBase.Http
             // Ensure to set base address on Httpclient
             HttpClient.BaseAddress = uriBuilder;
 
+            // Specify media type once, so posts on the same client do not add it again
+            HttpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(Constants.HEADER_MEDIA_TYPE_JSON));
+
             // Credentials are trimmed before encoding, so the header carries "user:pass" in UTF-8
             // without surrounding spaces.
             if (userAuthentication != null && !string.IsNullOrWhiteSpace(userAuthentication.UserName) && !string.IsNullOrWhiteSpace(userAuthentication.Password))
@@ -94,9 +97,6 @@ namespace QUALARA.Fennozo.KnowledgeBase.Http
             if (string.IsNullOrWhiteSpace(operation)) { throw new ArgumentNullException(nameof(operation)); }
 
             urlBuilder.Append(returnUrl(operation));
-
-            // Specify media type
-            HttpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(Constants.HEADER_MEDIA_TYPE_JSON));
 
             // Create the post contents
             using (var kbRequestInfoStringContent = new StringContent(kbRequestInfo, Encoding.UTF8, Constants.HEADER_MEDIA_TYPE_JSON))
