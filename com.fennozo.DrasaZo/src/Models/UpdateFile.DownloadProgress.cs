@@ -30,14 +30,9 @@ namespace com.fennozo.DrasaZo.Models
                 if (this._nameAndProgress != value)
                 {
                     this._nameAndProgress = value;
+                    // Only FileProgress raises DownloadCompleted, so a finished download
+                    // raises it once.
                     this.RaisePropertyChanged("NameAndProgress");
-
-                    // A label change also raises DownloadCompleted whenever progress already
-                    // equals exactly 1.
-                    if ((this._progress == 1))
-                    {
-                        this.RaiseDownloadCompleted(EventArgs.Empty);
-                    }
                 }
             }
         }
