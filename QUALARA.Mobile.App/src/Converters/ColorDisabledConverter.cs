@@ -26,13 +26,9 @@ namespace QUALARA.Mobile.App.Converters
                     {
                         var disabledColor = UIConstants.FennozoLightGray;
 
-                        // The theme check is queued on the main thread and runs after this method
-                        // has returned.
-                        MainThread.BeginInvokeOnMainThread(() =>
-                        {
-                            if (Application.Current.RequestedTheme == AppTheme.Dark)
-                                disabledColor = UIConstants.FennozoDarkGray;
-                        });
+                        // The theme is read before returning, so the dark gray is what the binding gets.
+                        if (Application.Current.RequestedTheme == AppTheme.Dark)
+                            disabledColor = UIConstants.FennozoDarkGray;
 
                         return disabledColor;
                     }
