@@ -334,7 +334,7 @@ namespace QUALARA.SvgParser
          * Export QUALARA Photo data as a file. After a call to this function, successive calls to
          * Get_QUALARA_Photo_Buffer_Size() will return the size of the written file on the given path.
          *
-         * file_path - full path to file (with file name and extension)
+         * file_path - folder of the photo files; each file is named by its photo's reference id
          *
          * Return 0 on success else an error value
          * STATIC INITIALIZATION ERRORS
@@ -350,7 +350,7 @@ namespace QUALARA.SvgParser
         /**
          * Remove QUALARA Photo data file.
          *
-         * file_path - full path to file (with file name and extension)
+         * file_path - folder of the photo files; each file is named by its photo's reference id
          *
          * Return 0 on success else an error value
          * STATIC INITIALIZATION ERRORS
